@@ -400,6 +400,14 @@ namespace EvvoDex.Hosts.Fx20
             }
         }
 
+        public SizeD PageSize
+        {
+            get
+            {
+                return this._pageSize;
+            }
+        }
+
         public void SetPageSize(UnitType unit, SizeD size, SizeD oldSize, bool landscape)
         {
             SizeD newSize = Drawing.ToOutputUnit(unit, size);

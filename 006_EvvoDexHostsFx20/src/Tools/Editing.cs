@@ -5,7 +5,6 @@ using System.Drawing.Text;
 using System.Drawing.Drawing2D;
 using EvvoDex.Core.Common;
 using EvvoDex.Core.Parts;
-using EvvoDex.Core.Drawing.Fx20.Drawing;
 using EvvoDex.Core.Parts.Figures;
 using EvvoDex.Core.Parts.Group;
 using EvvoDex.Pstyle.Parts.Text;
@@ -13,6 +12,10 @@ using EvvoDex.Pstyle.Parts.Barcode;
 using EvvoDex.Pstyle.Common;
 using Matrix = EvvoDex.Core.Common.Matrix;
 using Rectangle = System.Drawing.Rectangle;
+using Pen = System.Drawing.Pen;
+using Color = System.Drawing.Color;
+using DashStyle = System.Drawing.Drawing2D.DashStyle;
+using ConfigSettings = EvvoDex.Pstyle.Common.ConfigSettings;
 
 namespace EvvoDex.Hosts.Fx20.Tools
 {
@@ -2421,7 +2424,7 @@ namespace EvvoDex.Hosts.Fx20.Tools
                     pastePoint = PointD.Empty;
                     if (Manager.GetPastePoint(ref pastePoint))
                     {
-                        parts.Location = pastePoint;
+                        parts.Location = UnitTypeConverter.ToPoint(parts.Unit, UnitType.Pixel, pastePoint);
                     }
                     Manager.AddParts(this, parts);
                 }
@@ -2574,7 +2577,7 @@ namespace EvvoDex.Hosts.Fx20.Tools
         #region グループ化
         public void Grouping()
         {
-            if (SelectingEditablePartsCount < 2 && !IsSelectUneditableParts)
+            if (SelectingEditablePartsCount < 2 || IsSelectUneditableParts)
             {
                 return;
             }

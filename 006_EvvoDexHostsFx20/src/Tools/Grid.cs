@@ -5,8 +5,8 @@ using Core = EvvoDex.Core.Common;
 
 namespace EvvoDex.Hosts.Fx20.Tools {
 	public class Grid {
-		private Core.Pen _pen = Core.Pens.LightGray;
-		public virtual Core.Pen Pen {
+		private Core::Pen _pen = Core::Pens.LightGray;
+		public virtual Core::Pen Pen {
 			get {
 				return _pen;
 			}
@@ -15,8 +15,8 @@ namespace EvvoDex.Hosts.Fx20.Tools {
 			}
 		}
 
-		private Core.UnitType _unit = Core::Drawing.Instance.OutputUnit;
-		public virtual Core.UnitType Unit {
+		private Core::UnitType _unit = Core::Drawing.Instance.OutputUnit;
+		public virtual Core::UnitType Unit {
 			get {
 				return _unit;
 			}
@@ -64,7 +64,7 @@ namespace EvvoDex.Hosts.Fx20.Tools {
 			RectD r = new RectD(rect.X, rect.Y, rect.Width, rect.Height);
 			// Step is given in this.Unit and converted to the drawing's output unit, so the
 			// spacing is right whatever unit the canvas uses.
-			double step = Core.Drawing.ToOutputUnit(this.Unit, this.Step);
+			double step = Core::Drawing.ToOutputUnit(this.Unit, this.Step);
 			Core::Pen pen = this.Pen;
 
 			drawing.BeginDraw(drawingObject, unit, matrix, correction);

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using EvvoDex.Core.Common;
+using Color = System.Drawing.Color;
 
 
 namespace EvvoDex.Hosts.Fx20.Tools

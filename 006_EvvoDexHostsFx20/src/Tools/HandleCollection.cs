@@ -8,6 +8,7 @@ using EvvoDex.Core.Parts.Figures;
 using EvvoDex.Core.Common;
 
 using Rectangle = EvvoDex.Core.Parts.Figures.Rectangle;
+using Matrix = System.Drawing.Drawing2D.Matrix;
 
 
 namespace EvvoDex.Hosts.Fx20.Tools

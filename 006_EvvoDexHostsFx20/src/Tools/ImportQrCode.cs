@@ -4,6 +4,9 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using EvvoDex.Core.Common;
 using EvvoDex.Core.Parts;
+using Pen = System.Drawing.Pen;
+using Color = System.Drawing.Color;
+using DashStyle = System.Drawing.Drawing2D.DashStyle;
 
 namespace EvvoDex.Hosts.Fx20.Tools
 {

@@ -5,13 +5,10 @@ using System.Windows.Forms;
 using EvvoDex.Core.Common;
 using EvvoDex.Core.Drawing;
 using EvvoDex.Core.Parts;
-using EvvoDex.Core.Parts.Commands;
 using EvvoDex.Core.Papers;
-using EvvoDex.Documents.Commands;
 using EvvoDex.Pstyle;
 using EvvoDex.Pstyle.Parts;
 using EvvoDex.Pstyle.Parts.Text;
-using EvvoDex.Pstyle.Parts.Text.Jis;
 
 namespace EvvoDex.Hosts.Fx20.Tools
 {
