@@ -10,6 +10,11 @@ namespace EvvoDex.Core.Common
     /// </summary>
     public sealed class ConfigSettings
     {
+        /// <summary>
+        /// MathLib.Ceiling の小数点以下の桁数
+        /// </summary>
+        public static int DecimalDigits { get { return 3; } }
+
         #region Drawing context properties
 
         /// <summary>

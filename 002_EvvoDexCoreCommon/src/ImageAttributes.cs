@@ -44,17 +44,17 @@ namespace EvvoDex.Core.Common
 					this.BeginUpdate();
 
 					// Unhook
-					_stroke.Changing -= new EventHandler<ChangeEventArgs>(this.Changing_EventHandler);
-					_stroke.ChangingCancel -= new EventHandler<ChangeEventArgs>(this.ChangingCancel_EventHandler);
-					_stroke.Changed -= new EventHandler<ChangeEventArgs>(this.Changed_EventHandler);
+					_stroke.Changing -= new EventHandler(this.Changing_EventHandler);
+					_stroke.ChangingCancel -= new EventHandler(this.ChangingCancel_EventHandler);
+					_stroke.Changed -= new EventHandler(this.Changed_EventHandler);
 
 					// Set new object
 					_stroke = value;
 
 					// Hook
-					_stroke.Changing += new EventHandler<ChangeEventArgs>(this.Changing_EventHandler);
-					_stroke.ChangingCancel += new EventHandler<ChangeEventArgs>(this.ChangingCancel_EventHandler);
-					_stroke.Changed += new EventHandler<ChangeEventArgs>(this.Changed_EventHandler);
+					_stroke.Changing += new EventHandler(this.Changing_EventHandler);
+					_stroke.ChangingCancel += new EventHandler(this.ChangingCancel_EventHandler);
+					_stroke.Changed += new EventHandler(this.Changed_EventHandler);
 
 					this.EndUpdate(true);
 				}
@@ -79,11 +79,11 @@ namespace EvvoDex.Core.Common
 		public ImageAttributes()
 		{
 			// Hook
-			_stroke.Changing += new EventHandler<ChangeEventArgs>(this.Changing_EventHandler);
+			_stroke.Changing += new EventHandler(this.Changing_EventHandler);
 			// The field initializer cannot hook events, so the default pen is hooked here. Without
 			// this, edits to the default stroke would raise no change events.
-			_stroke.ChangingCancel += new EventHandler<ChangeEventArgs>(this.ChangingCancel_EventHandler);
-			_stroke.Changed += new EventHandler<ChangeEventArgs>(this.Changed_EventHandler);
+			_stroke.ChangingCancel += new EventHandler(this.ChangingCancel_EventHandler);
+			_stroke.Changed += new EventHandler(this.Changed_EventHandler);
 		}
 
 		/// <summary>

@@ -207,8 +207,8 @@ namespace EvvoDex.Core.Common
             {
                 BeginUpdate();
                 _fixedAspect = value;
-                // Keeps the two flags in step: true maps to FitImage and false to StretchImage.
-                _sizeMode = (_fixedAspect ? ImageSourceSizeMode.FitImage : ImageSourceSizeMode.StretchImage);
+                // Keeps the two flags in step: true maps to Zoom and false to StretchImage.
+                _sizeMode = (_fixedAspect ? ImageSourceSizeMode.Zoom : ImageSourceSizeMode.StretchImage);
                 EndUpdate(true);
             }
 		}

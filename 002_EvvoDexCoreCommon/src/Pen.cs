@@ -235,17 +235,17 @@ namespace EvvoDex.Core.Common
 					this.BeginUpdate();
 
 					// Unhook
-					_brush.Changing -= new EventHandler<ChangeEventArgs>(this.Changing_EventHandler);
-					_brush.ChangingCancel -= new EventHandler<ChangeEventArgs>(this.ChangingCancel_EventHandler);
-					_brush.Changed -= new EventHandler<ChangeEventArgs>(this.Changed_EventHandler);
+					_brush.Changing -= new EventHandler(this.Changing_EventHandler);
+					_brush.ChangingCancel -= new EventHandler(this.ChangingCancel_EventHandler);
+					_brush.Changed -= new EventHandler(this.Changed_EventHandler);
 
 					// Set new object
 					_brush = value;
 
 					// Hook
-					_brush.Changing += new EventHandler<ChangeEventArgs>(this.Changing_EventHandler);
-					_brush.ChangingCancel += new EventHandler<ChangeEventArgs>(this.ChangingCancel_EventHandler);
-					_brush.Changed += new EventHandler<ChangeEventArgs>(this.Changed_EventHandler);
+					_brush.Changing += new EventHandler(this.Changing_EventHandler);
+					_brush.ChangingCancel += new EventHandler(this.ChangingCancel_EventHandler);
+					_brush.Changed += new EventHandler(this.Changed_EventHandler);
 
 					this.EndUpdate(true);
 				}

@@ -225,13 +225,13 @@ namespace EvvoDex.Core.Common
 				{
 					// apply the new stroke using BeginUpdate()/EndUpdate() API
 					BeginUpdate();
-					_stroke.Changing -= new ChangingEventHandler(Changing_EventHandler);
-					_stroke.ChangingCancel -= new ChangingCancelEventHandler(ChangingCancel_EventHandler);
-					_stroke.Changed -= new ChangedEventHandler(Changed_EventHandler);
+					_stroke.Changing -= new EventHandler(Changing_EventHandler);
+					_stroke.ChangingCancel -= new EventHandler(ChangingCancel_EventHandler);
+					_stroke.Changed -= new EventHandler(Changed_EventHandler);
 					_stroke = Value;
-					_stroke.Changing += new ChangingEventHandler(Changing_EventHandler);
-					_stroke.ChangingCancel += new ChangingCancelEventHandler(ChangingCancel_EventHandler);
-					_stroke.Changed += new ChangedEventHandler(Changed_EventHandler);
+					_stroke.Changing += new EventHandler(Changing_EventHandler);
+					_stroke.ChangingCancel += new EventHandler(ChangingCancel_EventHandler);
+					_stroke.Changed += new EventHandler(Changed_EventHandler);
 					EndUpdate(true);
 				}
 			}
@@ -261,13 +261,13 @@ namespace EvvoDex.Core.Common
 				{
 					// apply the new fill using BeginUpdate()/EndUpdate() API
 					BeginUpdate();
-					_fill.Changing -= new ChangingEventHandler(Changing_EventHandler);
-					_fill.ChangingCancel -= new ChangingCancelEventHandler(ChangingCancel_EventHandler);
-					_fill.Changed -= new ChangedEventHandler(Changed_EventHandler);
+					_fill.Changing -= new EventHandler(Changing_EventHandler);
+					_fill.ChangingCancel -= new EventHandler(ChangingCancel_EventHandler);
+					_fill.Changed -= new EventHandler(Changed_EventHandler);
 					_fill = Value;
-					_fill.Changing += new ChangingEventHandler(Changing_EventHandler);
-					_fill.ChangingCancel += new ChangingCancelEventHandler(ChangingCancel_EventHandler);
-					_fill.Changed += new ChangedEventHandler(Changed_EventHandler);
+					_fill.Changing += new EventHandler(Changing_EventHandler);
+					_fill.ChangingCancel += new EventHandler(ChangingCancel_EventHandler);
+					_fill.Changed += new EventHandler(Changed_EventHandler);
 					EndUpdate(true);
 				}
 			}
@@ -279,12 +279,12 @@ namespace EvvoDex.Core.Common
 		public TextFont()
 		{
 			// initialize the ObjectBase change events
-			_stroke.Changing += new ChangingEventHandler(Changing_EventHandler);
-			_stroke.ChangingCancel += new ChangingCancelEventHandler(ChangingCancel_EventHandler);
-			_stroke.Changed += new ChangedEventHandler(Changed_EventHandler);
-			_fill.Changing += new ChangingEventHandler(Changing_EventHandler);
-			_fill.ChangingCancel += new ChangingCancelEventHandler(ChangingCancel_EventHandler);
-			_fill.Changed += new ChangedEventHandler(Changed_EventHandler);
+			_stroke.Changing += new EventHandler(Changing_EventHandler);
+			_stroke.ChangingCancel += new EventHandler(ChangingCancel_EventHandler);
+			_stroke.Changed += new EventHandler(Changed_EventHandler);
+			_fill.Changing += new EventHandler(Changing_EventHandler);
+			_fill.ChangingCancel += new EventHandler(ChangingCancel_EventHandler);
+			_fill.Changed += new EventHandler(Changed_EventHandler);
 		}
 
 		/// <summary>
@@ -305,12 +305,12 @@ namespace EvvoDex.Core.Common
 			Size = size;
 			
 			// initialize the ObjectBase change events
-			_stroke.Changing += new ChangingEventHandler(Changing_EventHandler);
-			_stroke.ChangingCancel += new ChangingCancelEventHandler(ChangingCancel_EventHandler);
-			_stroke.Changed += new ChangedEventHandler(Changed_EventHandler);
-			_fill.Changing += new ChangingEventHandler(Changing_EventHandler);
-			_fill.ChangingCancel += new ChangingCancelEventHandler(ChangingCancel_EventHandler);
-			_fill.Changed += new ChangedEventHandler(Changed_EventHandler);
+			_stroke.Changing += new EventHandler(Changing_EventHandler);
+			_stroke.ChangingCancel += new EventHandler(ChangingCancel_EventHandler);
+			_stroke.Changed += new EventHandler(Changed_EventHandler);
+			_fill.Changing += new EventHandler(Changing_EventHandler);
+			_fill.ChangingCancel += new EventHandler(ChangingCancel_EventHandler);
+			_fill.Changed += new EventHandler(Changed_EventHandler);
 		}
 
 		// clone

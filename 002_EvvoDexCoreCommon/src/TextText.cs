@@ -2,8 +2,6 @@ using System;
 using System.Drawing.Design;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
-using EvvoDex.Core.Common.Design;
-using EvvoDex.Core.Common.Com;
 using EvvoDex.Core.Common;
 
 namespace EvvoDex.Core.Common

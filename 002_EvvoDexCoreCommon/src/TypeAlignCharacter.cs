@@ -3,9 +3,6 @@ using System.Windows.Forms;
 using System.Drawing.Design;
 using System.Drawing.Drawing2D;
 using System.Runtime.Serialization.Formatters.Binary;
-using EvvoDex.Core.Api;
-using EvvoDex.Core.Common.Com;
-using EvvoDex.Core.Common.Design;
 using EvvoDex.Core.Common;
 
 namespace EvvoDex.Core.Common
