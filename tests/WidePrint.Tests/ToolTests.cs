@@ -1,0 +1,183 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EvvoDex.Core.Common;
+using EvvoDex.Core.Parts;
+using EvvoDex.Core.Parts.Figures;
+using EvvoDex.Core.Parts.Group;
+using EvvoDex.Hosts.Fx20;
+using EvvoDex.Hosts.Fx20.Tools;
+using Xunit;
+using Rectangle = EvvoDex.Core.Parts.Figures.Rectangle;
+
+namespace WidePrint.Tests
+{
+    // The tools driven through ToolManager on a real PageView, with mouse events raised by the view.
+    public class ToolTests : IDisposable
+    {
+        readonly PageView _view = new PageView();
+        readonly PartsCollection _parts = new PartsCollection();
+        readonly ToolManager _manager;
+
+        public ToolTests()
+        {
+            EvvoDex.Core.Common.Drawing.Instance = new EvvoDex.Core.Drawing.Fx20.Drawing();
+            _view.Size = new Size(800, 600);
+            _view.CreateControl();
+            _view.PerformLayout();
+            _manager = new ToolManager(_view, _parts);
+        }
+
+        public void Dispose()
+        {
+            _view.Dispose();
+        }
+
+        void Raise(string name, EventArgs e)
+        {
+            typeof(Control).GetMethod("On" + name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_view, new object[] { e });
+        }
+
+        void Mouse(string name, int clicks, Point p)
+        {
+            Raise(name, new MouseEventArgs(MouseButtons.Left, clicks, p.X, p.Y, 0));
+        }
+
+        void Drag(Point from, Point to)
+        {
+            Mouse("MouseDown", 1, from);
+            Mouse("MouseMove", 0, to);
+            Mouse("MouseUp", 1, to);
+        }
+
+        PointF Page(Point p)
+        {
+            return _view.TransformPointToOutputUnit(p);
+        }
+
+        Point Client(double x, double y)
+        {
+            return _view.TransformRectangleToClient(new RectangleF((float)x, (float)y, 0, 0)).Location;
+        }
+
+        Rectangle AddRectangle(double x, double y, bool selected)
+        {
+            Rectangle r = new Rectangle();
+            r.Bounds = new RectD(x, y, 20, 10);
+            _parts.Add(r);
+            r.Selected = selected;
+            return r;
+        }
+
+        [Fact]
+        public void RectangleToolDragsOutARectangleOfThatSize()
+        {
+            Assert.True(_manager.SetTool(ToolEvent.Rectangle, null));
+            Point a = new Point(300, 200), b = new Point(420, 260);
+            Drag(a, b);
+
+            Rectangle r = Assert.IsType<Rectangle>(Assert.Single(_parts));
+            Assert.Equal(Page(b).X - Page(a).X, r.Bounds.Width, 1);
+            Assert.Equal(Page(b).Y - Page(a).Y, r.Bounds.Height, 1);
+            Assert.True(r.Selected);
+            Assert.Equal(ToolEvent.Select, _manager.ToolEvent);
+        }
+
+        [Fact]
+        public void PolyLineToolClicksMakeAPolyLineWithThosePoints()
+        {
+            Assert.True(_manager.SetTool(ToolEvent.PolyLine, null));
+            Point[] clicks = { new Point(300, 200), new Point(400, 200), new Point(400, 300) };
+            foreach (Point p in clicks)
+            {
+                Mouse("MouseDown", 1, p);
+                Mouse("MouseUp", 1, p);
+                Raise("MouseMove", new MouseEventArgs(MouseButtons.None, 0, p.X + 30, p.Y + 30, 0));
+            }
+            Mouse("MouseDown", 2, clicks[2]);
+
+            PolyLine line = Assert.IsType<PolyLine>(Assert.Single(_parts));
+            Assert.Equal(3, line.Points.Count);
+            for (int i = 0; i < 3; i++)
+            {
+                Assert.Equal(Page(clicks[i]).X, line.Points[i].X, 1);
+                Assert.Equal(Page(clicks[i]).Y, line.Points[i].Y, 1);
+            }
+        }
+
+        [Fact]
+        public void EditingSelectsByClickAndMovesByDrag()
+        {
+            Rectangle other = AddRectangle(-50, -50, true);
+            Rectangle r = AddRectangle(0, 0, false);
+            Point p = Client(10, 5), q = new Point(p.X + 40, p.Y + 20);
+
+            Drag(p, q);
+
+            Assert.True(r.Selected);
+            Assert.False(other.Selected);
+            Assert.Same(r, _manager.SelectedParts);
+            Assert.Equal(Page(q).X - Page(p).X, r.Location.X, 1);
+            Assert.Equal(Page(q).Y - Page(p).Y, r.Location.Y, 1);
+        }
+
+        [Fact]
+        public void LayoutCommandsChangeTheList()
+        {
+            Rectangle a = AddRectangle(0, 0, true);
+            Rectangle b = AddRectangle(30, 20, true);
+            Rectangle c = AddRectangle(60, 40, false);
+            Editing editing = _manager.Editing;
+
+            editing.ZOrderFront();
+            Assert.Equal(new PartsBase[] { c, a, b }, _parts.ToArray());
+
+            editing.MoveLeft();
+            Assert.Equal(0, b.Bounds.Left, 6);
+
+            editing.Grouping();
+            GroupBase group = Assert.IsType<GroupBase>(_parts[1]);
+            Assert.Equal(new PartsBase[] { a, b }, group.PartsList.ToArray());
+            Assert.Equal(2, _parts.Count);
+
+            group.Selected = true;
+            editing.Ungrouping();
+            Assert.Equal(new PartsBase[] { c, a, b }, _parts.ToArray());
+
+            // A locked part in the selection stops grouping.
+            a.Selected = b.Selected = true;
+            editing.Lock();
+            Assert.False(a.Editable || b.Editable);
+            editing.Grouping();
+            Assert.Equal(3, _parts.Count);
+        }
+
+        [Fact]
+        public void GuideBarDroppedOutsideTheViewIsRemoved()
+        {
+            GuideBar bar = new GuideBar(Orientation.Horizontal);
+            bar.ClientLocation = new Point(0, 300);
+            _manager.AddGuideBar(null, bar);
+            Point p = new Point(400, 300);
+
+            // Pressing on the bar starts a drag (Mono's loop, ended here by a posted button-up);
+            // during it the pointer enters, leaves the view, and the button is released outside.
+            _view.BeginInvoke((MethodInvoker)delegate
+            {
+                Raise("DragEnter", new DragEventArgs(new DataObject(bar), 0, p.X, p.Y, DragDropEffects.Move, DragDropEffects.None));
+                Raise("DragLeave", EventArgs.Empty);
+                Raise("QueryContinueDrag", new QueryContinueDragEventArgs(0, false, DragAction.Drop));
+                Type xplat = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+                MethodInfo post = xplat.GetMethods(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
+                    .First(m => m.Name == "PostMessage" && m.GetParameters().Length == 4);
+                Type msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+                post.Invoke(null, new object[] { _view.Handle, Enum.Parse(msg, "WM_LBUTTONUP"), IntPtr.Zero, IntPtr.Zero });
+            });
+            Mouse("MouseDown", 1, p);
+
+            Assert.Empty(_manager.GuideBars);
+        }
+    }
+}
