@@ -245,6 +245,16 @@ namespace EvvoDex.Core.Common
         }
 
 		/// <summary>
+		/// Constructor: reads the file at once, so it may be deleted afterwards
+		/// </summary>
+        /// <param name="pathName">File Path</param>
+        public ImageSource(string pathName)
+            : this()
+        {
+            Load(pathName);
+        }
+
+		/// <summary>
 		/// Constructor
 		/// </summary>
         /// <param name="source">source</param>

@@ -23,5 +23,10 @@ namespace EvvoDex.Core.Common
 		/// 上から下に表示
 		/// </summary>
 		Vertical,
+
+		/// <summary>
+		/// 上から下に表示（GDI+ の縦書き）
+		/// </summary>
+		VerticalRightToLeftSingleByte,
 	};
 }

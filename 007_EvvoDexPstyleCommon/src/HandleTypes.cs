@@ -18,6 +18,9 @@ namespace EvvoDex.Pstyle.Common
         BoundsTopLeft = 0x10010,
         BoundsTopRight = 0x10020,
         BoundsBottomLeft = 0x10040,
-        BoundsBottomRight = 0x10080
+        BoundsBottomRight = 0x10080,
+        // 方位名（TypeAlign のリサイズ）
+        North = BoundsTop, South = BoundsBottom, West = BoundsLeft, East = BoundsRight,
+        NorthWest = BoundsTopLeft, NorthEast = BoundsTopRight, SouthWest = BoundsBottomLeft, SouthEast = BoundsBottomRight
     }
 }

@@ -9,6 +9,9 @@ using System.Text;
 using EvvoDex.Core.Common;
 using EvvoDex.Core.Drawing.Fx20;
 using EvvoDex.Pstyle.Common;
+using ConfigSettings = EvvoDex.Core.Common.ConfigSettings;
+using FontStyle = System.Drawing.FontStyle;
+using MathLib = EvvoDex.Pstyle.Common.MathLib;
 
 namespace EvvoDex.Pstyle.Drawing.Fx20
 {
@@ -155,7 +158,7 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
             {
                 // Vertical text starts at the frame's right edge, so the origin moves to the
                 // top-right corner; horizontal text starts at the top-left.
-                case TextDirection.VerticalRightToLeft:
+                case TextDirection.Vertical:
                 case TextDirection.VerticalRightToLeftSingleByte:
                     g.TranslateTransform(drawRect.Right, drawRect.Top, MatrixOrder.Prepend);
                     // Both rectangles are shifted to match the new origin so later layout is
@@ -364,14 +367,14 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
             // Any unlisted model falls back to the same code as Full.
             switch (qrInfo.Model)
             {
-                case EvvoDex.Pstyle.Common.QrModel.Normal:
+                case EvvoDex.Pstyle.Common.QrModel.Model1:
                     qrParam.nModel = 0;
                     break;
-                case EvvoDex.Pstyle.Common.QrModel.Full:
+                case EvvoDex.Pstyle.Common.QrModel.Model2:
                 default:
                     qrParam.nModel = 1;
                     break;
-                case EvvoDex.Pstyle.Common.QrModel.Micro:
+                case EvvoDex.Pstyle.Common.QrModel.MicroQR:
                     qrParam.nModel = 2;
                     break;
             }
@@ -379,17 +382,17 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
             // Any unlisted error-correction level falls back to M.
             switch (qrInfo.EccLevel)
             {
-                case EvvoDex.Pstyle.Common.QrEccLevel.L:
+                case EvvoDex.Pstyle.Common.QrEccLevel.EccL:
                     qrParam.nLevel = 0;
                     break;
                 default:
-                case EvvoDex.Pstyle.Common.QrEccLevel.M:
+                case EvvoDex.Pstyle.Common.QrEccLevel.EccM:
                     qrParam.nLevel = 1;
                     break;
-                case EvvoDex.Pstyle.Common.QrEccLevel.Q:
+                case EvvoDex.Pstyle.Common.QrEccLevel.EccQ:
                     qrParam.nLevel = 2;
                     break;
-                case EvvoDex.Pstyle.Common.QrEccLevel.H:
+                case EvvoDex.Pstyle.Common.QrEccLevel.EccH:
                     qrParam.nLevel = 3;
                     break;
             }
@@ -568,7 +571,7 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
                     System.Drawing.Color cPar = System.Drawing.Color.FromArgb(255, 0x00, 0x00, 0x00);
                     switch (imageEffect.MonotoneType)
                     {
-                        case MonotoneType.Black:    // 黒固定。
+                        case MonotoneType.WhiteBlack:    // 黒固定。
                             {
                                 cPar = System.Drawing.Color.FromArgb(255, 0x00, 0x00, 0x00);
                             }
@@ -578,7 +581,7 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
                                 cPar = System.Drawing.Color.FromArgb(255, 0xc0, 0x80, 0x40);
                             }
                             break;
-                        case MonotoneType.Specified:    // 指定色。
+                        case MonotoneType.Color:    // 指定色。
                             {
                                 cPar = System.Drawing.Color.FromArgb(
                                     imageEffect.MonotoneColor.A,
@@ -1138,7 +1141,7 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
             var pos = charBounds.TopLeft;
             // Rotation applies only when characters follow the path direction; otherwise each
             // glyph stays upright.
-            var angle = (effect.CharDir == TypeAlignCharacterDirection.Horizontal) ? characterInfo.Angle : 0.0;
+            var angle = (effect.CharDir == TypeAlignCharacterDirection.Ordinary) ? characterInfo.Angle : 0.0;
 
             // The top-left corner is rotated about the glyph's bottom-centre, so letters pivot on
             // their baseline midpoint.
@@ -1163,7 +1166,7 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
             string drawLetter = characterInfo.Letter;
             PointF drawPoint = new PointF(0, 0);
             RectD brushRect = rect;
-            if (font.Fill.Type == BrushType.Gradient || font.Fill.Type == BrushType.LinearGradient)
+            if (font.Fill.Type == BrushType.Gradient)
             {
                 // Style bit 0x02 is tested for slant; the gradient area grows by size × tan 18.5°
                 // so slanted glyphs stay inside it. At 12 pt that is about 12 × 0.335 ≈ 4.0.
@@ -1211,7 +1214,7 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
 
                 // For a gradient stroke the path is built in page coordinates, like the fill, so
                 // the gradient lines up across characters.
-                if (font.Stroke.Brush.Type == BrushType.Gradient || font.Stroke.Brush.Type == BrushType.LinearGradient)
+                if (font.Stroke.Brush.Type == BrushType.Gradient)
                 {
                     if (((int)font.Style & 0x02) != 0)
                     {
@@ -1281,7 +1284,7 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
             var charBounds = characterInfo.Bounds;
 
             var pos = charBounds.TopLeft;
-            var angle = (effect.CharDir == TypeAlignCharacterDirection.Horizontal) ? characterInfo.Angle : 0.0;
+            var angle = (effect.CharDir == TypeAlignCharacterDirection.Ordinary) ? characterInfo.Angle : 0.0;
 
             if (angle != 0)
             {
@@ -1302,7 +1305,7 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
 
             // The brush spans the whole shadow area (sRect), not the single character.
             RectD brushRect = sRect;
-            if (shadow.Fill.Type == BrushType.Gradient || shadow.Fill.Type == BrushType.LinearGradient)
+            if (shadow.Fill.Type == BrushType.Gradient)
             {
                 if (((int)font.Style & 0x02) != 0)
                 {
@@ -1321,7 +1324,7 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
 
             switch (shadow.Type)
             {
-                case TextShadowType.Translation:
+                case TextShadowType.Translate:
                     ctMatrix.Translate(shadowPos.X, shadowPos.Y);
                     break;
                 case TextShadowType.Skew:
@@ -1376,7 +1379,7 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
                 var charBounds = characterInfo.Bounds;
 
                 var pos = charBounds.TopLeft;
-                var angle = (effect.CharDir == TypeAlignCharacterDirection.Horizontal) ? characterInfo.Angle : 0.0;
+                var angle = (effect.CharDir == TypeAlignCharacterDirection.Ordinary) ? characterInfo.Angle : 0.0;
 
                 if (angle != 0)
                 {
@@ -1393,7 +1396,7 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
 
                 switch (shadow.Type)
                 {
-                    case TextShadowType.Translation:
+                    case TextShadowType.Translate:
                         ctMatrix.Translate(shadowPos.X, shadowPos.Y);
                         break;
                     case TextShadowType.Skew:

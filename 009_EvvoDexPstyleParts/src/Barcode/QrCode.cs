@@ -7,6 +7,7 @@ using EvvoDex.Core.Common;
 using EvvoDex.Core.Parts;
 using EvvoDex.Pstyle.Common;
 using EvvoDex.Pstyle.Drawing.Fx20;
+using ConfigSettings = EvvoDex.Pstyle.Common.ConfigSettings;
 
 namespace EvvoDex.Pstyle.Parts.Barcode
 {

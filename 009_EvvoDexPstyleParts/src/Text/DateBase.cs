@@ -6,6 +6,7 @@ using EvvoDex.Core.Drawing.Fx20;
 using EvvoDex.Core.Parts;
 using EvvoDex.Pstyle.Common;
 using EvvoDex.Pstyle.Drawing.Fx20;
+using TextText = EvvoDex.Pstyle.Common.TextText;
 
 namespace EvvoDex.Pstyle.Parts.Text
 {
@@ -515,17 +516,17 @@ namespace EvvoDex.Pstyle.Parts.Text
             // Wrapping is turned off while measuring so that GetInitBounds measures unwrapped
             // text. It is restored before returning on every path.
             TextWrapping wrapping = Frame.Wrapping;
-            Frame.Wrapping = TextWrapping.None;
+            Frame.Wrapping = TextWrapping.NoWrap;
 
             RectD rect = Bounds;
 
-            Bounds = GetInitBounds(Font, IsAgainLayout: false, IgnoreWhiteSpace: false);
+            Bounds = GetInitBounds(Font, false, false);
             // The old bounds are passed as the target. A result of -1 falls back to the natural
             // bounds, and a result of -2 reports failure, though the wrapping is still restored.
             int Count = ResizeProportional(this, rect);
             if (Count == -1)
             {
-                Bounds = GetInitBounds(Font, IsAgainLayout: false, IgnoreWhiteSpace: false);
+                Bounds = GetInitBounds(Font, false, false);
             }
             Frame.Wrapping = wrapping;
             if (Count == -2)

@@ -17,6 +17,8 @@ using PstyleConfigSettings = EvvoDex.Pstyle.Common.ConfigSettings;
 using CoreTextFrame = EvvoDex.Core.Common.TextFrame;
 using CoreTextFont = EvvoDex.Core.Common.TextFont;
 using CorePartsBase = EvvoDex.Core.Parts.PartsBase;
+using FontStyle = System.Drawing.FontStyle;
+using TextText = EvvoDex.Pstyle.Common.TextText;
 
 namespace EvvoDex.Pstyle.Parts.Text
 {
@@ -782,7 +784,7 @@ namespace EvvoDex.Pstyle.Parts.Text
             double xRatio = newBounds.Width / baseParts.Bounds.Width;
             double yRatio = newBounds.Height / baseParts.Bounds.Height;
 
-            if (this.TextStretch.Type == StretchType.Normal)
+            if (this.TextStretch.Type == StretchType.InDependFrame)
             {
                 // 標準ストレッチの場合
 
@@ -1131,7 +1133,7 @@ namespace EvvoDex.Pstyle.Parts.Text
             // ワールド変換： ページ送りに従って、コンテキストを回転, スケール、平行移動 Graphics.Transform (.Rotate, .Scale, .Translate).
             switch (dir)
             {
-                case TextDirection.RightToLeft:
+                case TextDirection.HorizontalRightToLeft:
                 case TextDirection.Vertical:
                     // The origin is moved to the right edge for right-to-left and vertical text,
                     // so positions are measured leftward from zero. rect is moved the same way so
@@ -1457,7 +1459,7 @@ namespace EvvoDex.Pstyle.Parts.Text
             double yRatio = newBounds.Height / baseParts.Bounds.Height;
 
             // 描画領域を変更したときのフォント調整を実施する.
-            if (this.TextStretch.Type == StretchType.Normal)
+            if (this.TextStretch.Type == StretchType.InDependFrame)
             {
                 LineCollection stringLines = this.createLineTextInfo(textBase.Bounds, textBase.TextText.Text, textBase.Font, textBase.Frame);
                 if (stringLines == null)
@@ -1702,7 +1704,7 @@ namespace EvvoDex.Pstyle.Parts.Text
             double xRatio = newBounds.Width / baseParts.Bounds.Width;
             double yRatio = newBounds.Height / baseParts.Bounds.Height;
 
-            if (this.TextStretch.Type == StretchType.Normal)
+            if (this.TextStretch.Type == StretchType.InDependFrame)
             {
                 LineCollection stringLines = this.createLineTextInfo(textBase.Bounds, textBase.TextText.Text, textBase.Font, textBase.Frame);
                 if (stringLines == null)

@@ -8,6 +8,11 @@ using EvvoDex.Core.Common;
 using EvvoDex.Core.Parts;
 using EvvoDex.Pstyle.Common;
 using EvvoDex.Pstyle.Drawing.Fx20;
+using AlignStyle = EvvoDex.Pstyle.Common.AlignStyle;
+using CharacterInfo = EvvoDex.Pstyle.Drawing.Fx20.CharacterInfo;
+using FontStyle = System.Drawing.FontStyle;
+using MathLib = EvvoDex.Pstyle.Common.MathLib;
+using TypeAlignCharacterDirection = EvvoDex.Pstyle.Common.TypeAlignCharacterDirection;
 
 namespace EvvoDex.Pstyle.Parts.Text
 {
@@ -486,28 +491,28 @@ namespace EvvoDex.Pstyle.Parts.Text
 
 			switch (_effect.AlignStyle)
 			{
-				case AlignStyle.Arc01:
+				case AlignStyle.Arc_01:
 					this.MakeAlignCurveDataArc01();
 					break;
-				case AlignStyle.Arc02:
+				case AlignStyle.Arc_02:
 					this.MakeAlignCurveDataArc02();
 					break;
-				case AlignStyle.Circle01:
+				case AlignStyle.Circle_01:
 					this.MakeAlignCurveDataCircle01();
 					break;
-				case AlignStyle.Circle02:
+				case AlignStyle.Circle_02:
 					this.MakeAlignCurveDataCircle02();
 					break;
-				case AlignStyle.Line01:
+				case AlignStyle.Line_01:
 					this.MakeAlignCurveDataLine01();
 					break;
-				case AlignStyle.Line02:
+				case AlignStyle.Line_02:
 					this.MakeAlignCurveDataLine02();
 					break;
-				case AlignStyle.Curve01:
+				case AlignStyle.Curve_01:
 					this.MakeAlignCurveDataCurve01();
 					break;
-				case AlignStyle.Curve02:
+				case AlignStyle.Curve_02:
 					this.MakeAlignCurveDataCurve02();
 					break;
 				default:
@@ -756,28 +761,28 @@ namespace EvvoDex.Pstyle.Parts.Text
 			this.MakeCharacterInfoPre(ref characterInfos, g, text, frame, font);
 			switch (alignStyle)
 			{
-				case AlignStyle.Arc01:
+				case AlignStyle.Arc_01:
 					this.MakeCharacterInfoArc01(ref characterInfos, g, frame, font, alignData);
 					break;
-				case AlignStyle.Arc02:
+				case AlignStyle.Arc_02:
 					this.MakeCharacterInfoArc02(ref characterInfos, g, frame, font, alignData);
 					break;
-				case AlignStyle.Circle01:
+				case AlignStyle.Circle_01:
 					this.MakeCharacterInfoCircle01(ref characterInfos, g, frame, font, alignData);
 					break;
-				case AlignStyle.Circle02:
+				case AlignStyle.Circle_02:
 					this.MakeCharacterInfoCircle02(ref characterInfos, g, frame, font, alignData);
 					break;
-				case AlignStyle.Line01:
+				case AlignStyle.Line_01:
 					this.MakeCharacterInfoLine01(ref characterInfos, g, frame, font, alignData);
 					break;
-				case AlignStyle.Line02:
+				case AlignStyle.Line_02:
 					this.MakeCharacterInfoLine02(ref characterInfos, g, frame, font, alignData);
 					break;
-				case AlignStyle.Curve01:
+				case AlignStyle.Curve_01:
 					this.MakeCharacterInfoCurve01(ref characterInfos, g, frame, font, alignData);
 					break;
-				case AlignStyle.Curve02:
+				case AlignStyle.Curve_02:
 					this.MakeCharacterInfoCurve02(ref characterInfos, g, frame, font, alignData);
 					break;
 				default:
@@ -1219,7 +1224,7 @@ namespace EvvoDex.Pstyle.Parts.Text
 				
 				// Rotation is applied only for tangential character direction; otherwise the boxes
 				// are used upright.
-				double angle										= dir == TypeAlignCharacterDirection.TangentialDirection ? charInfo.Angle : 0;
+				double angle										= dir == TypeAlignCharacterDirection.Ordinary ? charInfo.Angle : 0;
 				
 				if (angle != 0)
 				{
@@ -1250,7 +1255,7 @@ namespace EvvoDex.Pstyle.Parts.Text
 				RectD charBounds									= charInfo.Bounds;
 				PointD lt											= charBounds.TopLeft;
 				
-				double angle										= this.Effect.CharDir == TypeAlignCharacterDirection.TangentialDirection ? charInfo.Angle : 0;
+				double angle										= this.Effect.CharDir == TypeAlignCharacterDirection.Ordinary ? charInfo.Angle : 0;
 				
 				if (angle != 0)
 				{
@@ -1277,28 +1282,28 @@ namespace EvvoDex.Pstyle.Parts.Text
 			RectD newBounds												= bounds;
 			switch (this._effect.AlignStyle)
 			{
-				case AlignStyle.Arc01:
+				case AlignStyle.Arc_01:
 					this.ResizeArc01(_type, baseParts, keys, ref newBounds);
 					break;
-				case AlignStyle.Arc02:
+				case AlignStyle.Arc_02:
 					this.ResizeArc02(_type, baseParts, keys, ref newBounds);
 					break;
-				case AlignStyle.Circle01:
+				case AlignStyle.Circle_01:
 					this.ResizeCircle01(_type, baseParts, keys, ref newBounds);
 					break;
-				case AlignStyle.Circle02:
+				case AlignStyle.Circle_02:
 					this.ResizeCircle02(_type, baseParts, keys, ref newBounds);
 					break;
-				case AlignStyle.Line01:
+				case AlignStyle.Line_01:
 					this.ResizeLine01(_type, baseParts, keys, ref newBounds);
 					break;
-				case AlignStyle.Line02:
+				case AlignStyle.Line_02:
 					this.ResizeLine02(_type, baseParts, keys, ref newBounds);
 					break;
-				case AlignStyle.Curve01:
+				case AlignStyle.Curve_01:
 					this.ResizeCurve01(_type, baseParts, keys, ref newBounds);
 					break;
-				case AlignStyle.Curve02:
+				case AlignStyle.Curve_02:
 					this.ResizeCurve02(_type, baseParts, keys, ref newBounds);
 					break;
 			}
