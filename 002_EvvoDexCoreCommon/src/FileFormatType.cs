@@ -1,7 +1,7 @@
 namespace EvvoDex.Core.Common
 {
 	/// <summary>
-	/// Saved-file format; Unknown marks a format that is neither binary nor SOAP.
+	/// Saved-file format; None marks a format that is neither binary nor SOAP.
 	/// </summary>
 	[System.SerializableAttribute()]
 	public enum FileFormatType
@@ -14,8 +14,10 @@ namespace EvvoDex.Core.Common
 		/// <summary>
 		/// SOAP形式"FileFormatType.sfx"
 		/// </summary>
-		SoapXml,
+		Soap,
 
-		Unknown,
+		None,
+
+		Xml,
 	}
 }
