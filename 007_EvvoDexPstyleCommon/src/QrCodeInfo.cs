@@ -1,6 +1,7 @@
 using System;
 using EvvoDex.Core.Common;
 using System.Drawing;
+using Color = System.Drawing.Color;
 
 namespace EvvoDex.Pstyle.Common
 {
