@@ -119,6 +119,14 @@ namespace EvvoDex.Core.Common
 
         #region [Method] EndUpdate
         /// <summary>
+        /// Ends an update after a change: the same as EndUpdate(true).
+        /// </summary>
+        public void EndUpdate()
+        {
+            EndUpdate(true);
+        }
+
+        /// <summary>
         /// Must be paired with BeginUpdate; popping an empty stack throws
         /// InvalidOperationException. Passing false does not clear a refresh requested by an inner
         /// update.

@@ -371,7 +371,7 @@ namespace EvvoDex.Core.Parts.Group
                 {
                     // A member flipped on one axis only has a mirrored sense of rotation, so the
                     // group angle is subtracted instead of added.
-                    if (typePartsFlip == FlipType.None || typePartsFlip == FlipType.FlipHV)
+                    if (typePartsFlip == FlipType.None || typePartsFlip == FlipType.Both)
                     {
                         parts.RotationAngle += angle;
                     }
@@ -385,26 +385,26 @@ namespace EvvoDex.Core.Parts.Group
                 {
                     // Each axis flipped by the group toggles that member's flip bit, so two flips
                     // on the same axis cancel out.
-                    if ((typeFlip & FlipType.FlipH) > 0)
+                    if ((typeFlip & FlipType.Horizontal) > 0)
                     {
-                        if ((typePartsFlip & FlipType.FlipH) > 0)
+                        if ((typePartsFlip & FlipType.Horizontal) > 0)
                         {
-                            typePartsFlip = typePartsFlip & ~FlipType.FlipH;
+                            typePartsFlip = typePartsFlip & ~FlipType.Horizontal;
                         }
                         else
                         {
-                            typePartsFlip = typePartsFlip | FlipType.FlipH;
+                            typePartsFlip = typePartsFlip | FlipType.Horizontal;
                         }
                     }
-                    if ((typeFlip & FlipType.FlipV) > 0)
+                    if ((typeFlip & FlipType.Vertical) > 0)
                     {
-                        if ((typePartsFlip & FlipType.FlipV) > 0)
+                        if ((typePartsFlip & FlipType.Vertical) > 0)
                         {
-                            typePartsFlip = typePartsFlip & ~FlipType.FlipV;
+                            typePartsFlip = typePartsFlip & ~FlipType.Vertical;
                         }
                         else
                         {
-                            typePartsFlip = typePartsFlip | FlipType.FlipV;
+                            typePartsFlip = typePartsFlip | FlipType.Vertical;
                         }
                     }
                     parts.FlipType = typePartsFlip;

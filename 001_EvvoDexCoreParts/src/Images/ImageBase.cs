@@ -77,6 +77,20 @@ namespace EvvoDex.Core.Parts.Images
         public virtual ImageSource Source
         {
             get { return _source; }
+            set
+            {
+                // 購読を新しいソースへ移し、ソースの変更として扱います。
+                BeginUpdate();
+                _source.Changing -= Changing_EventHandler;
+                _source.ChangingCancel -= ChangingCancel_EventHandler;
+                _source.Changed -= ImageSourceChanged_EventHandler;
+                _source = value;
+                _source.Changing += Changing_EventHandler;
+                _source.ChangingCancel += ChangingCancel_EventHandler;
+                _source.Changed += ImageSourceChanged_EventHandler;
+                ImageSourceChanged(value, EventArgs.Empty);
+                EndUpdate(true);
+            }
         }
 
         /// <summary>
