@@ -16,9 +16,9 @@ namespace EvvoDex.Documents {
         }
         if (value != _paper) {
           Papers.Paper copy = _paper.Clone();
-          _paper.Changed -= new ObjectBase.ChangedEventHandler(this.Changed_EventHandler);
+          _paper.Changed -= this.Changed_EventHandler;
           _paper = value;
-          _paper.Changed += new ObjectBase.ChangedEventHandler(this.Changed_EventHandler);
+          _paper.Changed += this.Changed_EventHandler;
           this.OnChanged(copy);
         }
       }
@@ -40,9 +40,9 @@ namespace EvvoDex.Documents {
           throw new ArgumentNullException();
         }
         if (value != _stroke) {
-          _stroke.Changed -= new ObjectBase.ChangedEventHandler(this.Changed_EventHandler);
+          _stroke.Changed -= this.Changed_EventHandler;
           _stroke = value;
-          _stroke.Changed += new ObjectBase.ChangedEventHandler(this.Changed_EventHandler);
+          _stroke.Changed += this.Changed_EventHandler;
           this.OnChanged(this);
         }
       }
@@ -54,9 +54,9 @@ namespace EvvoDex.Documents {
           throw new ArgumentNullException();
         }
         if (value != _fill) {
-          _fill.Changed -= new ObjectBase.ChangedEventHandler(this.Changed_EventHandler);
+          _fill.Changed -= this.Changed_EventHandler;
           _fill = value;
-          _fill.Changed += new ObjectBase.ChangedEventHandler(this.Changed_EventHandler);
+          _fill.Changed += this.Changed_EventHandler;
           this.OnChanged(this);
         }
       }
@@ -79,9 +79,9 @@ namespace EvvoDex.Documents {
     }
 
     public FormData() {
-      _paper.Changed += new ObjectBase.ChangedEventHandler(this.Changed_EventHandler);
-      _stroke.Changed += new ObjectBase.ChangedEventHandler(this.Changed_EventHandler);
-      _fill.Changed += new ObjectBase.ChangedEventHandler(this.Changed_EventHandler);
+      _paper.Changed += this.Changed_EventHandler;
+      _stroke.Changed += this.Changed_EventHandler;
+      _fill.Changed += this.Changed_EventHandler;
     }
     // コピーコンストラクタ
     protected FormData(FormData source) {

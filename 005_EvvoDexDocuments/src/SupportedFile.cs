@@ -4,7 +4,7 @@ using EvvoDex.Core.Common;
 namespace EvvoDex.Documents {
   public struct SupportedFile {
     public SupportedFile(string extension, FileFormatType formatType) {
-      _extension = extension;
+      _extension = extension.ToUpper();
       _formatType = formatType;
     }
 
