@@ -874,8 +874,8 @@ namespace EvvoDex.Hosts.Fx20
             
             // If DateTimeSpecified holds none of these three values, no radio button in the group
             // is checked.
-            radioButton.Checked = _parts.DateTimeSpecified == DateTimeSpecified.Current;
-            radioButton2.Checked = _parts.DateTimeSpecified == DateTimeSpecified.Nothing;
+            radioButton.Checked = _parts.DateTimeSpecified == DateTimeSpecified.Now;
+            radioButton2.Checked = _parts.DateTimeSpecified == DateTimeSpecified.Fixed;
             Offset.Checked = _parts.DateTimeSpecified == DateTimeSpecified.Offset;
 
             // NumericUpDown.Value throws outside its range. The stored offsets must lie within
@@ -891,8 +891,8 @@ namespace EvvoDex.Hosts.Fx20
             // lookup below depends on that, so this line must stay ahead of it.
             cultureComboBox.SelectedItem = _parts.Culture;
 
-			radioUpdate_not.Checked = (_parts.DateUpdateTiming == DateUpdateTiming.None);
-			radioUpdate_print.Checked = (_parts.DateUpdateTiming == DateUpdateTiming.Print);
+			radioUpdate_not.Checked = (_parts.DateUpdateTiming == DateUpdateTiming.Non);
+			radioUpdate_print.Checked = (_parts.DateUpdateTiming == DateUpdateTiming.Printing);
             
             //形式
             if (_patternDictionary.ContainsValue(_parts.Format))
@@ -952,11 +952,11 @@ namespace EvvoDex.Hosts.Fx20
             // Current, and the hidden radioButton2 maps to Nothing.
             if ((sender == radioButton) && radioButton.Checked)
             {
-                _parts.DateTimeSpecified = DateTimeSpecified.Current;
+                _parts.DateTimeSpecified = DateTimeSpecified.Now;
             }
             else if ((sender == radioButton2) && radioButton2.Checked)
             {
-                _parts.DateTimeSpecified = DateTimeSpecified.Nothing;
+                _parts.DateTimeSpecified = DateTimeSpecified.Fixed;
             }
             else if ((sender == Offset) && Offset.Checked)
             {
@@ -1087,11 +1087,11 @@ namespace EvvoDex.Hosts.Fx20
             // written.
             if (sender == radioUpdate_not && radioUpdate_not.Checked)
             {
-                _parts.DateUpdateTiming = DateUpdateTiming.None;
+                _parts.DateUpdateTiming = DateUpdateTiming.Non;
             }
             else if (sender == radioUpdate_print && radioUpdate_print.Checked)
             {
-                _parts.DateUpdateTiming = DateUpdateTiming.Print;
+                _parts.DateUpdateTiming = DateUpdateTiming.Printing;
             }
         }
 

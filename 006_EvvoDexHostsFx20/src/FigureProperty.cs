@@ -731,7 +731,7 @@ namespace EvvoDex.Hosts.Fx20 {
 			shapeRatio.Enabled = sw;
 			if (sw) {
 				Polygon poly = _parts as Polygon;
-				shapePolygon.Checked = (poly.Shape == PolygonShape.Normal);
+				shapePolygon.Checked = (poly.Shape == PolygonShape.Polygon);
 				shapeStar.Checked = (poly.Shape == PolygonShape.Star);
 				shapeNumber.Value = Convert.ToDecimal(poly.Corner);
 				shapeRatio.Value = Convert.ToDecimal(poly.Ratio);
@@ -841,7 +841,7 @@ namespace EvvoDex.Hosts.Fx20 {
 					// Switching radio buttons raises CheckedChanged on both the button being
 					// cleared and the one being set. Testing Checked lets only the newly checked
 					// button set the shape.
-					if (sender == shapePolygon && shapePolygon.Checked) { poly.Shape = PolygonShape.Normal; }
+					if (sender == shapePolygon && shapePolygon.Checked) { poly.Shape = PolygonShape.Polygon; }
 					else if (sender == shapeStar && shapeStar.Checked) { poly.Shape = PolygonShape.Star; }
 					// The ratio control is enabled or disabled together with the star option.
 					shapeRatio.Enabled = shapeStar.Checked;

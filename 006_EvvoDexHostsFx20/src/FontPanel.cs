@@ -132,11 +132,11 @@ namespace EvvoDex.Hosts.Fx20
 				textAlignmentJustify.Checked = _frame.TextAlignment == TextAlignment.Justify;
 				// 行配置
 				textLineAlignmentTop.Checked = _frame.LineAlignment == LineAlignment.Top;
-				textLineAlignmentCenter.Checked = _frame.LineAlignment == LineAlignment.Center;
+				textLineAlignmentCenter.Checked = _frame.LineAlignment == LineAlignment.Middle;
 				textLineAlignmentBottom.Checked = _frame.LineAlignment == LineAlignment.Bottom;
 				// 間隔
-				textSpaceX.Value = Convert.ToDecimal(_frame.GetCharacterSpacing(UnitType.Mm));
-				textSpaceY.Value = Convert.ToDecimal(_frame.GetLineSpacing(UnitType.Mm));
+				textSpaceX.Value = Convert.ToDecimal(_frame.GetCharacterSpacing(UnitType.Millimeter));
+				textSpaceY.Value = Convert.ToDecimal(_frame.GetLineSpacing(UnitType.Millimeter));
 				NumericUpDownEx.UpdateEditText(textSpaceX, 1);
 				NumericUpDownEx.UpdateEditText(textSpaceY, 1);
 
@@ -159,7 +159,7 @@ namespace EvvoDex.Hosts.Fx20
 					// フォントサイズ
 					if (!_fontSize.Focused)
 					{
-						_fontSize.FontSize = _font.GetFontSize(UnitType.Mm);
+						_fontSize.FontSize = _font.GetFontSize(UnitType.Millimeter);
 					}
 					// スタイル
 					fontStyleBold.Checked = ((_font.Style & FontStyle.Bold) > 0);
@@ -176,7 +176,7 @@ namespace EvvoDex.Hosts.Fx20
 				_textStretch = textStretch.Clone(); // ここで Out of memory Exception が起きることがある
 				// 伸縮
 				stretchTypeInDependFrame.Checked = (_textStretch.Type == StretchType.InDependFrame);
-				stretchTypeWithFrame.Checked = (_textStretch.Type == StretchType.WithFrame);
+				stretchTypeWithFrame.Checked = (_textStretch.Type == StretchType.WidthFrame);
 			}
 			catch
 			{
@@ -218,7 +218,7 @@ namespace EvvoDex.Hosts.Fx20
 				return;
 			}
 
-			_font.SetFontSize(UnitType.Mm, _fontSize.FontSize);
+			_font.SetFontSize(UnitType.Millimeter, _fontSize.FontSize);
 			OnTextFontChanged();
 		}
 		private void fontStyle_CheckedChanged(object sender, EventArgs e)
@@ -289,7 +289,7 @@ namespace EvvoDex.Hosts.Fx20
 			}
 			else if (sender == stretchTypeWithFrame && stretchTypeWithFrame.Checked)
 			{
-				_textStretch.Type = StretchType.WithFrame;
+				_textStretch.Type = StretchType.WidthFrame;
 			}
 			if (prev != _textStretch.Type)
 			{
@@ -360,7 +360,7 @@ namespace EvvoDex.Hosts.Fx20
 			}
 			else if (sender == textLineAlignmentCenter && textLineAlignmentCenter.Checked)
 			{
-				_frame.LineAlignment = LineAlignment.Center;
+				_frame.LineAlignment = LineAlignment.Middle;
 			}
 			else if (sender == textLineAlignmentBottom && textLineAlignmentBottom.Checked)
 			{
@@ -385,11 +385,11 @@ namespace EvvoDex.Hosts.Fx20
 			double prevLineSpacing = _frame.LineSpacing;
 			if (sender == textSpaceX)
 			{
-				_frame.SetCharacterSpacing(UnitType.Mm, Convert.ToDouble(textSpaceX.Value));
+				_frame.SetCharacterSpacing(UnitType.Millimeter, Convert.ToDouble(textSpaceX.Value));
 			}
 			else if (sender == textSpaceY)
 			{
-				_frame.SetLineSpacing(UnitType.Mm, Convert.ToDouble(textSpaceY.Value));
+				_frame.SetLineSpacing(UnitType.Millimeter, Convert.ToDouble(textSpaceY.Value));
 			}
 			if (prevCharacterSpacing != _frame.CharacterSpacing || prevLineSpacing != _frame.LineSpacing)
 			{

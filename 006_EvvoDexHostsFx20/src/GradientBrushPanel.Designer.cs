@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using GrapeCity.Win.Editors;
 using EvvoDex.Core.Common;
 using EvvoDex.Core.Drawing;
 using Application = System.Windows.Forms.Application;

@@ -20,7 +20,7 @@ namespace EvvoDex.Hosts.Fx20
 		private bool _initializing;
 		private HatchBrush _brush;
 		private System.Drawing.Color[] _colors;
-		private const UnitType _defaultUnit = UnitType.Mm;
+		private const UnitType _defaultUnit = UnitType.Millimeter;
 		#region Component Designer
 
 		private System.ComponentModel.IContainer components = null;		

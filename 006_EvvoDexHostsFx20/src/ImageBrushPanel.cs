@@ -60,8 +60,8 @@ namespace EvvoDex.Hosts.Fx20
 
             ImageStretch s = _brush.Stretch;
             stretchNone.Checked = s == ImageStretch.None;
-            stretchUniform.Checked = s == ImageStretch.Uniform;
-            stretchUniformToFill.Checked = s == ImageStretch.UniformToFill;
+            stretchUniform.Checked = s == ImageStretch.FitWidth;
+            stretchUniformToFill.Checked = s == ImageStretch.FitHeight;
             stretchFill.Checked = s == ImageStretch.Fill;
 
             ImageAlignmentX ax = _brush.AlignmentX;
@@ -118,9 +118,9 @@ namespace EvvoDex.Hosts.Fx20
             if (sender == stretchNone && stretchNone.Checked)
                 _brush.Stretch = ImageStretch.None;
             else if (sender == stretchUniform && stretchUniform.Checked)
-                _brush.Stretch = ImageStretch.Uniform;
+                _brush.Stretch = ImageStretch.FitWidth;
             else if (sender == stretchUniformToFill && stretchUniformToFill.Checked)
-                _brush.Stretch = ImageStretch.UniformToFill;
+                _brush.Stretch = ImageStretch.FitHeight;
             else if (sender == stretchFill && stretchFill.Checked)
                 _brush.Stretch = ImageStretch.Fill;
 

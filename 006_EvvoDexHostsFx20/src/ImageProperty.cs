@@ -8,13 +8,11 @@ using System.Windows.Forms;
 using EvvoDex.Core.Common;
 using EvvoDex.CustomControl.Fx20;
 using EvvoDex.Documents;
-using EvvoDex.Document.Data;
 using EvvoDex.Pstyle.Common;
 using EvvoDex.Core.Parts;
 using EvvoDex.Core.Parts.Images;
 using EvvoDex.Pstyle.Parts.Images;
 using EvvoDex.Pstyle.Parts;
-using EvvoDex.Pstyle.Parts.Description;
 using Color = System.Drawing.Color;
 using ImageBase = EvvoDex.Pstyle.Parts.Images.ImageBase;
 
@@ -190,7 +188,7 @@ namespace EvvoDex.Hosts.Fx20
 			MaskCtrlTransparent();	// 入力ＯＢＪＥＣＴの状態を更新
 
 			// 単色効果ページ初期化
-			monotoneNon.Checked			= _imageEffect.MonotoneType == MonotoneType.Non;
+			monotoneNon.Checked			= _imageEffect.MonotoneType == MonotoneType.None;
 			monotoneWhiteBlack.Checked	= _imageEffect.MonotoneType == MonotoneType.WhiteBlack;
 			monotoneSepia.Checked		= _imageEffect.MonotoneType == MonotoneType.Sepia;
 			monotoneColor.Checked		= _imageEffect.MonotoneType == MonotoneType.Color;
@@ -262,7 +260,7 @@ namespace EvvoDex.Hosts.Fx20
 
 			if (sender == monotoneNon && monotoneNon.Checked)
 			{
-				_imageEffect.MonotoneType = MonotoneType.Non;
+				_imageEffect.MonotoneType = MonotoneType.None;
 			}
 			else if (sender == monotoneWhiteBlack && monotoneWhiteBlack.Checked)
 			{

@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using EvvoDex.Core.Common;
 using EvvoDex.Core.Papers;
 using EvvoDex.Documents;
+using Paper = EvvoDex.Core.Papers.Paper;
+using PaperCollection = EvvoDex.Core.Papers.PaperCollection;
 
 namespace EvvoDex.Hosts.Fx20
 {
@@ -210,6 +212,29 @@ namespace EvvoDex.Hosts.Fx20
             }
 
             return collection;
+        }
+
+
+        /// <summary>
+        /// LoadPaperFile が読む形式で用紙一覧を書き出します（用紙ごとに SheetName= と SheetSize=幅,高さ（mm）の行）。
+        /// </summary>
+        private void SavePaperFile(string pathName, PaperCollection papers)
+        {
+            System.Collections.Generic.List<string> data = new System.Collections.Generic.List<string>();
+            foreach (Paper paper in papers)
+            {
+                data.Add("SheetName=" + paper.ProductName);
+                data.Add("SheetSize=" + UnitTypeConverter.ToValue(UnitType.Millimeter, paper.Unit, paper.Width)
+                    + "," + UnitTypeConverter.ToValue(UnitType.Millimeter, paper.Unit, paper.Height));
+            }
+            try
+            {
+                File.WriteAllLines(pathName, data.ToArray());
+            }
+            catch (System.Exception e)
+            {
+                System.Console.WriteLine(e.GetType().FullName + "の例外が発生しました。");
+            }
         }
 
 

@@ -18,11 +18,11 @@ namespace EvvoDex.Hosts.Fx20 {
         /// Anything other than inch maps to mm, including an undefined cast value.
         /// </summary>
         public static EvvoDex.Core.Common.UnitType ConvertTo(Unit unit) {
-            EvvoDex.Core.Common.UnitType unitType = EvvoDex.Core.Common.UnitType.mm;
+            EvvoDex.Core.Common.UnitType unitType = EvvoDex.Core.Common.UnitType.Millimeter;
 
             switch (unit) {
                 case Unit.inch :
-                    unitType = EvvoDex.Core.Common.UnitType.inch;
+                    unitType = EvvoDex.Core.Common.UnitType.Inch;
                 break;
 
                 case Unit.mm :
@@ -39,11 +39,11 @@ namespace EvvoDex.Hosts.Fx20 {
             Unit unit = Unit.mm;
 
             switch (unitType) {
-                case EvvoDex.Core.Common.UnitType.inch :
+                case EvvoDex.Core.Common.UnitType.Inch :
                     unit = Unit.inch;
                 break;
 
-                case EvvoDex.Core.Common.UnitType.mm :
+                case EvvoDex.Core.Common.UnitType.Millimeter :
                 break;
             }
 

@@ -8,7 +8,6 @@ using EvvoDex.Core.Parts.Text;
 using EvvoDex.CustomControl.Fx20;
 using EvvoDex.Pstyle.Parts.Text;
 using EvvoDex.Pstyle.Parts;
-using EvvoDex.Pstyle.Parts.Graphics;
 using EvvoDex.Pstyle.Common;
 
 namespace EvvoDex.Hosts.Fx20
