@@ -7,6 +7,8 @@ using EvvoDex.Pstyle.Parts.Barcode;
 using EvvoDex.Pstyle.Parts.Text;
 using EvvoDex.Core.Parts.Group;
 using System.Windows.Forms;
+using ConfigSettings = EvvoDex.Core.Common.ConfigSettings;
+using MathLib = EvvoDex.Core.Common.MathLib;
 
 namespace EvvoDex.Hosts.Fx20
 {

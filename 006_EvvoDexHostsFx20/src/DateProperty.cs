@@ -8,6 +8,8 @@ using EvvoDex.Core.Parts;
 using EvvoDex.Core.Parts.Text;
 using EvvoDex.Pstyle.Parts.Text;
 using EvvoDex.CustomControl.Fx20;
+using Color = System.Drawing.Color;
+using ConfigSettings = EvvoDex.Core.Common.ConfigSettings;
 
 namespace EvvoDex.Hosts.Fx20
 {

@@ -10,6 +10,7 @@ using EvvoDex.CustomControl.Fx20;
 using EvvoDex.Pstyle.Common;
 
 using Rectangle = EvvoDex.Core.Parts.Figures.Rectangle;
+using Color = System.Drawing.Color;
 
 
 namespace EvvoDex.Hosts.Fx20 {

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.IO;
 
 using EvvoDex.Core.Common;
+using Color = System.Drawing.Color;
 
 namespace EvvoDex.Hosts.Fx20
 {

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using EvvoDex.Core.Common;
 using EvvoDex.CustomControl.Fx20;
 using EvvoDex.Pstyle.Common;
+using ConfigSettings = EvvoDex.Core.Common.ConfigSettings;
 
 namespace EvvoDex.Hosts.Fx20
 {

@@ -5,6 +5,7 @@ using EvvoDex.Core.Drawing;
 using EvvoDex.Core.Parts;
 using EvvoDex.Core.Parts.Group;
 using EvvoDex.Pstyle.Common;
+using ConfigSettings = EvvoDex.Pstyle.Common.ConfigSettings;
 
 namespace EvvoDex.Hosts.Fx20
 {

@@ -15,6 +15,8 @@ using EvvoDex.Pstyle.Parts.Images;
 using EvvoDex.Pstyle.Parts;
 using Color = System.Drawing.Color;
 using ImageBase = EvvoDex.Pstyle.Parts.Images.ImageBase;
+using ConfigSettings = EvvoDex.Pstyle.Common.ConfigSettings;
+using SolidBrush = System.Drawing.SolidBrush;
 
 namespace EvvoDex.Hosts.Fx20
 {

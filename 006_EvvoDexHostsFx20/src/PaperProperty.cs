@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using EvvoDex.Core.Papers;
 using EvvoDex.Core.Common;
 using EvvoDex.Documents;
+using Paper = EvvoDex.Core.Papers.Paper;
 
 namespace EvvoDex.Hosts.Fx20
 {

@@ -8,6 +8,8 @@ using EvvoDex.Pstyle.Parts.Barcode;
 using EvvoDex.CustomControl;
 using EvvoDex.Core.Common;
 using EvvoDex.Core.Parts;
+using Color = System.Drawing.Color;
+using ConfigSettings = EvvoDex.Pstyle.Common.ConfigSettings;
 
 namespace EvvoDex.Hosts.Fx20
 {

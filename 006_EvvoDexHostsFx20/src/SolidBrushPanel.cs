@@ -5,6 +5,7 @@ using System.ComponentModel;
 
 using EvvoDex.Core.Common;
 using EvvoDex.CustomControl.Fx20;
+using Color = System.Drawing.Color;
 
 namespace EvvoDex.Hosts.Fx20
 {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using EvvoDex.Core.Common;
 using EvvoDex.CustomControl.Fx20;
+using Color = System.Drawing.Color;
 
 namespace EvvoDex.Hosts.Fx20
 {

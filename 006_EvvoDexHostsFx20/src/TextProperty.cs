@@ -9,6 +9,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
+using Color = System.Drawing.Color;
+using TextText = EvvoDex.Pstyle.Common.TextText;
 
 
 namespace EvvoDex.Hosts.Fx20 {

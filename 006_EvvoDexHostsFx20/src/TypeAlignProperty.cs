@@ -9,6 +9,7 @@ using EvvoDex.CustomControl.Fx20;
 using EvvoDex.Pstyle.Parts.Text;
 using EvvoDex.Pstyle.Parts;
 using EvvoDex.Pstyle.Common;
+using Color = System.Drawing.Color;
 
 namespace EvvoDex.Hosts.Fx20
 {
