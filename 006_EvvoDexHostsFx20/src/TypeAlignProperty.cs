@@ -8,8 +8,8 @@ using EvvoDex.Core.Parts.Text;
 using EvvoDex.CustomControl.Fx20;
 using EvvoDex.Pstyle.Parts.Text;
 using EvvoDex.Pstyle.Parts;
-using EvvoDex.Pstyle.Parts.Graphics;
 using EvvoDex.Pstyle.Common;
+using Color = System.Drawing.Color;
 
 namespace EvvoDex.Hosts.Fx20
 {
