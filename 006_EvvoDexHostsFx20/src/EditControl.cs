@@ -61,11 +61,11 @@ namespace EvvoDex.Hosts.Fx20
 		// ツール
 		private ToolManager _manager;
 		private Grid _grid;
-		private ToolEvent _toolEvent = ToolEvent.Select;
 
 		// プロパティパネル（選択に応じて１つだけ表示する）
 		private Control _currentProperty;
 		private PartsBase _currentParts;
+		private PartsBase _selectedParts;
 		private TypeAlignProperty _typeAlignProperty;
 		private DateProperty _dateProperty;
 		private TextProperty _textProperty;
@@ -182,10 +182,12 @@ namespace EvvoDex.Hosts.Fx20
 			_printInfo.PrintDocument.PrintPage += new PrintPageEventHandler(this.PrintDocument_PrintPage);
 			_canPrint = this.CheckPrinter();
 
-			_manager = new ToolManager(_pageView);
-			this.InitializeToolManager();
-
-			this.SetDocument(this.CreateDocument(), null);
+			Document document = this.CreateDocument();
+			_manager = new ToolManager(_pageView, document.Pages[0].PartsList);
+			_manager.ToolEventChanged += new EventHandler(this.Manager_ToolEventChanged);
+			_manager.ChangeProperty += new EventHandler(this.Manager_ChangeProperty);
+			_manager.EditStateChanged += new EventHandler(this.Manager_EditStateChanged);
+			this.SetDocument(document, null);
 		}
 
 		/// <summary>
@@ -260,17 +262,6 @@ namespace EvvoDex.Hosts.Fx20
 		#region ツールマネージャ
 
 		/// <summary>
-		/// ツールマネージャの通知を受け取ります．
-		/// </summary>
-		private void InitializeToolManager()
-		{
-			_manager.ToolEventChanged += new EventHandler(this.Manager_ToolEventChanged);
-			_manager.ChangeProperty += new EventHandler(this.Manager_ChangeProperty);
-			_manager.ToolPartsChanged += new EventHandler(this.Manager_ToolPartsChanged);
-			_manager.PaperRectRequest = this.GetPaperRect;
-		}
-
-		/// <summary>
 		/// 選択ツール（編集操作の実行先）
 		/// </summary>
 		private Editing Editing
@@ -280,8 +271,7 @@ namespace EvvoDex.Hosts.Fx20
 
 		private void Manager_ToolEventChanged(object sender, EventArgs e)
 		{
-			_toolEvent = (ToolEvent)sender;
-			this.OnToolEventChanged(_toolEvent);
+			this.OnToolEventChanged((ToolEvent)sender);
 		}
 
 		/// <summary>
@@ -296,23 +286,19 @@ namespace EvvoDex.Hosts.Fx20
 			}
 			else
 			{
-				this.UpdateProperty(false);
+				this.UpdateProperty(true);
 			}
 		}
 
-		private void Manager_ToolPartsChanged(object sender, EventArgs e)
-		{
-			_pageView.Invalidate();
-		}
-
 		/// <summary>
-		/// 用紙の矩形を用紙の単位で返します．
+		/// 選択，ガイド，ツールの終了などの変更：表示をまとめて更新します．
 		/// </summary>
-		private RectD GetPaperRect(ref UnitType unit)
+		private void Manager_EditStateChanged(object sender, EventArgs e)
 		{
-			FormData formData = _page.FormData;
-			unit = formData.PaperUnit;
-			return new RectD(new PointD(0, 0), formData.PaperSize);
+			if (!_restoring)
+			{
+				this.ScheduleState();
+			}
 		}
 
 		#endregion
@@ -350,12 +336,10 @@ namespace EvvoDex.Hosts.Fx20
 		/// </summary>
 		private void SetDocument(Document document, string pathName)
 		{
-			_manager.Cancel();
 			if (_page != null)
 			{
 				_page.PartsList.PartsChanged -= new EventHandler(this.Page_ContentChanged);
 				_page.PartsList.CollectionChanged -= new EventHandler(this.Page_ContentChanged);
-				_page.PartsList.PartsSelectedChanged -= new EventHandler(this.Page_SelectedChanged);
 				_page.FormData.Changed -= new EventHandler(this.FormData_Changed);
 			}
 
@@ -366,7 +350,6 @@ namespace EvvoDex.Hosts.Fx20
 			_page = document.Pages[0];
 			_page.PartsList.PartsChanged += new EventHandler(this.Page_ContentChanged);
 			_page.PartsList.CollectionChanged += new EventHandler(this.Page_ContentChanged);
-			_page.PartsList.PartsSelectedChanged += new EventHandler(this.Page_SelectedChanged);
 			_page.FormData.Changed += new EventHandler(this.FormData_Changed);
 			_manager.PartsList = _page.PartsList;
 
@@ -592,15 +575,6 @@ namespace EvvoDex.Hosts.Fx20
 			this.ScheduleState();
 		}
 
-		private void Page_SelectedChanged(object sender, EventArgs e)
-		{
-			if (_restoring)
-			{
-				return;
-			}
-			this.ScheduleState();
-		}
-
 		private void FormData_Changed(object sender, EventArgs e)
 		{
 			if (_restoring)
@@ -660,7 +634,6 @@ namespace EvvoDex.Hosts.Fx20
 		/// </summary>
 		private void RestoreState(PageState state)
 		{
-			_manager.Cancel();
 			_restoring = true;
 			try
 			{
@@ -756,33 +729,24 @@ namespace EvvoDex.Hosts.Fx20
 				case ToolEvent.Image:
 					// イメージファイルを選んでから配置する
 					string path = Dialogs.OpenImageFileDialog("");
-					ImportFixed fixedTool = null;
-					if (!string.IsNullOrEmpty(path))
+					result = !string.IsNullOrEmpty(path) && _manager.SetTool(ev, path);
+					if (!result)
 					{
-						fixedTool = _manager.SetTool(ev) as ImportFixed;
-					}
-					if ((fixedTool == null) || !fixedTool.InitializeTool(path, null))
-					{
-						_manager.SetTool(ToolEvent.Select);
-						result = false;
+						_manager.SetTool(ToolEvent.Select, null);
 					}
 					break;
 
 				case ToolEvent.TypeAlign:
 					// 空の曲線文字をパネルで編集し，「挿入」で配置を始める
-					_manager.SetTool(ToolEvent.Select);
-					this.EditorPanel(ref _typeAlignProperty);
+					_manager.SetTool(ToolEvent.Select, null);
 					this.ShowProperty(new EvvoDex.Pstyle.Parts.Text.TypeAlign(), false);
 					_typeAlignProperty.SetCaret();
-					_toolEvent = ev;
-					this.OnToolEventChanged(ev);
 					break;
 
 				default:
-					_manager.SetTool(ev);
+					result = _manager.SetTool(ev, par);
 					break;
 			}
-			_pageView.Focus();
 			return result;
 		}
 
@@ -791,20 +755,8 @@ namespace EvvoDex.Hosts.Fx20
 		/// </summary>
 		private void TypeAlignProperty_Insert(object sender, EventArgs e)
 		{
-			ImportTypeAlign tool = _manager.SetTool(ToolEvent.TypeAlign) as ImportTypeAlign;
-			if (tool != null)
-			{
-				tool.InitializeTool(sender, null);
-			}
+			_manager.SetTool(ToolEvent.TypeAlign, sender);
 			_pageView.Focus();
-		}
-
-		/// <summary>
-		/// 選択ツールに戻します．
-		/// </summary>
-		public void EndTool()
-		{
-			_manager.SetTool(ToolEvent.Select);
 		}
 
 		protected void OnToolEventChanged(ToolEvent ev)
@@ -886,7 +838,7 @@ namespace EvvoDex.Hosts.Fx20
 			get
 			{
 				UnitType unit = UnitType.Millimeter;
-				RectD rect = this.GetPaperRect(ref unit);
+				RectD rect = _manager.PaperRect(ref unit);
 				return Drawing.ToOutputUnit(unit, rect);
 			}
 		}
@@ -1203,7 +1155,7 @@ namespace EvvoDex.Hosts.Fx20
 					parts.Render(g);
 				}
 			}
-			_manager.Render(g, display);
+			_manager.Render(g);
 		}
 
 		/// <summary>
@@ -1234,16 +1186,12 @@ namespace EvvoDex.Hosts.Fx20
 		/// <param name="reload">同じ部品でもパネルを読み直す場合は true．</param>
 		private void UpdateProperty(bool reload)
 		{
-			PartsBase selected = null;
-			PartsCollection partsList = _page.PartsList;
-			for (int i = partsList.LastIndex; i >= 0; i--)
+			PartsBase selected = _manager.SelectedParts;
+			if (!reload && (selected == _selectedParts) && (_currentProperty != null))
 			{
-				if (partsList[i].Selected && partsList[i].Visible)
-				{
-					selected = partsList[i];
-					break;
-				}
+				return;
 			}
+			_selectedParts = selected;
 			this.ShowProperty(selected, reload);
 		}
 
@@ -1505,7 +1453,6 @@ namespace EvvoDex.Hosts.Fx20
 		internal bool PrintOut()
 		{
 			this.FlushState();
-			_manager.Cancel();
 			PrintDocument printDocument = _printInfo.PrintDocument;
 			printDocument.DocumentName = _document.Name;
 
