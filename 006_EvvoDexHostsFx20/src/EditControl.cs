@@ -781,7 +781,7 @@ namespace EvvoDex.Hosts.Fx20
 		public bool CanCut() { return this.CanDelete(); }
 		public bool CanCopy() { return this.Editing.IsSelectingParts; }
 		public bool CanDelete() { return this.Editing.IsSelectEditableParts && !this.Editing.IsSelectUneditableParts; }
-		public bool CanSelectAll() { return this.Editing.VisiblePartsCount > this.Editing.SelectingPartsCount; }
+		public bool CanSelectAll() { return this.Editing.VisiblePartsCount > 0; }
 		public bool CanSelectCancel() { return this.Editing.IsSelectingParts; }
 
 		/// <summary>

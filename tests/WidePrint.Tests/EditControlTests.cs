@@ -1,0 +1,262 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using EvvoDex.Core.Common;
+using EvvoDex.Core.Parts;
+using EvvoDex.Core.Parts.Figures;
+using EvvoDex.Core.Parts.Group;
+using EvvoDex.Hosts.Fx20;
+using EvvoDex.Hosts.Fx20.Tools;
+using Xunit;
+using Timer = System.Windows.Forms.Timer;
+
+namespace WidePrint.Tests
+{
+    // EditControl on a shown form, driven as MainForm drives it (needs a display: xvfb-run).
+    [Collection("WinForms")]
+    public class EditControlTests
+    {
+        static EditControlTests()
+        {
+            // PaperProperty (shown when nothing is selected) reads SystemSheet.wli in the start folder.
+            string sheet = Path.Combine(Application.StartupPath, "SystemSheet.wli");
+            if (!File.Exists(sheet))
+                File.WriteAllText(sheet, "SheetName=A4\nSheetSize=210,297\nSheetName=A3\nSheetSize=297,420\n");
+        }
+
+        static EditControl Show(out Form form)
+        {
+            form = new Form { Size = new Size(1100, 800), Text = "WidePrint" };
+            EditControl editor = new EditControl { Dock = DockStyle.Fill };
+            form.Controls.Add(editor);
+            form.Show();
+            Pump();
+            return editor;
+        }
+
+        static void Pump()
+        {
+            for (int i = 0; i < 3; i++) Application.DoEvents();
+        }
+
+        static T Find<T>(Control c, string name = null) where T : Control
+        {
+            if (c is T && (name == null || c.Name == name)) return (T)c;
+            foreach (Control child in c.Controls)
+            {
+                T found = Find<T>(child, name);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        static void Mouse(Control c, string method, Point p)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0) });
+        }
+
+        static void Drag(PageView view, Point from, Point to)
+        {
+            Mouse(view, "OnMouseDown", from);
+            Mouse(view, "OnMouseMove", new Point((from.X + to.X) / 2, (from.Y + to.Y) / 2));
+            Mouse(view, "OnMouseMove", to);
+            Mouse(view, "OnMouseUp", to);
+            Pump();
+        }
+
+        // A part's centre in view client pixels.
+        static Point Center(PageView view, PartsBase parts)
+        {
+            PointD c = Drawing.ToOutputUnit(parts.Unit, parts.RenderBounds.Center);
+            return view.TransformPointToClient(new PointF((float)c.X, (float)c.Y));
+        }
+
+        // Answers the next modal dialog with the given result and tells whether one came.
+        static bool Answer(DialogResult result, Action action)
+        {
+            bool asked = false;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Modal) { timer.Stop(); asked = true; f.DialogResult = result; return; }
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+            return asked;
+        }
+
+        [Fact]
+        public void Insert_Select_Layout_Zoom_AndPanels()
+        {
+            Form form;
+            EditControl editor = Show(out form);
+            try
+            {
+                PageView view = Find<PageView>(editor);
+                PartsCollection parts = editor.PartsList;
+                Point c = new Point(view.ClientSize.Width / 2, view.ClientSize.Height / 2);
+                object tool = null;
+                editor.ToolEventChanged += (s, e) => tool = s;
+                Assert.IsType<PaperProperty>(editor.CurrentProperty);
+
+                Assert.True(editor.SetTool(null, ToolEvent.Rectangle));
+                Assert.Equal(ToolEvent.Rectangle, tool);
+                Drag(view, new Point(c.X - 150, c.Y - 100), new Point(c.X - 60, c.Y - 40));
+                Assert.Equal(ToolEvent.Select, tool);
+                editor.SetTool(null, ToolEvent.Ellipse);
+                Drag(view, new Point(c.X + 20, c.Y + 10), new Point(c.X + 120, c.Y + 90));
+                Assert.Equal(2, parts.Count);
+                PartsBase rect = Assert.IsType<EvvoDex.Core.Parts.Figures.Rectangle>(parts[0]);
+                PartsBase ellipse = Assert.IsType<Ellipse>(parts[1]);
+
+                // Only the new ellipse is selected: its panel shows, and one part does not group.
+                Assert.True(ellipse.Selected && !rect.Selected);
+                Assert.IsType<FigureProperty>(editor.CurrentProperty);
+                Assert.False(editor.CanGroup());
+                editor.ZOrderBack();
+                Assert.Same(ellipse, parts[0]);
+                editor.ZOrderFront();
+                Assert.Same(ellipse, parts[1]);
+                editor.RotateRight();
+                Assert.Equal(90, ellipse.RotationAngle);
+                editor.FlipX();
+                Assert.Equal(FlipType.Horizontal, ellipse.FlipType & FlipType.Horizontal);
+
+                // FigureProperty edits the selected part: pen width, then the fill.
+                Find<NumericUpDown>(editor.CurrentProperty, "width").Value = 3;
+                Assert.Equal(3, ellipse.Stroke.GetPenWidth(UnitType.Point), 3);
+                Brush fill = ((Figure)ellipse).Fill;
+                Find<RadioButton>(editor.CurrentProperty, "typeNone").Checked = true;
+                Assert.NotSame(fill, ((Figure)ellipse).Fill);
+
+                editor.SelectAll();
+                Pump();
+                Assert.True(editor.CanGroup());
+                editor.MoveLeft();
+                Assert.Equal(rect.RenderBounds.Left, ellipse.RenderBounds.Left, 3);
+                editor.Grouping();
+                Pump();
+                Assert.IsType<GroupBase>(Assert.Single(parts));
+                Assert.IsType<GroupProperty>(editor.CurrentProperty);
+                editor.Ungrouping();
+                Assert.Equal(2, parts.Count);
+
+                // Nothing selected: the paper panel, whose size and orientation change the paper.
+                editor.SelectCancel();
+                Pump();
+                PaperProperty paper = Assert.IsType<PaperProperty>(editor.CurrentProperty);
+                Find<NumericUpDown>(paper, "paperSizeWidth").Value = 500;
+                Find<RadioButton>(paper, "paperOrientationLandscape").Checked = true;
+                Assert.Equal(500, editor.Document.Pages[0].FormData.Paper.Width);
+                Assert.True(editor.Document.Pages[0].FormData.Landscape);
+
+                bool zoomed = false;
+                editor.ZoomRatioChanged += (s, e) => zoomed = true;
+                editor.ZoomRatio = 200;
+                Assert.Equal(200, editor.ZoomRatio);
+                Assert.True(zoomed);
+                editor.ZoomType = ZoomType.FitWidth;
+                Assert.NotEqual(200, editor.ZoomRatio);
+            }
+            finally { editor.SetModified(false); form.Close(); }
+        }
+
+        [Fact]
+        public void Files_Undo_Clipboard_AndPrint()
+        {
+            Form form;
+            EditControl editor = Show(out form);
+            string dir = Path.Combine(Path.GetTempPath(), "wp-edit-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                PageView view = Find<PageView>(editor);
+                Point c = new Point(view.ClientSize.Width / 2, view.ClientSize.Height / 2);
+                editor.SetTool(null, ToolEvent.Rectangle);
+                Drag(view, new Point(c.X - 150, c.Y - 100), new Point(c.X - 60, c.Y - 40));
+                editor.SetTool(null, ToolEvent.Ellipse);
+                Drag(view, new Point(c.X + 20, c.Y + 10), new Point(c.X + 120, c.Y + 90));
+                RectD ellipseBounds = editor.PartsList[1].Bounds;
+
+                // Modified: closing asks, and Cancel stops it.
+                Assert.True(Answer(DialogResult.Cancel, () => Assert.False(editor.CheckDocumentSave())));
+
+                // Save, new, open: both parts come back with their bounds.
+                string path = Path.Combine(dir, "banner" + EditControl.DocumentExtension.ToLower());
+                Assert.True(editor.SaveDocument(path));
+                Assert.True(editor.CheckDocumentSave());
+                editor.FileNew();
+                Assert.Empty(editor.PartsList);
+                Assert.True(editor.OpenDocument(path));
+                Assert.IsType<EvvoDex.Core.Parts.Figures.Rectangle>(editor.PartsList[0]);
+                PartsBase ellipse = Assert.IsType<Ellipse>(editor.PartsList[1]);
+                Assert.Equal(ellipseBounds, ellipse.Bounds);
+
+                // A file that is not a document leaves the open one.
+                string bad = Path.Combine(dir, "bad" + EditControl.DocumentExtension);
+                File.WriteAllText(bad, "not a document");
+                Assert.False(editor.OpenDocument(bad));
+                Assert.Same(ellipse, editor.PartsList[1]);
+
+                // Move the selected ellipse; undo puts it back, redo moves it again.
+                Assert.False(editor.CanUndo());
+                Point from = Center(view, ellipse);
+                Drag(view, from, new Point(from.X + 40, from.Y + 30));
+                RectD moved = editor.PartsList[1].Bounds;
+                Assert.NotEqual(ellipseBounds, moved);
+                Assert.True(editor.CanUndo());
+                editor.Undo();
+                Assert.Equal(ellipseBounds, editor.PartsList[1].Bounds);
+                editor.Redo();
+                Assert.Equal(moved, editor.PartsList[1].Bounds);
+                editor.ResetUndoRedo();
+                Assert.False(editor.CanUndo());
+
+                // Copy and paste adds an equal part; cut takes it away again.
+                editor.SelectCancel();
+                editor.PartsList[1].Selected = true;
+                editor.Copy();
+                Assert.True(editor.CanPaste());
+                editor.Paste();
+                Assert.Equal(3, editor.PartsList.Count);
+                Assert.IsType<Ellipse>(editor.PartsList[2]);
+                Assert.Equal(moved.Size, editor.PartsList[2].Bounds.Size);
+                editor.Cut();
+                Assert.Equal(2, editor.PartsList.Count);
+
+                // Print to the CUPS PDF queue: one page.
+                Assert.True(editor.CanPrint());
+                string pdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+                DateTime start = DateTime.Now.AddSeconds(-1);
+                Assert.True(editor.PrintOut());
+                string pdf = null;
+                for (int i = 0; i < 100 && pdf == null; i++)
+                {
+                    Thread.Sleep(200);
+                    if (Directory.Exists(pdfDir))
+                        pdf = Directory.GetFiles(pdfDir, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) >= start);
+                }
+                Assert.NotNull(pdf);
+                Thread.Sleep(500);
+                Process info = Process.Start(new ProcessStartInfo("pdfinfo", "\"" + pdf + "\"") { RedirectStandardOutput = true, UseShellExecute = false });
+                string text = info.StandardOutput.ReadToEnd();
+                info.WaitForExit();
+                Assert.Contains("Pages:          1", text);
+            }
+            finally
+            {
+                editor.SetModified(false);
+                form.Close();
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
