@@ -79,8 +79,8 @@ namespace WidePrint.Tests
             Drag(a, b);
 
             Rectangle r = Assert.IsType<Rectangle>(Assert.Single(_parts));
-            Assert.Equal(Page(b).X - Page(a).X, r.Bounds.Width, 1);
-            Assert.Equal(Page(b).Y - Page(a).Y, r.Bounds.Height, 1);
+            Assert.Equal(Page(b).X - Page(a).X, r.Bounds.Width, 0.02);
+            Assert.Equal(Page(b).Y - Page(a).Y, r.Bounds.Height, 0.02);
             Assert.True(r.Selected);
             Assert.Equal(ToolEvent.Select, _manager.ToolEvent);
         }
@@ -102,8 +102,8 @@ namespace WidePrint.Tests
             Assert.Equal(3, line.Points.Count);
             for (int i = 0; i < 3; i++)
             {
-                Assert.Equal(Page(clicks[i]).X, line.Points[i].X, 1);
-                Assert.Equal(Page(clicks[i]).Y, line.Points[i].Y, 1);
+                Assert.Equal(Page(clicks[i]).X, line.Points[i].X, 0.02);
+                Assert.Equal(Page(clicks[i]).Y, line.Points[i].Y, 0.02);
             }
         }
 
@@ -119,8 +119,8 @@ namespace WidePrint.Tests
             Assert.True(r.Selected);
             Assert.False(other.Selected);
             Assert.Same(r, _manager.SelectedParts);
-            Assert.Equal(Page(q).X - Page(p).X, r.Location.X, 1);
-            Assert.Equal(Page(q).Y - Page(p).Y, r.Location.Y, 1);
+            Assert.Equal(Page(q).X - Page(p).X, r.Location.X, 0.02);
+            Assert.Equal(Page(q).Y - Page(p).Y, r.Location.Y, 0.02);
         }
 
         [Fact]

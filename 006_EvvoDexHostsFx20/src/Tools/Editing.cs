@@ -288,6 +288,8 @@ namespace EvvoDex.Hosts.Fx20.Tools
                             {
                                 _toolAction = ToolAction.GuideMove;
                                 ViewControl.DoDragDrop(guideBar, DragDropEffects.Move);
+                                // The drop ends the tool; no area drag follows (Mono would wait for another click).
+                                goto case ToolAction.Move;
                             }
                         }
 
