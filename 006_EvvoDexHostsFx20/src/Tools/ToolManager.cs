@@ -225,6 +225,12 @@ namespace EvvoDex.Hosts.Fx20.Tools
 					}
 					tool.InitializeTool(Cursors.Cross);
 				}
+				if (result)
+				{
+					// 挿入する部品をすぐに表示（ImportTypeAlign は次の進入で配置を開始します）
+					tool.MouseEnter(_view, EventArgs.Empty);
+					result = (_tool == tool);
+				}
 			}
 
 			if (!result)
