@@ -2064,7 +2064,7 @@ namespace EvvoDex.Hosts.Fx20.Tools
                             {
                                 // Key state bit 4 is Shift. Without Shift any overlap selects a
                                 // part. With Shift the part must lie fully inside the rectangle.
-                                if ((e.KeyState & 4) == 0)      // Shift
+                                if ((e.KeyState & 4) == 0 && (Control.ModifierKeys & Keys.Shift) == 0)      // Shift (KeyState is 0 under Mono)
                                 {
                                     parts.Selected = IsIntersect(parts, Rectangle.Round(outRect));
                                 }
