@@ -12,6 +12,7 @@ using EvvoDex.Pstyle.Common;
 using ConfigSettings = EvvoDex.Core.Common.ConfigSettings;
 using FontStyle = System.Drawing.FontStyle;
 using MathLib = EvvoDex.Pstyle.Common.MathLib;
+using TypeAlignCharacterDirection = EvvoDex.Pstyle.Common.TypeAlignCharacterDirection;
 
 namespace EvvoDex.Pstyle.Drawing.Fx20
 {
