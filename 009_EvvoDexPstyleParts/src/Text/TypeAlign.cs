@@ -870,7 +870,7 @@ namespace EvvoDex.Pstyle.Parts.Text
 				Region reg						= region[0];
 				RectangleF rect				    = reg.GetBounds(g);
 				reg.Dispose();
-				RectD bounds = new RectD(0, 0, rect.Width, rect.Height);
+				RectD bounds = UnitTypeConverter.ToRect(this.Unit, g.DpiX, g.DpiY, new RectD(0, 0, rect.Width, rect.Height));
 				CharacterInfo cinfo = new CharacterInfo(str, bounds, 0);
 				characterInfos.Add(cinfo);
             	
