@@ -166,6 +166,23 @@ namespace EvvoDex.Core.Drawing.Fx20
             }
         }
 
+        // 塗りつぶし、線、画像を描く間、ページをピクセル単位にし、出力単位からピクセルへの倍率を
+        // ワールド変換の最後に加える。libgdiplus はページ単位をペン幅、ブラシ、画像の座標に
+        // 適用しないため (GDI+ でも結果は同じ)。座標は出力単位のまま使える。
+        private GraphicsState beginDeviceSpace(Graphics g)
+        {
+            GraphicsState state = g.Save();
+            float scaleX = (float)UnitTypeConverter.ToValue((double)g.DpiX, OutputUnit, 1.0);
+            float scaleY = (float)UnitTypeConverter.ToValue((double)g.DpiY, OutputUnit, 1.0);
+            g.PageUnit = GraphicsUnit.Pixel;
+            g.PageScale = 1f;
+            using (System.Drawing.Drawing2D.Matrix m = new System.Drawing.Drawing2D.Matrix(scaleX, 0, 0, scaleY, 0, 0))
+            {
+                g.MultiplyTransform(m, MatrixOrder.Append);
+            }
+            return state;
+        }
+
         /// <summary>
         /// 描画先の Graphics と、図形の座標の単位を設定します。
         /// </summary>
@@ -526,22 +543,29 @@ namespace EvvoDex.Core.Drawing.Fx20
         // 図形を塗りつぶしてから輪郭を描く。brushArea は図形の単位。
         private void drawPath(Brush fill, Pen stroke, RectD brushArea, GraphicsPath path)
         {
-            Graphics g = CurrentGraphics;
-            using (System.Drawing.Brush brush = ToBrush(_unit, brushArea, fill))
+            fillPath(CurrentGraphics, _unit, brushArea, fill, stroke, path);
+            path.Dispose();
+        }
+
+        // パス (出力単位) を塗りつぶしてから輪郭を描く。
+        private void fillPath(Graphics g, UnitType unit, RectD brushArea, Brush fill, Pen stroke, GraphicsPath path)
+        {
+            GraphicsState state = beginDeviceSpace(g);
+            using (System.Drawing.Brush brush = ToBrush(unit, brushArea, fill))
             {
                 if (brush != null)
                 {
                     g.FillPath(brush, path);
                 }
             }
-            using (System.Drawing.Pen pen = ToPen(_unit, brushArea, stroke))
+            using (System.Drawing.Pen pen = ToPen(unit, brushArea, stroke))
             {
                 if (pen != null)
                 {
                     g.DrawPath(pen, path);
                 }
             }
-            path.Dispose();
+            g.Restore(state);
         }
 
         public override void DrawRectangle(Brush fill, Pen stroke, RectD rect)

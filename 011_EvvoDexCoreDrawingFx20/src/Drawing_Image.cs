@@ -96,6 +96,11 @@ namespace EvvoDex.Core.Drawing.Fx20
                 {
                     return null;
                 }
+                // libgdiplus は PNG に解像度を書かないので、元の解像度を書き足す (元の大きさで描くため)。
+                if (Math.Abs(result.DpiX - image.HorizontalResolution) > 0.5 || Math.Abs(result.DpiY - image.VerticalResolution) > 0.5)
+                {
+                    result.Load(new MemoryStream(withResolution(stream.ToArray(), image.HorizontalResolution, image.VerticalResolution)));
+                }
                 result.ViewX = source.ViewX;
                 result.ViewY = source.ViewY;
                 result.ViewWidth = source.ViewWidth;
@@ -103,6 +108,46 @@ namespace EvvoDex.Core.Drawing.Fx20
                 result.SizeMode = source.SizeMode;
                 return result;
             }
+        }
+
+        // PNG の IHDR の後に解像度 (pHYs: 1 メートルあたりの画素数) のチャンクを挿入する。
+        private static byte[] withResolution(byte[] png, double dpiX, double dpiY)
+        {
+            byte[] chunk = new byte[21];
+            putInt32(chunk, 0, 9);
+            chunk[4] = (byte)'p';
+            chunk[5] = (byte)'H';
+            chunk[6] = (byte)'Y';
+            chunk[7] = (byte)'s';
+            putInt32(chunk, 8, (uint)Math.Round(dpiX / 0.0254));
+            putInt32(chunk, 12, (uint)Math.Round(dpiY / 0.0254));
+            chunk[16] = 1;
+            uint crc = 0xFFFFFFFF;
+            for (int i = 4; i < 17; i++)
+            {
+                crc ^= chunk[i];
+                for (int k = 0; k < 8; k++)
+                {
+                    crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1;
+                }
+            }
+            putInt32(chunk, 17, ~crc);
+
+            // 署名 8 バイトと IHDR (長さ、種類、13 バイト、CRC) の後。
+            const int position = 8 + 4 + 4 + 13 + 4;
+            byte[] result = new byte[png.Length + chunk.Length];
+            Array.Copy(png, result, position);
+            Array.Copy(chunk, 0, result, position, chunk.Length);
+            Array.Copy(png, position, result, position + chunk.Length, png.Length - position);
+            return result;
+        }
+
+        private static void putInt32(byte[] bytes, int index, uint value)
+        {
+            bytes[index] = (byte)(value >> 24);
+            bytes[index + 1] = (byte)(value >> 16);
+            bytes[index + 2] = (byte)(value >> 8);
+            bytes[index + 3] = (byte)value;
         }
 
         /// <summary>
@@ -360,11 +405,14 @@ namespace EvvoDex.Core.Drawing.Fx20
                             break;
                     }
 
-                    GraphicsState state = g.Save();
+                    GraphicsState state = beginDeviceSpace(g);
                     g.SetClip(r, CombineMode.Intersect);
                     g.PixelOffsetMode = (PixelOffsetMode)ImagePixelOffsetMode;
-                    PointF[] points = { dest.Location, new PointF(dest.Right, dest.Top), new PointF(dest.Left, dest.Bottom) };
-                    g.DrawImage(image, points, view, GraphicsUnit.Pixel, imageAttributes);
+                    // 画像の 1 ピクセルをワールド座標の 1 にして描く (libgdiplus は点で指定する描画先を扱わない)。
+                    g.TranslateTransform(dest.X, dest.Y);
+                    g.ScaleTransform(dest.Width / view.Width, dest.Height / view.Height);
+                    g.DrawImage(image, new System.Drawing.Rectangle(0, 0, source.ViewWidth, source.ViewHeight),
+                        view.X, view.Y, view.Width, view.Height, GraphicsUnit.Pixel, imageAttributes);
                     g.Restore(state);
                 }
             }

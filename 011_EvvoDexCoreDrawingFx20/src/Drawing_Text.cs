@@ -214,7 +214,7 @@ namespace EvvoDex.Core.Drawing.Fx20
         {
             using (GraphicsPath path = createLinePath(fontFamily, fontStyle, drawFont, stringFormat, lines, null))
             {
-                fillLinePath(g, rect, font.Fill, font.Stroke, path);
+                fillPath(g, _unit, rect, font.Fill, font.Stroke, path);
             }
         }
 
@@ -251,7 +251,7 @@ namespace EvvoDex.Core.Drawing.Fx20
 
             using (GraphicsPath path = createLinePath(fontFamily, fontStyle, drawFont, stringFormat, lines, transform))
             {
-                fillLinePath(g, rect, shadow.Fill, shadow.Stroke, path);
+                fillPath(g, _unit, rect, shadow.Fill, shadow.Stroke, path);
             }
         }
 
@@ -281,24 +281,6 @@ namespace EvvoDex.Core.Drawing.Fx20
                 }
             }
             return path;
-        }
-
-        private void fillLinePath(Graphics g, RectD rect, EvvoDex.Core.Common.Brush fill, EvvoDex.Core.Common.Pen stroke, GraphicsPath path)
-        {
-            using (System.Drawing.Brush brush = ToBrush(_unit, rect, fill))
-            {
-                if (brush != null)
-                {
-                    g.FillPath(brush, path);
-                }
-            }
-            using (System.Drawing.Pen pen = ToPen(_unit, rect, stroke))
-            {
-                if (pen != null)
-                {
-                    g.DrawPath(pen, path);
-                }
-            }
         }
 
         /// <summary>
