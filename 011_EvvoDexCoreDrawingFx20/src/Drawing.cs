@@ -166,15 +166,15 @@ namespace EvvoDex.Core.Drawing.Fx20
             }
         }
 
-        // 塗りつぶし、線、画像を描く間、ページをピクセル単位にし、出力単位からピクセルへの倍率を
-        // ワールド変換の最後に加える。libgdiplus はページ単位をペン幅、ブラシ、画像の座標に
-        // 適用しないため (GDI+ でも結果は同じ)。座標は出力単位のまま使える。
+        // 塗りつぶし、線、画像を描く間、ページをピクセル (印刷ではポイント) 単位にし、出力単位からの
+        // 倍率をワールド変換の最後に加える。libgdiplus はページ単位をペン幅、ブラシ、画像の座標に
+        // 適用せず、印刷ではペン幅をポイントで扱うため (GDI+ でも結果は同じ)。座標は出力単位のまま。
         private GraphicsState beginDeviceSpace(Graphics g)
         {
             GraphicsState state = g.Save();
-            float scaleX = (float)UnitTypeConverter.ToValue((double)g.DpiX, OutputUnit, 1.0);
-            float scaleY = (float)UnitTypeConverter.ToValue((double)g.DpiY, OutputUnit, 1.0);
-            g.PageUnit = GraphicsUnit.Pixel;
+            float scaleX = (float)(IsPrinting ? UnitTypeConverter.ToValue(UnitType.Point, OutputUnit, 1.0) : UnitTypeConverter.ToValue((double)g.DpiX, OutputUnit, 1.0));
+            float scaleY = (float)(IsPrinting ? UnitTypeConverter.ToValue(UnitType.Point, OutputUnit, 1.0) : UnitTypeConverter.ToValue((double)g.DpiY, OutputUnit, 1.0));
+            g.PageUnit = IsPrinting ? GraphicsUnit.Point : GraphicsUnit.Pixel;
             g.PageScale = 1f;
             using (System.Drawing.Drawing2D.Matrix m = new System.Drawing.Drawing2D.Matrix(scaleX, 0, 0, scaleY, 0, 0))
             {

@@ -231,8 +231,8 @@ namespace EvvoDex.Core.Drawing.Fx20
 
             // 影の位置は出力単位。座標はストレッチで拡大されるので、その分を割り戻す。
             PointD offset = shadow.GetShadowPosition(this.OutputUnit);
-            double stretchX = font.StretchX / ConfigSettings.TextFont.DefaultStretch;
-            double stretchY = font.StretchY / ConfigSettings.TextFont.DefaultStretch;
+            double stretchX = font.StretchX / ConfigSettings.TextFont.DefaultStretch / worldScale(font, drawFont);
+            double stretchY = font.StretchY / ConfigSettings.TextFont.DefaultStretch / worldScale(font, drawFont);
 
             Func<Character, Matrix> transform = c =>
             {
@@ -255,11 +255,19 @@ namespace EvvoDex.Core.Drawing.Fx20
             }
         }
 
-        // 各文字の輪郭をひとつのパスにする。文字の大きさは出力単位 (ワールド座標の単位)。
+        // 出力単位あたりのワールド座標の単位。ピクセル単位のフォントはワールド座標の単位で大きさを
+        // 表したもの (DrawText)、それ以外はワールド座標が出力単位。
+        private double worldScale(TextFont font, Font drawFont)
+        {
+            return drawFont.Unit == GraphicsUnit.Pixel ? drawFont.Size / font.GetFontSize(this.OutputUnit) : 1.0;
+        }
+
+        // 各文字の輪郭をひとつのパスにする。
         private GraphicsPath createLinePath(FontFamily fontFamily, System.Drawing.FontStyle fontStyle, Font drawFont,
             StringFormat stringFormat, LineCollection lines, Func<Character, Matrix> transform)
         {
-            float emSize = (float)UnitTypeConverter.ToValue(this.OutputUnit, UnitType.Point, drawFont.SizeInPoints);
+            float emSize = drawFont.Unit == GraphicsUnit.Pixel ? drawFont.Size
+                : (float)UnitTypeConverter.ToValue(this.OutputUnit, UnitType.Point, drawFont.SizeInPoints);
             GraphicsPath path = new GraphicsPath();
             foreach (Line line in lines)
             {
@@ -310,7 +318,10 @@ namespace EvvoDex.Core.Drawing.Fx20
                 spaceY = temp;
             }
 
-            using (Font drawFont = new Font(fontFamily, Convert.ToSingle(font.GetFontSize(UnitType.Point)), fontStyle))
+            // 文字は 1/10 ポイント単位で計り、描く。libgdiplus の文字の計測はページ単位によらず 96 dpi の
+            // ピクセルで、値も整数に丸めるので、ピクセル単位のページに、その単位のフォントを置いて計る。
+            float scale = Convert.ToSingle(10.0 * UnitTypeConverter.ToValue(UnitType.Point, this.OutputUnit, 1.0));
+            using (Font drawFont = new Font(fontFamily, Convert.ToSingle(font.GetFontSize(UnitType.Point) * 10.0), fontStyle, GraphicsUnit.Pixel))
             using (StringFormat stringFormat = (StringFormat)StringFormat.GenericTypographic.Clone())
             {
                 // 行末の半角スペースも計る。
@@ -321,21 +332,29 @@ namespace EvvoDex.Core.Drawing.Fx20
                 if (frame.Direction == TextDirection.Horizontal)
                 {
                     g.TranslateTransform(drawRect.Left, drawRect.Top);
-                    drawRect.Offset(-drawRect.Left, -drawRect.Top);
-                    rect.Offset(-rect.Left, -rect.Top);
+                    drawRect = new RectangleF(0, 0, drawRect.Width * scale, drawRect.Height * scale);
                 }
                 else
                 {
                     g.TranslateTransform(drawRect.Right, drawRect.Top);
-                    drawRect.Offset(-drawRect.Right, -drawRect.Top);
-                    rect.Offset(-rect.Right, -rect.Top);
+                    drawRect = new RectangleF(-drawRect.Width * scale, 0, drawRect.Width * scale, drawRect.Height * scale);
                 }
-                g.ScaleTransform(stretchX, stretchY);
+                g.ScaleTransform(stretchX / scale, stretchY / scale);
 
-                LineCollection lines = this.createLineText(g, text, drawRect, drawFont, stringFormat, frame, stretchX, stretchY, spaceX, spaceY);
+                LineCollection lines;
+                using (Bitmap measureImage = new Bitmap(1, 1))
+                using (Graphics measure = Graphics.FromImage(measureImage))
+                {
+                    measure.PageUnit = GraphicsUnit.Pixel;
+                    lines = this.createLineText(measure, text, drawRect, drawFont, stringFormat, frame, stretchX, stretchY, spaceX * scale, spaceY * scale);
+                }
+
+                // ブラシを敷く範囲はフレーム (ストレッチ前の座標)。
+                RectD area = new RectD(drawRect.X / stretchX, drawRect.Y / stretchY, drawRect.Width / stretchX, drawRect.Height / stretchY);
+                area = UnitTypeConverter.ToRect(_unit, this.OutputUnit, area);
                 // 影を先に描き、文字を重ねる。
-                this.drawLineTextShadow(g, rect, frame, font, shadow, fontFamily, fontStyle, drawFont, stringFormat, lines);
-                this.drawLineText(g, rect, frame, font, shadow, fontFamily, fontStyle, drawFont, stringFormat, lines);
+                this.drawLineTextShadow(g, area, frame, font, shadow, fontFamily, fontStyle, drawFont, stringFormat, lines);
+                this.drawLineText(g, area, frame, font, shadow, fontFamily, fontStyle, drawFont, stringFormat, lines);
 
                 g.Restore(state);
             }
@@ -354,7 +373,8 @@ namespace EvvoDex.Core.Drawing.Fx20
                 return result;
             }
 
-            using (Font drawFont = new Font(fontFamily, Convert.ToSingle(font.GetFontSize(UnitType.Point)), fontStyle))
+            // DrawText と同じく、1/10 ポイント単位のフォントをピクセル単位のページで計る。
+            using (Font drawFont = new Font(fontFamily, Convert.ToSingle(font.GetFontSize(UnitType.Point) * 10.0), fontStyle, GraphicsUnit.Pixel))
             using (StringFormat stringFormat = (StringFormat)StringFormat.GenericTypographic.Clone())
             using (Bitmap image = new Bitmap(1, 1))
             using (Graphics g = Graphics.FromImage(image))
@@ -364,10 +384,10 @@ namespace EvvoDex.Core.Drawing.Fx20
                 {
                     stringFormat.FormatFlags |= StringFormatFlags.DirectionVertical;
                 }
-                setPageUnit(g, unit);
+                g.PageUnit = GraphicsUnit.Pixel;
                 SizeF size = g.MeasureString(text, drawFont, PointF.Empty, stringFormat);
-                result.Width = size.Width * font.StretchX / ConfigSettings.TextFont.DefaultStretch;
-                result.Height = size.Height * font.StretchY / ConfigSettings.TextFont.DefaultStretch;
+                result.Width = UnitTypeConverter.ToValue(unit, UnitType.Point, size.Width / 10.0) * font.StretchX / ConfigSettings.TextFont.DefaultStretch;
+                result.Height = UnitTypeConverter.ToValue(unit, UnitType.Point, size.Height / 10.0) * font.StretchY / ConfigSettings.TextFont.DefaultStretch;
             }
             return result;
         }
