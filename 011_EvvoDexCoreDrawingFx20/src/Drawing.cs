@@ -61,7 +61,7 @@ namespace EvvoDex.Core.Drawing.Fx20
         /// <summary>
         /// 開いている全スコープの不透明度 (0～1)。
         /// </summary>
-        protected double CurrentOpacity
+        private double CurrentOpacity
         {
             get
             {
