@@ -88,7 +88,8 @@ namespace WidePrint.Tests
             Assert.True(date.InitParts());
             int left, right;
             Render(date, out left, out right).Dispose();
-            Assert.True(right > left);
+            // InitParts は文字を枠 (100 mm = 378 px) いっぱいに合わせる。
+            Assert.True(right - left > 300);
         }
 
         [Fact]

@@ -253,6 +253,8 @@ namespace EvvoDex.Pstyle.Parts.Text
         private CoreTextFrame _frame = new CoreTextFrame();
         private Common.TextEffect _effect = new Common.TextEffect();
         private TextStretch _textStretch = new TextStretch();
+        // 行情報を計る単位: 1 mm あたりの 1/10 ポイント。
+        private static readonly float MeasureScale = Convert.ToSingle(10 * UnitTypeConverter.ToValue(UnitType.Point, UnitType.Millimeter, 1.0));
 
         /// <summary>
         /// EvvoDex.Pstyle.Parts.Text.TextBase クラスの
@@ -413,7 +415,7 @@ namespace EvvoDex.Pstyle.Parts.Text
                 this.RenderMatrix, this.Opacity);
 
             // パーツ描画.
-            d.DrawText(g, this.Unit, this.Bounds, this.TextText.Text,
+            d.DrawText(this.Bounds, this.TextText.Text,
                 this.Frame, this.Font, this.Shadow);
             // 描画終了.
             d.EndDraw();
@@ -594,7 +596,7 @@ namespace EvvoDex.Pstyle.Parts.Text
                 temp = RectangleF.Union(temp, r);
             }
             // 変更したい矩形領域に従って、フォントサイズを算出する
-            RectD newBounds = new RectD(new PointD(temp.X, temp.Y), new SizeD(temp.Width, temp.Height));
+            RectD newBounds = new RectD(new PointD(temp.X / MeasureScale, temp.Y / MeasureScale), new SizeD(temp.Width / MeasureScale, temp.Height / MeasureScale));
 
             // 拡大率レベルを調整する
             newBounds.Width *= this.Font.StretchX / CoreConfigSettings.TextFont.DefaultStretch;
@@ -1079,7 +1081,9 @@ namespace EvvoDex.Pstyle.Parts.Text
             Bitmap b = new Bitmap(1, 1);
             Graphics g = Graphics.FromImage(b);
             PstyleDrawing d = new PstyleDrawing();
-            g.PageUnit = d.ToGraphicsUnit(UnitType.Millimeter);
+            // libgdiplus はページ単位によらず 96 dpi のピクセルで (整数に丸めて) 計るので、ピクセル単位の
+            // ページに 1/10 ポイント単位のフォントを置いて計る。行情報の座標は MeasureScale 倍の値。
+            g.PageUnit = GraphicsUnit.Pixel;
 
             // フォントファミリーを取得する
             EvvoDex.Core.Common.Drawing cd = EvvoDex.Core.Common.Drawing.Instance;
@@ -1101,10 +1105,11 @@ namespace EvvoDex.Pstyle.Parts.Text
             UnitType ut = UnitType.Millimeter; // ユーザー空間.
             // フォント.
             RectangleF r = d.ToRect(wt, rect); // 指定した大きさで!!
-            Font f = new Font(font_family, Convert.ToSingle(font.GetFontSize(UnitType.Point)), fontStyle);
+            r = new RectangleF(r.X * MeasureScale, r.Y * MeasureScale, r.Width * MeasureScale, r.Height * MeasureScale);
+            Font f = new Font(font_family, Convert.ToSingle(font.GetFontSize(UnitType.Point) * 10), fontStyle, GraphicsUnit.Pixel);
             // スペース.
-            float spaceX = Convert.ToSingle(frame.GetCharacterSpacing(ut));
-            float spaceY = Convert.ToSingle(frame.GetLineSpacing(ut));
+            float spaceX = Convert.ToSingle(frame.GetCharacterSpacing(ut)) * MeasureScale;
+            float spaceY = Convert.ToSingle(frame.GetLineSpacing(ut)) * MeasureScale;
             // ストレッチ.
             float stretchX = Convert.ToSingle(font.StretchX / CoreConfigSettings.TextFont.DefaultStretch);
             float stretchY = Convert.ToSingle(font.StretchY / CoreConfigSettings.TextFont.DefaultStretch);
