@@ -93,6 +93,30 @@ namespace WidePrint.Tests
         }
 
         [Fact]
+        public void ImageBase_MonotoneEffect_RendersGrey()
+        {
+            string path = System.IO.Path.GetTempFileName();
+            using (Bitmap red = new Bitmap(40, 20))
+            {
+                using (Graphics g = Graphics.FromImage(red)) g.Clear(System.Drawing.Color.Red);
+                red.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            EvvoDex.Pstyle.Parts.Images.ImageBase image = new EvvoDex.Pstyle.Parts.Images.ImageBase();
+            image.Source = new ImageSource(path);
+            System.IO.File.Delete(path);
+            image.Bounds = new RectD(5, 5, 40, 20);
+            ImageEffect effect = new ImageEffect();
+            effect.MonotoneType = MonotoneType.WhiteBlack;
+            image.Effect = effect;
+            int left, right;
+            using (Bitmap bmp = Render(image, out left, out right))
+            {
+                System.Drawing.Color c = bmp.GetPixel(left + 5, 25);
+                Assert.True(c.R == c.G && c.G == c.B && c.R < 200);
+            }
+        }
+
+        [Fact]
         public void TextBase_ShadowAndStretch_RenderWider()
         {
             TextBase plain = new TextBase();
