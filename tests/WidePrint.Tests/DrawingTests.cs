@@ -153,17 +153,19 @@ namespace WidePrint.Tests
             part.Font.Fill = new SolidBrush(Blue);
             part.Font.Stroke = new Pen(new SolidBrush(Colors.Transparent));
             part.Bounds = new RectD(10, 10, 60, 30);
+            // Right alignment places the glyph by its measured width.
+            part.Frame.TextAlignment = TextAlignment.Right;
             return part;
         }
 
         [Fact]
-        public void Text_IsDrawnFromTheFrameTopLeft()
+        public void Text_IsAlignedInItsFrame()
         {
-            // U+2588 FULL BLOCK covers its whole cell.
+            // U+2588 FULL BLOCK covers its whole cell, about 7.6 mm wide at 10 mm.
             Bitmap b = Render(Text("\u2588"));
-            AssertColor(0, 0, 255, At(b, 12, 14));
-            AssertColor(255, 255, 255, At(b, 25, 14));
-            AssertColor(255, 255, 255, At(b, 12, 35));
+            AssertColor(0, 0, 255, At(b, 68, 14));
+            AssertColor(255, 255, 255, At(b, 60, 14));
+            AssertColor(255, 255, 255, At(b, 68, 35));
         }
 
         [Fact]
@@ -172,12 +174,12 @@ namespace WidePrint.Tests
             TextBase text = Text("\u2588");
             text.Shadow.Type = TextShadowType.Translate;
             text.Shadow.OffsetUnit = UnitType.Millimeter;
-            text.Shadow.OffsetX = 15;
+            text.Shadow.OffsetX = -15;
             text.Shadow.OffsetY = 0;
             text.Shadow.Fill = new SolidBrush(Red);
             Bitmap b = Render(text);
-            AssertColor(0, 0, 255, At(b, 12, 14));
-            AssertColor(255, 0, 0, At(b, 27, 14));
+            AssertColor(0, 0, 255, At(b, 68, 14));
+            AssertColor(255, 0, 0, At(b, 53, 14));
         }
 
         [Fact]
