@@ -212,7 +212,7 @@ namespace EvvoDex.Core.Drawing.Fx20
         protected void drawLineText(Graphics g, RectD rect, TextFrame frame, TextFont font, TextShadow shadow,
             FontFamily fontFamily, System.Drawing.FontStyle fontStyle, Font drawFont, StringFormat stringFormat, LineCollection lines)
         {
-            using (GraphicsPath path = createLinePath(fontFamily, fontStyle, drawFont, stringFormat, lines, null))
+            using (GraphicsPath path = createLinePath(font, fontFamily, fontStyle, drawFont, stringFormat, lines, null))
             {
                 fillPath(g, _unit, rect, font.Fill, font.Stroke, path);
             }
@@ -249,21 +249,21 @@ namespace EvvoDex.Core.Drawing.Fx20
                 return m;
             };
 
-            using (GraphicsPath path = createLinePath(fontFamily, fontStyle, drawFont, stringFormat, lines, transform))
+            using (GraphicsPath path = createLinePath(font, fontFamily, fontStyle, drawFont, stringFormat, lines, transform))
             {
                 fillPath(g, _unit, rect, shadow.Fill, shadow.Stroke, path);
             }
         }
 
-        // 出力単位あたりのワールド座標の単位。ピクセル単位のフォントはワールド座標の単位で大きさを
-        // 表したもの (DrawText)、それ以外はワールド座標が出力単位。
+        // 出力単位あたりの、行情報の座標の単位。ピクセル単位のフォントは行情報の座標の単位で大きさを
+        // 表したもの (DrawText の 1/10 ポイント)、それ以外は出力単位。
         private double worldScale(TextFont font, Font drawFont)
         {
             return drawFont.Unit == GraphicsUnit.Pixel ? drawFont.Size / font.GetFontSize(this.OutputUnit) : 1.0;
         }
 
-        // 各文字の輪郭をひとつのパスにする。
-        private GraphicsPath createLinePath(FontFamily fontFamily, System.Drawing.FontStyle fontStyle, Font drawFont,
+        // 各文字の輪郭をひとつのパス (出力単位) にする。
+        private GraphicsPath createLinePath(TextFont font, FontFamily fontFamily, System.Drawing.FontStyle fontStyle, Font drawFont,
             StringFormat stringFormat, LineCollection lines, Func<Character, Matrix> transform)
         {
             float emSize = drawFont.Unit == GraphicsUnit.Pixel ? drawFont.Size
@@ -286,6 +286,14 @@ namespace EvvoDex.Core.Drawing.Fx20
                         }
                         path.AddPath(letter, false);
                     }
+                }
+            }
+            if (drawFont.Unit == GraphicsUnit.Pixel)
+            {
+                float scale = (float)(1.0 / worldScale(font, drawFont));
+                using (System.Drawing.Drawing2D.Matrix m = new System.Drawing.Drawing2D.Matrix(scale, 0, 0, scale, 0, 0))
+                {
+                    path.Transform(m);
                 }
             }
             return path;
@@ -318,7 +326,7 @@ namespace EvvoDex.Core.Drawing.Fx20
                 spaceY = temp;
             }
 
-            // 文字は 1/10 ポイント単位で計り、描く。libgdiplus の文字の計測はページ単位によらず 96 dpi の
+            // 文字は 1/10 ポイント単位で計る。libgdiplus の文字の計測はページ単位によらず 96 dpi の
             // ピクセルで、値も整数に丸めるので、ピクセル単位のページに、その単位のフォントを置いて計る。
             float scale = Convert.ToSingle(10.0 * UnitTypeConverter.ToValue(UnitType.Point, this.OutputUnit, 1.0));
             using (Font drawFont = new Font(fontFamily, Convert.ToSingle(font.GetFontSize(UnitType.Point) * 10.0), fontStyle, GraphicsUnit.Pixel))
@@ -339,7 +347,7 @@ namespace EvvoDex.Core.Drawing.Fx20
                     g.TranslateTransform(drawRect.Right, drawRect.Top);
                     drawRect = new RectangleF(-drawRect.Width * scale, 0, drawRect.Width * scale, drawRect.Height * scale);
                 }
-                g.ScaleTransform(stretchX / scale, stretchY / scale);
+                g.ScaleTransform(stretchX, stretchY);
 
                 LineCollection lines;
                 using (Bitmap measureImage = new Bitmap(1, 1))
@@ -349,8 +357,9 @@ namespace EvvoDex.Core.Drawing.Fx20
                     lines = this.createLineText(measure, text, drawRect, drawFont, stringFormat, frame, stretchX, stretchY, spaceX * scale, spaceY * scale);
                 }
 
-                // ブラシを敷く範囲はフレーム (ストレッチ前の座標)。
-                RectD area = new RectD(drawRect.X / stretchX, drawRect.Y / stretchY, drawRect.Width / stretchX, drawRect.Height / stretchY);
+                // ブラシを敷く範囲はフレーム (出力単位、ストレッチ前の座標)。
+                RectD area = new RectD(drawRect.X / scale / stretchX, drawRect.Y / scale / stretchY,
+                    drawRect.Width / scale / stretchX, drawRect.Height / scale / stretchY);
                 area = UnitTypeConverter.ToRect(_unit, this.OutputUnit, area);
                 // 影を先に描き、文字を重ねる。
                 this.drawLineTextShadow(g, area, frame, font, shadow, fontFamily, fontStyle, drawFont, stringFormat, lines);
