@@ -564,7 +564,7 @@ namespace EvvoDex.Core.Common.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Black")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Transparent")]
         public global::EvvoDex.Core.Common.Color TextFont_Stroke_Color {
             get {
                 return ((global::EvvoDex.Core.Common.Color)(this["TextFont_Stroke_Color"]));
@@ -681,7 +681,7 @@ namespace EvvoDex.Core.Common.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Black")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Transparent")]
         public global::EvvoDex.Core.Common.Color ImageAttributes_Stroke_Color {
             get {
                 return ((global::EvvoDex.Core.Common.Color)(this["ImageAttributes_Stroke_Color"]));
