@@ -262,13 +262,14 @@ namespace EvvoDex.Core.Drawing.Fx20
             return drawFont.Unit == GraphicsUnit.Pixel ? drawFont.Size / font.GetFontSize(this.OutputUnit) : 1.0;
         }
 
-        // 各文字の輪郭をひとつのパス (出力単位) にする。
+        // 各文字の輪郭をひとつのパス (出力単位) にする。字形の輪郭は非ゼロ規則で塗るもの
+        // (穴は逆回り) なので Winding にし、重なった文字どうしが抜けないようにする。
         private GraphicsPath createLinePath(TextFont font, FontFamily fontFamily, System.Drawing.FontStyle fontStyle, Font drawFont,
             StringFormat stringFormat, LineCollection lines, Func<Character, Matrix> transform)
         {
             float emSize = drawFont.Unit == GraphicsUnit.Pixel ? drawFont.Size
                 : (float)UnitTypeConverter.ToValue(this.OutputUnit, UnitType.Point, drawFont.SizeInPoints);
-            GraphicsPath path = new GraphicsPath();
+            GraphicsPath path = new GraphicsPath(FillMode.Winding);
             foreach (Line line in lines)
             {
                 foreach (Character c in line.Characters)

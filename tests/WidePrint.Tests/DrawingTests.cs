@@ -166,6 +166,10 @@ namespace WidePrint.Tests
             AssertColor(0, 0, 255, At(b, 68, 14));
             AssertColor(255, 255, 255, At(b, 60, 14));
             AssertColor(255, 255, 255, At(b, 68, 35));
+            // Two blocks drawn 4 mm into each other stay filled where they overlap.
+            TextBase pair = Text("\u2588\u2588");
+            pair.Frame.CharacterSpacing = -4;
+            AssertColor(0, 0, 255, At(Render(pair), 64, 14));
         }
 
         [Fact]
