@@ -115,7 +115,7 @@ namespace WidePrint.Tests
                 Drag(view, new Point(c.X + 20, c.Y + 10), new Point(c.X + 120, c.Y + 90));
                 Assert.Equal(2, parts.Count);
                 PartsBase rect = Assert.IsType<EvvoDex.Core.Parts.Figures.Rectangle>(parts[0]);
-                PartsBase ellipse = Assert.IsType<Ellipse>(parts[1]);
+                Ellipse ellipse = Assert.IsType<Ellipse>(parts[1]);
 
                 // Only the new ellipse is selected: its panel shows, and one part does not group.
                 Assert.True(ellipse.Selected && !rect.Selected);
@@ -133,9 +133,11 @@ namespace WidePrint.Tests
                 // FigureProperty edits the selected part: pen width, then the fill.
                 Find<NumericUpDown>(editor.CurrentProperty, "width").Value = 3;
                 Assert.Equal(3, ellipse.Stroke.GetPenWidth(UnitType.Point), 3);
-                Brush fill = ((Figure)ellipse).Fill;
-                Find<RadioButton>(editor.CurrentProperty, "typeNone").Checked = true;
-                Assert.NotSame(fill, ((Figure)ellipse).Fill);
+                EvvoDex.Core.Common.Brush fill = ellipse.Fill;
+                TabPage fillPage = Find<TabPage>(editor.CurrentProperty, "fillPage");
+                RadioButton none = Find<RadioButton>(fillPage, "typeNone");
+                (none.Checked ? Find<RadioButton>(fillPage, "typeSolid") : none).Checked = true;
+                Assert.NotSame(fill, ellipse.Fill);
 
                 editor.SelectAll();
                 Pump();
@@ -249,7 +251,7 @@ namespace WidePrint.Tests
                 Process info = Process.Start(new ProcessStartInfo("pdfinfo", "\"" + pdf + "\"") { RedirectStandardOutput = true, UseShellExecute = false });
                 string text = info.StandardOutput.ReadToEnd();
                 info.WaitForExit();
-                Assert.Contains("Pages:          1", text);
+                Assert.Matches(@"Pages:\s+1\n", text);
             }
             finally
             {
