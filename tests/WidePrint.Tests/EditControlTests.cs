@@ -151,6 +151,24 @@ namespace WidePrint.Tests
                 editor.Ungrouping();
                 Assert.Equal(2, parts.Count);
 
+                // A selected text part shows TextProperty, which edits its text and font size.
+                EvvoDex.Pstyle.Parts.Text.TextBase text = new EvvoDex.Pstyle.Parts.Text.TextBase();
+                text.Bounds = new RectD(10, 10, 80, 30);
+                parts.Add(text);
+                editor.SelectCancel();
+                text.Selected = true;
+                Pump();
+                Assert.IsType<TextProperty>(editor.CurrentProperty);
+                Find<TextBox>(editor.CurrentProperty, "textBox").Text = "WIDE";
+                Thread.Sleep(50);
+                Pump();
+                Assert.Equal("WIDE", text.TextText.Text);
+                FontSizeComboBox size = Find<FontSizeComboBox>(editor.CurrentProperty);
+                size.Text = "20";
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(size, new object[] { new KeyEventArgs(Keys.Enter) });
+                Assert.Equal(20, text.Font.GetFontSize(UnitType.Millimeter), 1);
+
                 // Nothing selected: the paper panel, whose size and orientation change the paper.
                 editor.SelectCancel();
                 Pump();
