@@ -145,8 +145,8 @@ namespace EvvoDex.Hosts.Fx20
             //用紙の幅と高さが決まる
             int[] defaultRange = new int[]{50, 50, 2000, 20000};
             // The range layout is {min width, min height, max width, max height}. A stored value
-            // must be an int[] with at least four items, or the cast or indexing throws.
-            int[] range = (int[]) RegistryTool.GetProfileObject ("Config", "PaperSizeRange", defaultRange);
+            // must be a string[] of at least four integers (as EnvironmentDialog writes it), or the cast or indexing throws.
+            int[] range = Array.ConvertAll((string[]) RegistryTool.GetProfileObject ("Config", "PaperSizeRange", Array.ConvertAll(defaultRange, Convert.ToString)), int.Parse);
             // Minimum and Maximum are set before Value, because NumericUpDown throws if Value
             // falls outside the range. A stored paper size outside the range throws at 515.
             paperSizeWidth.Minimum = Convert.ToDecimal(range[0]);
@@ -392,7 +392,7 @@ namespace EvvoDex.Hosts.Fx20
                     h = (int)((h * 25.4) / 100 + 0.5);
                 }
                 int[] defaultRange = new int[]{50, 50, 2000, 20000};
-                int[] range = (int[]) RegistryTool.GetProfileObject ("Config", "PaperSizeRange", defaultRange);
+                int[] range = Array.ConvertAll((string[]) RegistryTool.GetProfileObject ("Config", "PaperSizeRange", Array.ConvertAll(defaultRange, Convert.ToString)), int.Parse);
                 //用紙の幅と高さの取得した値が制限を超えた場合にメッセージを表示
                 if (w < range[0] || range[2] < w ||
                     h < range[1] || range[3] < h)
