@@ -751,6 +751,8 @@ namespace WidePrint
             // toolStrip2
             // 
             this.toolStrip2.Dock = DockStyle.None;
+            // Mono does not turn a strip in the left panel vertical; set the layout the left panel gives it on .NET.
+            this.toolStrip2.LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow;
             this.toolStrip2.Items.AddRange(new ToolStripItem[] {
                 this.toolSelect,
                 toolStripSeparator21,

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using EvvoDex.Core.Parts;
@@ -14,6 +15,14 @@ namespace WidePrint.Tests
     public class MainFormTests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        // The program reads SystemSheet.wli in its start folder, which under dotnet test is the test host's.
+        static MainFormTests()
+        {
+            string sheet = Path.Combine(Application.StartupPath, "SystemSheet.wli");
+            if (!File.Exists(sheet))
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SystemSheet.wli"), sheet);
+        }
 
         static MainForm Start()
         {
