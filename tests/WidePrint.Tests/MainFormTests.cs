@@ -123,8 +123,7 @@ namespace WidePrint.Tests
             {
                 EditControl editor = Editor(form);
                 Control view = Find(editor, typeof(PageView));
-                PartsCollection parts = Parts(editor);
-                int count = parts.Count;
+                int count = Parts(editor).Count;
                 Point c = new Point(view.ClientSize.Width / 2, view.ClientSize.Height / 2);
 
                 // Insert > 図形 > 四角形, then a drag on the view: twice
@@ -132,12 +131,14 @@ namespace WidePrint.Tests
                 Drag(view, c, new Point(c.X + 60, c.Y + 40));
                 Click(form, "menuImportFigureRectangle");
                 Drag(view, new Point(c.X - 80, c.Y - 60), new Point(c.X - 20, c.Y - 20));
+                PartsCollection parts = Parts(editor);
                 Assert.Equal(count + 2, parts.Count);
                 Assert.IsType<EvvoDex.Core.Parts.Rectangle>(parts[parts.Count - 1]);
 
                 // Edit > すべて選択, Layout > グループ化
                 Click(form, "menuEditSelectAll");
                 Click(form, "menuLayoutGroup");
+                parts = Parts(editor);
                 Assert.Equal(count + 1, parts.Count);
                 Assert.IsAssignableFrom<GroupBase>(parts[parts.Count - 1]);
 
