@@ -169,10 +169,11 @@ namespace EvvoDex.Hosts.Fx20
 			}
 
 			// ドキュメントファイルの種類を登録する
-			if (Files.DocumentFiles.Length == 0)
+			List<SupportedFile> files = new List<SupportedFile>(Files.DocumentFiles);
+			if (!files.Exists(delegate(SupportedFile file) { return file.IsSameExtension(DocumentExtension); }))
 			{
-				Files.DocumentFiles = new SupportedFile[] {
-					new SupportedFile(DocumentExtension, FileFormatType.Binary) };
+				files.Add(new SupportedFile(DocumentExtension, FileFormatType.Binary));
+				Files.DocumentFiles = files.ToArray();
 			}
 
 			this.InitializeComponent();
@@ -1294,8 +1295,10 @@ namespace EvvoDex.Hosts.Fx20
 			}
 			panel = new T();
 			panel.Visible = false;
-			panel.Dock = DockStyle.Top;
 			_propertyArea.Controls.Add(panel);
+			// パネルの幅（フォントに合わせて拡大された後）が収まるようにする
+			_propertyArea.Width = Math.Max(_propertyArea.Width,
+				panel.Width + SystemInformation.VerticalScrollBarWidth + 4);
 			TypeAlignProperty typeAlign = panel as TypeAlignProperty;
 			if (typeAlign != null)
 			{
