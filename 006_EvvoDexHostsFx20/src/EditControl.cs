@@ -85,6 +85,8 @@ namespace EvvoDex.Hosts.Fx20
 		// 印刷
 		private PrintInfo _printInfo;
 		private bool _canPrint;
+		// 印刷可能領域（1/100 インチ，位置は左上の余白）
+		private RectangleF _printableArea = RectangleF.Empty;
 
 		// ライセンス形態
 		private bool _isLicensedVersion = false;
@@ -1143,9 +1145,10 @@ namespace EvvoDex.Hosts.Fx20
 			Graphics g = e.Graphics;
 			FormData formData = _page.FormData;
 			formData.Render(g, new PointD(0, 0));
-			if (_canPrint)
+			if (!_printableArea.IsEmpty)
 			{
-				this.RenderPrintableArea(g);
+				_printInfo.Render(g, new PointD(0, 0), formData.PaperUnit, _printableArea.X, _printableArea.Y,
+					new SizeD(_printableArea.Width, _printableArea.Height));
 			}
 			RectangleF display = _pageView.TransformRectangleToOutputUnit(_pageView.ClientRectangle);
 			_grid.Render(g, display);
@@ -1157,24 +1160,6 @@ namespace EvvoDex.Hosts.Fx20
 				}
 			}
 			_manager.Render(g);
-		}
-
-		/// <summary>
-		/// プリンタの印刷可能領域の枠を描画します．
-		/// </summary>
-		private void RenderPrintableArea(Graphics g)
-		{
-			try
-			{
-				PageSettings settings = _printInfo.PageSettings;
-				RectangleF area = settings.PrintableArea;
-				SizeF size = settings.Landscape ? new SizeF(area.Height, area.Width) : area.Size;
-				_printInfo.Render(g, new PointD(0, 0), _page.FormData.PaperUnit,
-					settings.HardMarginX, settings.HardMarginY, new SizeD(size.Width, size.Height));
-			}
-			catch (Exception)
-			{
-			}
 		}
 
 		#endregion
@@ -1385,15 +1370,34 @@ namespace EvvoDex.Hosts.Fx20
 		{
 			try
 			{
-				if (PrinterSettings.InstalledPrinters.Count == 0)
+				if ((PrinterSettings.InstalledPrinters.Count == 0) || !_printInfo.GetDefaultPrinter())
 				{
 					return false;
 				}
-				return _printInfo.GetDefaultPrinter();
+				this.UpdatePrintableArea();
+				return true;
 			}
 			catch (Exception)
 			{
 				return false;
+			}
+		}
+
+		/// <summary>
+		/// 印刷可能領域をページ設定から読み取って保持します．
+		/// </summary>
+		private void UpdatePrintableArea()
+		{
+			try
+			{
+				PageSettings settings = _printInfo.PageSettings;
+				RectangleF area = settings.PrintableArea;
+				SizeF size = settings.Landscape ? new SizeF(area.Height, area.Width) : area.Size;
+				_printableArea = new RectangleF(settings.HardMarginX, settings.HardMarginY, size.Width, size.Height);
+			}
+			catch (Exception)
+			{
+				_printableArea = RectangleF.Empty;
 			}
 		}
 
@@ -1420,6 +1424,7 @@ namespace EvvoDex.Hosts.Fx20
 					_printInfo.PrintDocument.PrinterSettings = dialog.PrinterSettings;
 					_printInfo.PrintDocument.DefaultPageSettings = dialog.PageSettings;
 					_printInfo.PageSettings = dialog.PageSettings;
+					this.UpdatePrintableArea();
 					_pageView.Invalidate();
 				}
 			}
@@ -1492,12 +1497,12 @@ namespace EvvoDex.Hosts.Fx20
 			Drawing drawing = Drawing.Instance;
 			System.Drawing.Drawing2D.GraphicsState state = g.Save();
 			drawing.IsPrinting = true;
-			drawing.PrinterDpiX = Math.Max(e.PageSettings.PrinterResolution.X, 0) > 0 ? e.PageSettings.PrinterResolution.X : g.DpiX;
-			drawing.PrinterDpiY = Math.Max(e.PageSettings.PrinterResolution.Y, 0) > 0 ? e.PageSettings.PrinterResolution.Y : g.DpiY;
+			PrinterResolution resolution = e.PageSettings.PrinterResolution;
+			drawing.PrinterDpiX = (resolution.X > 0) ? resolution.X : g.DpiX;
+			drawing.PrinterDpiY = (resolution.Y > 0) ? resolution.Y : g.DpiY;
 			try
 			{
-				// 用紙の左上を原点にする（グラフィックスの原点は印刷可能領域の左上）
-				g.PageUnit = this.ToGraphicsUnit(drawing.OutputUnit);
+				// 用紙の左上を原点にする（グラフィックスの原点は印刷可能領域の左上，単位は描画時の出力単位）
 				g.TranslateTransform(
 					-(float)Drawing.ToOutputUnit(UnitType.HundredthInch, e.PageSettings.HardMarginX),
 					-(float)Drawing.ToOutputUnit(UnitType.HundredthInch, e.PageSettings.HardMarginY));
@@ -1517,18 +1522,6 @@ namespace EvvoDex.Hosts.Fx20
 				g.Restore(state);
 			}
 			e.HasMorePages = false;
-		}
-
-		private GraphicsUnit ToGraphicsUnit(UnitType unit)
-		{
-			switch (unit)
-			{
-				case UnitType.Inch: return GraphicsUnit.Inch;
-				case UnitType.Point: return GraphicsUnit.Point;
-				case UnitType.Document: return GraphicsUnit.Document;
-				case UnitType.Pixel: return GraphicsUnit.Pixel;
-				default: return GraphicsUnit.Millimeter;
-			}
 		}
 
 		#endregion
