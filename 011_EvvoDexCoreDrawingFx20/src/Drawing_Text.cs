@@ -212,9 +212,9 @@ namespace EvvoDex.Core.Drawing.Fx20
         protected void drawLineText(Graphics g, RectD rect, TextFrame frame, TextFont font, TextShadow shadow,
             FontFamily fontFamily, System.Drawing.FontStyle fontStyle, Font drawFont, StringFormat stringFormat, LineCollection lines)
         {
-            using (GraphicsPath path = createLinePath(fontFamily, fontStyle, drawFont, stringFormat, lines, null))
+            using (GraphicsPath path = createLinePath(font, fontFamily, fontStyle, drawFont, stringFormat, lines, null))
             {
-                fillLinePath(g, rect, font.Fill, font.Stroke, path);
+                fillPath(g, _unit, rect, font.Fill, font.Stroke, path);
             }
         }
 
@@ -231,8 +231,8 @@ namespace EvvoDex.Core.Drawing.Fx20
 
             // 影の位置は出力単位。座標はストレッチで拡大されるので、その分を割り戻す。
             PointD offset = shadow.GetShadowPosition(this.OutputUnit);
-            double stretchX = font.StretchX / ConfigSettings.TextFont.DefaultStretch;
-            double stretchY = font.StretchY / ConfigSettings.TextFont.DefaultStretch;
+            double stretchX = font.StretchX / ConfigSettings.TextFont.DefaultStretch / worldScale(font, drawFont);
+            double stretchY = font.StretchY / ConfigSettings.TextFont.DefaultStretch / worldScale(font, drawFont);
 
             Func<Character, Matrix> transform = c =>
             {
@@ -249,18 +249,27 @@ namespace EvvoDex.Core.Drawing.Fx20
                 return m;
             };
 
-            using (GraphicsPath path = createLinePath(fontFamily, fontStyle, drawFont, stringFormat, lines, transform))
+            using (GraphicsPath path = createLinePath(font, fontFamily, fontStyle, drawFont, stringFormat, lines, transform))
             {
-                fillLinePath(g, rect, shadow.Fill, shadow.Stroke, path);
+                fillPath(g, _unit, rect, shadow.Fill, shadow.Stroke, path);
             }
         }
 
-        // 各文字の輪郭をひとつのパスにする。文字の大きさは出力単位 (ワールド座標の単位)。
-        private GraphicsPath createLinePath(FontFamily fontFamily, System.Drawing.FontStyle fontStyle, Font drawFont,
+        // 出力単位あたりの、行情報の座標の単位。ピクセル単位のフォントは行情報の座標の単位で大きさを
+        // 表したもの (DrawText の 1/10 ポイント)、それ以外は出力単位。
+        private double worldScale(TextFont font, Font drawFont)
+        {
+            return drawFont.Unit == GraphicsUnit.Pixel ? drawFont.Size / font.GetFontSize(this.OutputUnit) : 1.0;
+        }
+
+        // 各文字の輪郭をひとつのパス (出力単位) にする。字形の輪郭は非ゼロ規則で塗るもの
+        // (穴は逆回り) なので Winding にし、重なった文字どうしが抜けないようにする。
+        private GraphicsPath createLinePath(TextFont font, FontFamily fontFamily, System.Drawing.FontStyle fontStyle, Font drawFont,
             StringFormat stringFormat, LineCollection lines, Func<Character, Matrix> transform)
         {
-            float emSize = (float)UnitTypeConverter.ToValue(this.OutputUnit, UnitType.Point, drawFont.SizeInPoints);
-            GraphicsPath path = new GraphicsPath();
+            float emSize = drawFont.Unit == GraphicsUnit.Pixel ? drawFont.Size
+                : (float)UnitTypeConverter.ToValue(this.OutputUnit, UnitType.Point, drawFont.SizeInPoints);
+            GraphicsPath path = new GraphicsPath(FillMode.Winding);
             foreach (Line line in lines)
             {
                 foreach (Character c in line.Characters)
@@ -280,25 +289,15 @@ namespace EvvoDex.Core.Drawing.Fx20
                     }
                 }
             }
+            if (drawFont.Unit == GraphicsUnit.Pixel)
+            {
+                float scale = (float)(1.0 / worldScale(font, drawFont));
+                using (System.Drawing.Drawing2D.Matrix m = new System.Drawing.Drawing2D.Matrix(scale, 0, 0, scale, 0, 0))
+                {
+                    path.Transform(m);
+                }
+            }
             return path;
-        }
-
-        private void fillLinePath(Graphics g, RectD rect, EvvoDex.Core.Common.Brush fill, EvvoDex.Core.Common.Pen stroke, GraphicsPath path)
-        {
-            using (System.Drawing.Brush brush = ToBrush(_unit, rect, fill))
-            {
-                if (brush != null)
-                {
-                    g.FillPath(brush, path);
-                }
-            }
-            using (System.Drawing.Pen pen = ToPen(_unit, rect, stroke))
-            {
-                if (pen != null)
-                {
-                    g.DrawPath(pen, path);
-                }
-            }
         }
 
         /// <summary>
@@ -328,7 +327,10 @@ namespace EvvoDex.Core.Drawing.Fx20
                 spaceY = temp;
             }
 
-            using (Font drawFont = new Font(fontFamily, Convert.ToSingle(font.GetFontSize(UnitType.Point)), fontStyle))
+            // 文字は 1/10 ポイント単位で計る。libgdiplus の文字の計測はページ単位によらず 96 dpi の
+            // ピクセルで、値も整数に丸めるので、ピクセル単位のページに、その単位のフォントを置いて計る。
+            float scale = Convert.ToSingle(10.0 * UnitTypeConverter.ToValue(UnitType.Point, this.OutputUnit, 1.0));
+            using (Font drawFont = new Font(fontFamily, Convert.ToSingle(font.GetFontSize(UnitType.Point) * 10.0), fontStyle, GraphicsUnit.Pixel))
             using (StringFormat stringFormat = (StringFormat)StringFormat.GenericTypographic.Clone())
             {
                 // 行末の半角スペースも計る。
@@ -339,21 +341,30 @@ namespace EvvoDex.Core.Drawing.Fx20
                 if (frame.Direction == TextDirection.Horizontal)
                 {
                     g.TranslateTransform(drawRect.Left, drawRect.Top);
-                    drawRect.Offset(-drawRect.Left, -drawRect.Top);
-                    rect.Offset(-rect.Left, -rect.Top);
+                    drawRect = new RectangleF(0, 0, drawRect.Width * scale, drawRect.Height * scale);
                 }
                 else
                 {
                     g.TranslateTransform(drawRect.Right, drawRect.Top);
-                    drawRect.Offset(-drawRect.Right, -drawRect.Top);
-                    rect.Offset(-rect.Right, -rect.Top);
+                    drawRect = new RectangleF(-drawRect.Width * scale, 0, drawRect.Width * scale, drawRect.Height * scale);
                 }
                 g.ScaleTransform(stretchX, stretchY);
 
-                LineCollection lines = this.createLineText(g, text, drawRect, drawFont, stringFormat, frame, stretchX, stretchY, spaceX, spaceY);
+                LineCollection lines;
+                using (Bitmap measureImage = new Bitmap(1, 1))
+                using (Graphics measure = Graphics.FromImage(measureImage))
+                {
+                    measure.PageUnit = GraphicsUnit.Pixel;
+                    lines = this.createLineText(measure, text, drawRect, drawFont, stringFormat, frame, stretchX, stretchY, spaceX * scale, spaceY * scale);
+                }
+
+                // ブラシを敷く範囲はフレーム (出力単位、ストレッチ前の座標)。
+                RectD area = new RectD(drawRect.X / scale / stretchX, drawRect.Y / scale / stretchY,
+                    drawRect.Width / scale / stretchX, drawRect.Height / scale / stretchY);
+                area = UnitTypeConverter.ToRect(_unit, this.OutputUnit, area);
                 // 影を先に描き、文字を重ねる。
-                this.drawLineTextShadow(g, rect, frame, font, shadow, fontFamily, fontStyle, drawFont, stringFormat, lines);
-                this.drawLineText(g, rect, frame, font, shadow, fontFamily, fontStyle, drawFont, stringFormat, lines);
+                this.drawLineTextShadow(g, area, frame, font, shadow, fontFamily, fontStyle, drawFont, stringFormat, lines);
+                this.drawLineText(g, area, frame, font, shadow, fontFamily, fontStyle, drawFont, stringFormat, lines);
 
                 g.Restore(state);
             }
@@ -372,7 +383,8 @@ namespace EvvoDex.Core.Drawing.Fx20
                 return result;
             }
 
-            using (Font drawFont = new Font(fontFamily, Convert.ToSingle(font.GetFontSize(UnitType.Point)), fontStyle))
+            // DrawText と同じく、1/10 ポイント単位のフォントをピクセル単位のページで計る。
+            using (Font drawFont = new Font(fontFamily, Convert.ToSingle(font.GetFontSize(UnitType.Point) * 10.0), fontStyle, GraphicsUnit.Pixel))
             using (StringFormat stringFormat = (StringFormat)StringFormat.GenericTypographic.Clone())
             using (Bitmap image = new Bitmap(1, 1))
             using (Graphics g = Graphics.FromImage(image))
@@ -382,10 +394,10 @@ namespace EvvoDex.Core.Drawing.Fx20
                 {
                     stringFormat.FormatFlags |= StringFormatFlags.DirectionVertical;
                 }
-                setPageUnit(g, unit);
+                g.PageUnit = GraphicsUnit.Pixel;
                 SizeF size = g.MeasureString(text, drawFont, PointF.Empty, stringFormat);
-                result.Width = size.Width * font.StretchX / ConfigSettings.TextFont.DefaultStretch;
-                result.Height = size.Height * font.StretchY / ConfigSettings.TextFont.DefaultStretch;
+                result.Width = UnitTypeConverter.ToValue(unit, UnitType.Point, size.Width / 10.0) * font.StretchX / ConfigSettings.TextFont.DefaultStretch;
+                result.Height = UnitTypeConverter.ToValue(unit, UnitType.Point, size.Height / 10.0) * font.StretchY / ConfigSettings.TextFont.DefaultStretch;
             }
             return result;
         }
