@@ -133,14 +133,14 @@ namespace WidePrint.Tests
                 Drag(view, new Point(c.X - 80, c.Y - 60), new Point(c.X - 20, c.Y - 20));
                 PartsCollection parts = Parts(editor);
                 Assert.Equal(count + 2, parts.Count);
-                Assert.IsType<EvvoDex.Core.Parts.Rectangle>(parts[parts.Count - 1]);
+                Assert.IsType<EvvoDex.Core.Parts.Figures.Rectangle>(parts[parts.Count - 1]);
 
                 // Edit > すべて選択, Layout > グループ化
                 Click(form, "menuEditSelectAll");
                 Click(form, "menuLayoutGroup");
                 parts = Parts(editor);
                 Assert.Equal(count + 1, parts.Count);
-                Assert.IsAssignableFrom<GroupBase>(parts[parts.Count - 1]);
+                Assert.IsAssignableFrom<EvvoDex.Core.Parts.Group.GroupBase>(parts[parts.Count - 1]);
 
                 // View > グリッド > 表示する
                 bool grid = editor.GridVisible;
