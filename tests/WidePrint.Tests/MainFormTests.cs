@@ -12,6 +12,7 @@ using Xunit;
 namespace WidePrint.Tests
 {
     // MainForm's jobs on a shown window (needs a display: xvfb-run). Each start shows the splash for about 2 s.
+    [Collection("WinForms")]
     public class MainFormTests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
