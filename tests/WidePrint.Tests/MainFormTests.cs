@@ -154,6 +154,41 @@ namespace WidePrint.Tests
         }
 
         [Fact]
+        public void EnvironmentDialog_SetsThePaperSizeRange_ThePaperPanelReads()
+        {
+            MainForm form = Start();
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f is EnvironmentDialog)
+                    {
+                        timer.Stop();
+                        Field<NumericUpDown>(f, "maxWidth").Value = 1500;
+                        ((Button)f.AcceptButton).PerformClick();
+                        return;
+                    }
+                }
+            };
+            try
+            {
+                timer.Start();
+                Click(form, "menuEnvironment");
+                timer.Stop();
+                // a new document sets the paper panel up again
+                Click(form, "menuFileNew");
+                Control panel = Find(Editor(form), typeof(PaperProperty));
+                Assert.Equal(1500m, Field<NumericUpDown>(panel, "paperSizeWidth").Maximum);
+            }
+            finally
+            {
+                RegistryTool.WriteProfileObject("Config", "PaperSizeRange", new string[] { "50", "50", "2000", "20000" });
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void FileExit_WithUnsavedChanges_AsksBeforeClosing()
         {
             MainForm form = Start();
