@@ -12,6 +12,7 @@ using Xunit;
 namespace WidePrint.Tests
 {
     // MainForm's jobs on a shown window (needs a display: xvfb-run). Each start shows the splash for about 2 s.
+    [Collection("WinForms")]
     public class MainFormTests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
@@ -133,14 +134,14 @@ namespace WidePrint.Tests
                 Drag(view, new Point(c.X - 80, c.Y - 60), new Point(c.X - 20, c.Y - 20));
                 PartsCollection parts = Parts(editor);
                 Assert.Equal(count + 2, parts.Count);
-                Assert.IsType<EvvoDex.Core.Parts.Rectangle>(parts[parts.Count - 1]);
+                Assert.IsType<EvvoDex.Core.Parts.Figures.Rectangle>(parts[parts.Count - 1]);
 
                 // Edit > すべて選択, Layout > グループ化
                 Click(form, "menuEditSelectAll");
                 Click(form, "menuLayoutGroup");
                 parts = Parts(editor);
                 Assert.Equal(count + 1, parts.Count);
-                Assert.IsAssignableFrom<GroupBase>(parts[parts.Count - 1]);
+                Assert.IsAssignableFrom<EvvoDex.Core.Parts.Group.GroupBase>(parts[parts.Count - 1]);
 
                 // View > グリッド > 表示する
                 bool grid = editor.GridVisible;
@@ -150,6 +151,41 @@ namespace WidePrint.Tests
                 editor.SetModified(false);
             }
             finally { form.Close(); }
+        }
+
+        [Fact]
+        public void EnvironmentDialog_SetsThePaperSizeRange_ThePaperPanelReads()
+        {
+            MainForm form = Start();
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f is EnvironmentDialog)
+                    {
+                        timer.Stop();
+                        Field<NumericUpDown>(f, "maxWidth").Value = 1500;
+                        ((Button)f.AcceptButton).PerformClick();
+                        return;
+                    }
+                }
+            };
+            try
+            {
+                timer.Start();
+                Click(form, "menuEnvironment");
+                timer.Stop();
+                // a new document sets the paper panel up again
+                Click(form, "menuFileNew");
+                Control panel = Find(Editor(form), typeof(PaperProperty));
+                Assert.Equal(1500m, Field<NumericUpDown>(panel, "paperSizeWidth").Maximum);
+            }
+            finally
+            {
+                RegistryTool.WriteProfileObject("Config", "PaperSizeRange", new string[] { "50", "50", "2000", "20000" });
+                form.Close();
+            }
         }
 
         [Fact]
