@@ -170,13 +170,7 @@ namespace EvvoDex.Hosts.Fx20
 				Drawing.Instance = new EvvoDex.Core.Drawing.Fx20.Drawing();
 			}
 
-			// ドキュメントファイルの種類を登録する
-			List<SupportedFile> files = new List<SupportedFile>(Files.DocumentFiles);
-			if (!files.Exists(delegate(SupportedFile file) { return file.IsSameExtension(DocumentExtension); }))
-			{
-				files.Add(new SupportedFile(DocumentExtension, FileFormatType.Binary));
-				Files.DocumentFiles = files.ToArray();
-			}
+			RegisterDocumentFile();
 
 			this.InitializeComponent();
 
@@ -480,11 +474,25 @@ namespace EvvoDex.Hosts.Fx20
 		}
 
 		/// <summary>
+		/// ドキュメントファイルの種類（バイナリ形式）が未登録なら登録します．
+		/// </summary>
+		private static void RegisterDocumentFile()
+		{
+			List<SupportedFile> files = new List<SupportedFile>(Files.DocumentFiles);
+			if (!files.Exists(delegate(SupportedFile file) { return file.IsSameExtension(DocumentExtension); }))
+			{
+				files.Add(new SupportedFile(DocumentExtension, FileFormatType.Binary));
+				Files.DocumentFiles = files.ToArray();
+			}
+		}
+
+		/// <summary>
 		/// ドキュメントをファイルから読み込みます．読めない場合は現在のドキュメントを残し false を返します．
 		/// </summary>
 		internal bool OpenDocument(string pathName)
 		{
 			Document document = null;
+			RegisterDocumentFile();
 			try
 			{
 				document = Files.LoadDocumentFile(pathName);
@@ -507,6 +515,7 @@ namespace EvvoDex.Hosts.Fx20
 		internal bool SaveDocument(string pathName)
 		{
 			this.FlushState();
+			RegisterDocumentFile();
 			try
 			{
 				if (!Files.SaveDocumentFile(pathName, _document))
