@@ -767,7 +767,11 @@ namespace EvvoDex.Hosts.Fx20
 		/// </summary>
 		private void TypeAlignProperty_Insert(object sender, EventArgs e)
 		{
-			_manager.SetTool(ToolEvent.TypeAlign, sender);
+			// 曲線文字を用意した時点を最初の進入とし，ビューに入ると配置を始める
+			if (_manager.SetTool(ToolEvent.TypeAlign, sender))
+			{
+				_manager.Tool.MouseEnter(_pageView, EventArgs.Empty);
+			}
 			_pageView.Focus();
 		}
 
