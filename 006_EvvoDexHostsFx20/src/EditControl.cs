@@ -1156,6 +1156,8 @@ namespace EvvoDex.Hosts.Fx20
 		private void PageView_Paint(object sender, PaintEventArgs e)
 		{
 			Graphics g = e.Graphics;
+			// libgdiplus は座標変換の設定でクリップ領域もずらすため，クリップを外して全体を描く（ダブルバッファ）
+			g.ResetClip();
 			FormData formData = _page.FormData;
 			formData.Render(g, new PointD(0, 0));
 			if (!_printableArea.IsEmpty)
