@@ -396,6 +396,13 @@ namespace EvvoDex.Hosts.Fx20
 			this.UpdateTitle();
 		}
 
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			// 表示された時点の編集状態を通知する
+			this.ScheduleState();
+		}
+
 		/// <summary>
 		/// 新しいドキュメントを作成します．
 		/// </summary>
