@@ -1589,7 +1589,7 @@ namespace EvvoDex.Hosts.Fx20
 		/// <summary>
 		/// 色見本を保存し，作成済みのパネルへ伝えます．
 		/// </summary>
-		internal void SetPaletteInfo(Color[] colors)
+		private void SetPaletteInfo(Color[] colors)
 		{
 			_paletteInfo = (Color[])colors.Clone();
 			if (_typeAlignProperty != null) { _typeAlignProperty.UpdatePaletteInfo(GetPaletteInfo()); }
