@@ -75,6 +75,8 @@ namespace EvvoDex.Hosts.Fx20
 		private FigureProperty _figureProperty;
 		private PaperProperty _paperProperty;
 
+		// ルーラーを表示するか
+		private bool _rulerVisible = true;
 		// 用紙サイズ変更時に部品を再配置するか
 		private bool _relocation = false;
 		// 直前のページサイズ（出力単位）
@@ -399,7 +401,9 @@ namespace EvvoDex.Hosts.Fx20
 		protected override void OnHandleCreated(EventArgs e)
 		{
 			base.OnHandleCreated(e);
-			// 表示された時点の編集状態を通知する
+			// 表示された時点の表示倍率と編集状態を通知する
+			_lastZoomRatio = -1;
+			this.PageView_MatrixChanged(_pageView, EventArgs.Empty);
 			this.ScheduleState();
 		}
 
@@ -951,9 +955,10 @@ namespace EvvoDex.Hosts.Fx20
 
 		public bool RulerVisible
 		{
-			get { return _rulerTop.Visible; }
+			get { return _rulerVisible; }
 			set
 			{
+				_rulerVisible = value;
 				_rulerCorner.Visible = value;
 				_rulerTop.Visible = value;
 				_rulerLeft.Visible = value;
