@@ -199,7 +199,6 @@ namespace EvvoDex.Hosts.Fx20
 			_rulerCorner = new RulerControl(RulerType.Corner);
 			_rulerTop = new RulerControl(RulerType.Horizontal);
 			_rulerLeft = new RulerControl(RulerType.Vertical);
-			_rulerCorner.AllowDrop = false;
 
 			_pageView = new PageView();
 			_pageView.AllowDrop = true;
@@ -834,7 +833,7 @@ namespace EvvoDex.Hosts.Fx20
 
 		public void Lock() { this.Editing.Lock(); }
 		public void Unlock() { this.Editing.Unlock(); }
-		public void Grouping() { if (this.CanGroup()) { this.Editing.Grouping(); } }
+		public void Grouping() { this.Editing.Grouping(); }
 		public void Ungrouping() { this.Editing.Ungrouping(); }
 		public void LayoutInit() { this.Editing.LayoutInit(); }
 		public void ZOrderFront() { this.Editing.ZOrderFront(); }
