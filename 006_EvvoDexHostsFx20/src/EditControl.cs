@@ -12,7 +12,6 @@ using EvvoDex.Documents;
 using EvvoDex.Hosts.Fx20.Tools;
 
 using Color = System.Drawing.Color;
-using Matrix = EvvoDex.Core.Common.Matrix;
 
 [assembly: InternalsVisibleTo("WidePrint.Tests")]
 
