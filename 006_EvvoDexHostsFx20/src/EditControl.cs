@@ -632,7 +632,7 @@ namespace EvvoDex.Hosts.Fx20
 		/// </summary>
 		private void FlushState()
 		{
-			if (!_updatePending)
+			if (!_updatePending || this.IsDisposed)
 			{
 				return;
 			}
