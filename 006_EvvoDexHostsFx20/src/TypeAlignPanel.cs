@@ -13,7 +13,7 @@ namespace EvvoDex.Hosts.Fx20
 	{
 		/// <summary>型の選択肢と表示名</summary>
 		private static readonly AlignStyle[] _alignStyles = { AlignStyle.Arc_01, AlignStyle.Arc_02, AlignStyle.Circle_01, AlignStyle.Circle_02, AlignStyle.Line_01, AlignStyle.Line_02, AlignStyle.Curve_01, AlignStyle.Curve_02 };
-		private static readonly string[] _alignStyleNames = { "円弧型　上", "円弧型　下", "円型　時計回り", "円型　反時計回り", "直線型　左", "直線型　右", "自由型　中心基準", "自由型　左基準" };
+		private static readonly string[] _alignStyleNames = { "円弧型 上", "円弧型 下", "円型 時計回り", "円型 反時計回り", "直線型 左", "直線型 右", "自由型 中心基準", "自由型 左基準" };
 
 		/// <summary>Initialize で値を設定している間は true（変更を通知しない）</summary>
 		private bool _initializing;
@@ -59,7 +59,7 @@ namespace EvvoDex.Hosts.Fx20
 				radio.Text = _alignStyleNames[i];
 				radio.Tag = _alignStyles[i];
 				// 左の列に円弧型・円型、右の列に直線型・自由型
-				radio.SetBounds(10 + (i / 4) * 112, 18 + (i % 4) * 24, 110, 20);
+				radio.SetBounds(8 + (i / 4) * 114, 18 + (i % 4) * 24, 112, 20);
 				radio.CheckedChanged += new EventHandler(radioAlignStyle_CheckedChanged);
 				groupStyle.Controls.Add(radio);
 				radioAlignStyles[i] = radio;
