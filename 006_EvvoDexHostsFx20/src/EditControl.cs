@@ -12,7 +12,6 @@ using EvvoDex.Documents;
 using EvvoDex.Hosts.Fx20.Tools;
 
 using Color = System.Drawing.Color;
-using Matrix = EvvoDex.Core.Common.Matrix;
 
 [assembly: InternalsVisibleTo("WidePrint.Tests")]
 
@@ -75,6 +74,8 @@ namespace EvvoDex.Hosts.Fx20
 		private FigureProperty _figureProperty;
 		private PaperProperty _paperProperty;
 
+		// ルーラーを表示するか
+		private bool _rulerVisible = true;
 		// 用紙サイズ変更時に部品を再配置するか
 		private bool _relocation = false;
 		// 直前のページサイズ（出力単位）
@@ -85,6 +86,8 @@ namespace EvvoDex.Hosts.Fx20
 		// 印刷
 		private PrintInfo _printInfo;
 		private bool _canPrint;
+		// 印刷可能領域（1/100 インチ，位置は左上の余白）
+		private RectangleF _printableArea = RectangleF.Empty;
 
 		// ライセンス形態
 		private bool _isLicensedVersion = false;
@@ -168,12 +171,7 @@ namespace EvvoDex.Hosts.Fx20
 				Drawing.Instance = new EvvoDex.Core.Drawing.Fx20.Drawing();
 			}
 
-			// ドキュメントファイルの種類を登録する
-			if (Files.DocumentFiles.Length == 0)
-			{
-				Files.DocumentFiles = new SupportedFile[] {
-					new SupportedFile(DocumentExtension, FileFormatType.Binary) };
-			}
+			RegisterDocumentFile();
 
 			this.InitializeComponent();
 
@@ -200,7 +198,6 @@ namespace EvvoDex.Hosts.Fx20
 			_rulerCorner = new RulerControl(RulerType.Corner);
 			_rulerTop = new RulerControl(RulerType.Horizontal);
 			_rulerLeft = new RulerControl(RulerType.Vertical);
-			_rulerCorner.AllowDrop = false;
 
 			_pageView = new PageView();
 			_pageView.AllowDrop = true;
@@ -399,6 +396,15 @@ namespace EvvoDex.Hosts.Fx20
 			this.UpdateTitle();
 		}
 
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			// 表示された時点の表示倍率と編集状態を通知する
+			_lastZoomRatio = -1;
+			this.PageView_MatrixChanged(_pageView, EventArgs.Empty);
+			this.ScheduleState();
+		}
+
 		/// <summary>
 		/// 新しいドキュメントを作成します．
 		/// </summary>
@@ -477,11 +483,25 @@ namespace EvvoDex.Hosts.Fx20
 		}
 
 		/// <summary>
+		/// ドキュメントファイルの種類（バイナリ形式）が未登録なら登録します．
+		/// </summary>
+		private static void RegisterDocumentFile()
+		{
+			List<SupportedFile> files = new List<SupportedFile>(Files.DocumentFiles);
+			if (!files.Exists(delegate(SupportedFile file) { return file.IsSameExtension(DocumentExtension); }))
+			{
+				files.Add(new SupportedFile(DocumentExtension, FileFormatType.Binary));
+				Files.DocumentFiles = files.ToArray();
+			}
+		}
+
+		/// <summary>
 		/// ドキュメントをファイルから読み込みます．読めない場合は現在のドキュメントを残し false を返します．
 		/// </summary>
 		internal bool OpenDocument(string pathName)
 		{
 			Document document = null;
+			RegisterDocumentFile();
 			try
 			{
 				document = Files.LoadDocumentFile(pathName);
@@ -504,6 +524,7 @@ namespace EvvoDex.Hosts.Fx20
 		internal bool SaveDocument(string pathName)
 		{
 			this.FlushState();
+			RegisterDocumentFile();
 			try
 			{
 				if (!Files.SaveDocumentFile(pathName, _document))
@@ -611,7 +632,7 @@ namespace EvvoDex.Hosts.Fx20
 		/// </summary>
 		private void FlushState()
 		{
-			if (!_updatePending)
+			if (!_updatePending || this.IsDisposed)
 			{
 				return;
 			}
@@ -755,7 +776,11 @@ namespace EvvoDex.Hosts.Fx20
 		/// </summary>
 		private void TypeAlignProperty_Insert(object sender, EventArgs e)
 		{
-			_manager.SetTool(ToolEvent.TypeAlign, sender);
+			// 曲線文字を用意した時点を最初の進入とし，ビューに入ると配置を始める
+			if (_manager.SetTool(ToolEvent.TypeAlign, sender))
+			{
+				_manager.Tool.MouseEnter(_pageView, EventArgs.Empty);
+			}
 			_pageView.Focus();
 		}
 
@@ -807,7 +832,7 @@ namespace EvvoDex.Hosts.Fx20
 
 		public void Lock() { this.Editing.Lock(); }
 		public void Unlock() { this.Editing.Unlock(); }
-		public void Grouping() { if (this.CanGroup()) { this.Editing.Grouping(); } }
+		public void Grouping() { this.Editing.Grouping(); }
 		public void Ungrouping() { this.Editing.Ungrouping(); }
 		public void LayoutInit() { this.Editing.LayoutInit(); }
 		public void ZOrderFront() { this.Editing.ZOrderFront(); }
@@ -928,9 +953,10 @@ namespace EvvoDex.Hosts.Fx20
 
 		public bool RulerVisible
 		{
-			get { return _rulerTop.Visible; }
+			get { return _rulerVisible; }
 			set
 			{
+				_rulerVisible = value;
 				_rulerCorner.Visible = value;
 				_rulerTop.Visible = value;
 				_rulerLeft.Visible = value;
@@ -1140,11 +1166,14 @@ namespace EvvoDex.Hosts.Fx20
 		private void PageView_Paint(object sender, PaintEventArgs e)
 		{
 			Graphics g = e.Graphics;
+			// libgdiplus は座標変換の設定でクリップ領域もずらすため，クリップを外して全体を描く（ダブルバッファ）
+			g.ResetClip();
 			FormData formData = _page.FormData;
 			formData.Render(g, new PointD(0, 0));
-			if (_canPrint)
+			if (!_printableArea.IsEmpty)
 			{
-				this.RenderPrintableArea(g);
+				_printInfo.Render(g, new PointD(0, 0), formData.PaperUnit, _printableArea.X, _printableArea.Y,
+					new SizeD(_printableArea.Width, _printableArea.Height));
 			}
 			RectangleF display = _pageView.TransformRectangleToOutputUnit(_pageView.ClientRectangle);
 			_grid.Render(g, display);
@@ -1156,24 +1185,6 @@ namespace EvvoDex.Hosts.Fx20
 				}
 			}
 			_manager.Render(g);
-		}
-
-		/// <summary>
-		/// プリンタの印刷可能領域の枠を描画します．
-		/// </summary>
-		private void RenderPrintableArea(Graphics g)
-		{
-			try
-			{
-				PageSettings settings = _printInfo.PageSettings;
-				RectangleF area = settings.PrintableArea;
-				SizeF size = settings.Landscape ? new SizeF(area.Height, area.Width) : area.Size;
-				_printInfo.Render(g, new PointD(0, 0), _page.FormData.PaperUnit,
-					settings.HardMarginX, settings.HardMarginY, new SizeD(size.Width, size.Height));
-			}
-			catch (Exception)
-			{
-			}
 		}
 
 		#endregion
@@ -1294,8 +1305,10 @@ namespace EvvoDex.Hosts.Fx20
 			}
 			panel = new T();
 			panel.Visible = false;
-			panel.Dock = DockStyle.Top;
 			_propertyArea.Controls.Add(panel);
+			// パネルの幅（フォントに合わせて拡大された後）が収まるようにする
+			_propertyArea.Width = Math.Max(_propertyArea.Width,
+				panel.Width + SystemInformation.VerticalScrollBarWidth + 4);
 			TypeAlignProperty typeAlign = panel as TypeAlignProperty;
 			if (typeAlign != null)
 			{
@@ -1382,15 +1395,34 @@ namespace EvvoDex.Hosts.Fx20
 		{
 			try
 			{
-				if (PrinterSettings.InstalledPrinters.Count == 0)
+				if ((PrinterSettings.InstalledPrinters.Count == 0) || !_printInfo.GetDefaultPrinter())
 				{
 					return false;
 				}
-				return _printInfo.GetDefaultPrinter();
+				this.UpdatePrintableArea();
+				return true;
 			}
 			catch (Exception)
 			{
 				return false;
+			}
+		}
+
+		/// <summary>
+		/// 印刷可能領域をページ設定から読み取って保持します．
+		/// </summary>
+		private void UpdatePrintableArea()
+		{
+			try
+			{
+				PageSettings settings = _printInfo.PageSettings;
+				RectangleF area = settings.PrintableArea;
+				SizeF size = settings.Landscape ? new SizeF(area.Height, area.Width) : area.Size;
+				_printableArea = new RectangleF(settings.HardMarginX, settings.HardMarginY, size.Width, size.Height);
+			}
+			catch (Exception)
+			{
+				_printableArea = RectangleF.Empty;
 			}
 		}
 
@@ -1417,6 +1449,7 @@ namespace EvvoDex.Hosts.Fx20
 					_printInfo.PrintDocument.PrinterSettings = dialog.PrinterSettings;
 					_printInfo.PrintDocument.DefaultPageSettings = dialog.PageSettings;
 					_printInfo.PageSettings = dialog.PageSettings;
+					this.UpdatePrintableArea();
 					_pageView.Invalidate();
 				}
 			}
@@ -1489,12 +1522,12 @@ namespace EvvoDex.Hosts.Fx20
 			Drawing drawing = Drawing.Instance;
 			System.Drawing.Drawing2D.GraphicsState state = g.Save();
 			drawing.IsPrinting = true;
-			drawing.PrinterDpiX = Math.Max(e.PageSettings.PrinterResolution.X, 0) > 0 ? e.PageSettings.PrinterResolution.X : g.DpiX;
-			drawing.PrinterDpiY = Math.Max(e.PageSettings.PrinterResolution.Y, 0) > 0 ? e.PageSettings.PrinterResolution.Y : g.DpiY;
+			PrinterResolution resolution = e.PageSettings.PrinterResolution;
+			drawing.PrinterDpiX = (resolution.X > 0) ? resolution.X : g.DpiX;
+			drawing.PrinterDpiY = (resolution.Y > 0) ? resolution.Y : g.DpiY;
 			try
 			{
-				// 用紙の左上を原点にする（グラフィックスの原点は印刷可能領域の左上）
-				g.PageUnit = this.ToGraphicsUnit(drawing.OutputUnit);
+				// 用紙の左上を原点にする（グラフィックスの原点は印刷可能領域の左上，単位は描画時の出力単位）
 				g.TranslateTransform(
 					-(float)Drawing.ToOutputUnit(UnitType.HundredthInch, e.PageSettings.HardMarginX),
 					-(float)Drawing.ToOutputUnit(UnitType.HundredthInch, e.PageSettings.HardMarginY));
@@ -1514,18 +1547,6 @@ namespace EvvoDex.Hosts.Fx20
 				g.Restore(state);
 			}
 			e.HasMorePages = false;
-		}
-
-		private GraphicsUnit ToGraphicsUnit(UnitType unit)
-		{
-			switch (unit)
-			{
-				case UnitType.Inch: return GraphicsUnit.Inch;
-				case UnitType.Point: return GraphicsUnit.Point;
-				case UnitType.Document: return GraphicsUnit.Document;
-				case UnitType.Pixel: return GraphicsUnit.Pixel;
-				default: return GraphicsUnit.Millimeter;
-			}
 		}
 
 		#endregion
@@ -1571,7 +1592,7 @@ namespace EvvoDex.Hosts.Fx20
 		/// <summary>
 		/// 色見本を保存し，作成済みのパネルへ伝えます．
 		/// </summary>
-		internal void SetPaletteInfo(Color[] colors)
+		private void SetPaletteInfo(Color[] colors)
 		{
 			_paletteInfo = (Color[])colors.Clone();
 			if (_typeAlignProperty != null) { _typeAlignProperty.UpdatePaletteInfo(GetPaletteInfo()); }

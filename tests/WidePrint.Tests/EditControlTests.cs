@@ -115,7 +115,7 @@ namespace WidePrint.Tests
                 Drag(view, new Point(c.X + 20, c.Y + 10), new Point(c.X + 120, c.Y + 90));
                 Assert.Equal(2, parts.Count);
                 PartsBase rect = Assert.IsType<EvvoDex.Core.Parts.Figures.Rectangle>(parts[0]);
-                PartsBase ellipse = Assert.IsType<Ellipse>(parts[1]);
+                Ellipse ellipse = Assert.IsType<Ellipse>(parts[1]);
 
                 // Only the new ellipse is selected: its panel shows, and one part does not group.
                 Assert.True(ellipse.Selected && !rect.Selected);
@@ -133,9 +133,11 @@ namespace WidePrint.Tests
                 // FigureProperty edits the selected part: pen width, then the fill.
                 Find<NumericUpDown>(editor.CurrentProperty, "width").Value = 3;
                 Assert.Equal(3, ellipse.Stroke.GetPenWidth(UnitType.Point), 3);
-                Brush fill = ((Figure)ellipse).Fill;
-                Find<RadioButton>(editor.CurrentProperty, "typeNone").Checked = true;
-                Assert.NotSame(fill, ((Figure)ellipse).Fill);
+                EvvoDex.Core.Common.Brush fill = ellipse.Fill;
+                TabPage fillPage = Find<TabPage>(editor.CurrentProperty, "fillPage");
+                RadioButton none = Find<RadioButton>(fillPage, "typeNone");
+                (none.Checked ? Find<RadioButton>(fillPage, "typeSolid") : none).Checked = true;
+                Assert.NotSame(fill, ellipse.Fill);
 
                 editor.SelectAll();
                 Pump();
@@ -148,6 +150,24 @@ namespace WidePrint.Tests
                 Assert.IsType<GroupProperty>(editor.CurrentProperty);
                 editor.Ungrouping();
                 Assert.Equal(2, parts.Count);
+
+                // A selected text part shows TextProperty, which edits its text and font size.
+                EvvoDex.Pstyle.Parts.Text.TextBase text = new EvvoDex.Pstyle.Parts.Text.TextBase();
+                text.Bounds = new RectD(10, 10, 80, 30);
+                parts.Add(text);
+                editor.SelectCancel();
+                text.Selected = true;
+                Pump();
+                Assert.IsType<TextProperty>(editor.CurrentProperty);
+                Find<TextBox>(editor.CurrentProperty, "textBox").Text = "WIDE";
+                Thread.Sleep(50);
+                Pump();
+                Assert.Equal("WIDE", text.TextText.Text);
+                FontSizeComboBox size = Find<FontSizeComboBox>(editor.CurrentProperty);
+                size.Text = "20";
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(size, new object[] { new KeyEventArgs(Keys.Enter) });
+                Assert.Equal(20, text.Font.GetFontSize(UnitType.Millimeter), 1);
 
                 // Nothing selected: the paper panel, whose size and orientation change the paper.
                 editor.SelectCancel();
@@ -249,7 +269,7 @@ namespace WidePrint.Tests
                 Process info = Process.Start(new ProcessStartInfo("pdfinfo", "\"" + pdf + "\"") { RedirectStandardOutput = true, UseShellExecute = false });
                 string text = info.StandardOutput.ReadToEnd();
                 info.WaitForExit();
-                Assert.Contains("Pages:          1", text);
+                Assert.Matches(@"Pages:\s+1\n", text);
             }
             finally
             {
