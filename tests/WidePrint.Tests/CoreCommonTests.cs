@@ -2,6 +2,9 @@ using System;
 using EvvoDex.Core.Common;
 using Xunit;
 
+// WinForms windows, Drawing.Instance and the registered document types are shared: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace WidePrint.Tests
 {
     public class CoreCommonTests
