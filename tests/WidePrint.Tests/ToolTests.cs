@@ -52,6 +52,16 @@ namespace WidePrint.Tests
             Mouse("MouseUp", 1, to);
         }
 
+        // Ends the drag loop that Mono runs inside DoDragDrop.
+        void PostButtonUp()
+        {
+            Type xplat = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+            MethodInfo post = xplat.GetMethods(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
+                .First(m => m.Name == "PostMessage" && m.GetParameters().Length == 4);
+            Type msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+            post.Invoke(null, new object[] { _view.Handle, Enum.Parse(msg, "WM_LBUTTONUP"), IntPtr.Zero, IntPtr.Zero });
+        }
+
         PointF Page(Point p)
         {
             return _view.TransformPointToOutputUnit(p);
@@ -114,6 +124,10 @@ namespace WidePrint.Tests
             Rectangle r = AddRectangle(0, 0, false);
             Point p = Client(10, 5), q = new Point(p.X + 40, p.Y + 20);
 
+            // A plain click on empty space (under Mono the drag loop ends with no drop) leaves the
+            // tool ready for the next press.
+            _view.BeginInvoke((MethodInvoker)PostButtonUp);
+            Mouse("MouseDown", 1, Client(200, 200));
             Drag(p, q);
 
             Assert.True(r.Selected);
@@ -169,11 +183,7 @@ namespace WidePrint.Tests
                 Raise("DragEnter", new DragEventArgs(new DataObject(bar), 0, p.X, p.Y, DragDropEffects.Move, DragDropEffects.None));
                 Raise("DragLeave", EventArgs.Empty);
                 Raise("QueryContinueDrag", new QueryContinueDragEventArgs(0, false, DragAction.Drop));
-                Type xplat = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
-                MethodInfo post = xplat.GetMethods(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
-                    .First(m => m.Name == "PostMessage" && m.GetParameters().Length == 4);
-                Type msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
-                post.Invoke(null, new object[] { _view.Handle, Enum.Parse(msg, "WM_LBUTTONUP"), IntPtr.Zero, IntPtr.Zero });
+                PostButtonUp();
             });
             Mouse("MouseDown", 1, p);
 

@@ -302,6 +302,8 @@ namespace EvvoDex.Hosts.Fx20.Tools
                             // DragOver replaces that Rectangle with the rectangle being drawn.
                             _toolAction = ToolAction.AreaBegin;
                             ViewControl.DoDragDrop(Rectangle.Empty, DragDropEffects.Move);
+                            // Under Mono a release without movement ends the drag with no drop or cancel.
+                            if (_toolAction != ToolAction.None) { Cancel(); }
                             // Runs only after the area drag has finished. The press position
                             // becomes the paste point for a later Paste.
                             Manager.SetPastePoint(ConvertToSpecifiedUnit(UnitType.Pixel, ConvertByMultiply(0.01f, e.Location)));
