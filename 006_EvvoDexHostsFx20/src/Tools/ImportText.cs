@@ -271,7 +271,8 @@ namespace EvvoDex.Hosts.Fx20.Tools
 			{
 				Cancel(); return;
 			}			
-			Rectangle area = (Rectangle)e.Data.GetData(typeof(Rectangle));
+			// With no DragOver (Mono's drop after a click without movement) the drag data holds no area.
+			Rectangle area = _pathPoint == _beginPoint ? Rectangle.Empty : (Rectangle)e.Data.GetData(typeof(Rectangle));
 			
 			// クリックだけだった場合は、クリック位置からペーパーの右下までを使用
 			RectD bounds = RectD.Empty;
