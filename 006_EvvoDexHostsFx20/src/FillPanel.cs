@@ -147,6 +147,8 @@ namespace EvvoDex.Hosts.Fx20
                 else if(sender == typeSolid && typeSolid.Checked)
                 {
                     _fill = _solidBrush.Clone();
+                    // The sub-panel edits the brush in place, so it is pointed at the copy the part now holds.
+                    _solidBrushPanel.Initialize((EvvoDex.Core.Common.SolidBrush)_fill);
                     OnChanged();
                 }
                     // ----------------------
@@ -155,6 +157,7 @@ namespace EvvoDex.Hosts.Fx20
                 else if(sender == typeHatch && typeHatch.Checked)
                 {
                     _fill = _hatchBrush.Clone();
+                    _hatchBrushPanel.Initialize((EvvoDex.Core.Common.HatchBrush)_fill);
                     OnChanged();
                 }
                     // ----------------------
@@ -215,6 +218,7 @@ namespace EvvoDex.Hosts.Fx20
                     // No second Clone is made here, because imageBrush is already a copy or a new
                     // object.
                     _fill = imageBrush;
+                    _imageBrushPanel.Initialize(imageBrush);
                     OnChanged();
                 }
                     // ----------------------
@@ -223,6 +227,7 @@ namespace EvvoDex.Hosts.Fx20
                 else if(sender == typeGradient && typeGradient.Checked)
                 {
                     _fill = _gradientBrush.Clone();
+                    _gradientBrushPanel.Initialize((EvvoDex.Core.Common.GradientBrush)_fill);
                     OnChanged();
                 }
             }
