@@ -1946,6 +1946,8 @@ namespace EvvoDex.Hosts.Fx20.Tools
                         if (_toolAction == ToolAction.AreaBegin)
                         {
                             _beginPoint = control.PointToClient(new Point(e.X, e.Y));
+                            // Mono's drop after a click without movement carries the last drag's data.
+                            e.Data.SetData(Rectangle.Empty);
                             _toolAction = ToolAction.AreaDrag;
                         }
                     }
