@@ -325,6 +325,7 @@ namespace EvvoDex.Hosts.Fx20
 		{
 			Document document = new Document();
 			document.Pages.Add(new Page(false));
+			document.Pages[0].FormData.Paper = PaperUnit.ToSelectedUnit(document.Pages[0].FormData.Paper);
 			return document;
 		}
 

@@ -146,14 +146,14 @@ namespace EvvoDex.Hosts.Fx20
             //用紙の幅と高さが決まる
             int[] defaultRange = new int[]{50, 50, 2000, 20000};
             // The range layout is {min width, min height, max width, max height}. A stored value
-            // must be a string[] of at least four integers (as EnvironmentDialog writes it), or the cast or indexing throws.
-            int[] range = Array.ConvertAll((string[]) RegistryTool.GetProfileObject ("Config", "PaperSizeRange", Array.ConvertAll(defaultRange, Convert.ToString)), int.Parse);
+            // must be an int[] with at least four items, or the cast or indexing throws.
+            int[] range = (int[]) RegistryTool.GetProfileObject ("Config", "PaperSizeRange", defaultRange);
             // Minimum and Maximum are set before Value, because NumericUpDown throws if Value
             // falls outside the range. A stored paper size outside the range throws at 515.
-            paperSizeWidth.Minimum = Convert.ToDecimal(range[0]);
-            paperSizeWidth.Maximum = Convert.ToDecimal(range[2]);
-            paperSizeHeight.Minimum = Convert.ToDecimal(range[1]);
-            paperSizeHeight.Maximum = Convert.ToDecimal(range[3]);
+            paperSizeWidth.Minimum = Convert.ToDecimal(UnitTypeConverter.ToValue(FormData.PaperUnit, UnitType.Millimeter, range[0]));
+            paperSizeWidth.Maximum = Convert.ToDecimal(UnitTypeConverter.ToValue(FormData.PaperUnit, UnitType.Millimeter, range[2]));
+            paperSizeHeight.Minimum = Convert.ToDecimal(UnitTypeConverter.ToValue(FormData.PaperUnit, UnitType.Millimeter, range[1]));
+            paperSizeHeight.Maximum = Convert.ToDecimal(UnitTypeConverter.ToValue(FormData.PaperUnit, UnitType.Millimeter, range[3]));
 
             //用紙名がなければ任意指定
             paperSizeFree.Checked =
@@ -244,7 +244,7 @@ namespace EvvoDex.Hosts.Fx20
             {
                 if (paper.ProductName == productName)
                 {
-                    FormData.Paper = paper;
+                    FormData.Paper = PaperUnit.ToSelectedUnit(paper);
                     break;
                 }
             }
@@ -393,7 +393,7 @@ namespace EvvoDex.Hosts.Fx20
                     h = (int)((h * 25.4) / 100 + 0.5);
                 }
                 int[] defaultRange = new int[]{50, 50, 2000, 20000};
-                int[] range = Array.ConvertAll((string[]) RegistryTool.GetProfileObject ("Config", "PaperSizeRange", Array.ConvertAll(defaultRange, Convert.ToString)), int.Parse);
+                int[] range = (int[]) RegistryTool.GetProfileObject ("Config", "PaperSizeRange", defaultRange);
                 //用紙の幅と高さの取得した値が制限を超えた場合にメッセージを表示
                 if (w < range[0] || range[2] < w ||
                     h < range[1] || range[3] < h)
@@ -405,7 +405,7 @@ namespace EvvoDex.Hosts.Fx20
                     return;
                 }
 
-                Paper p = new Paper(FormData.PaperUnit, w, h);
+                Paper p = PaperUnit.ToSelectedUnit(new Paper(UnitType.Millimeter, w, h));
                 // Like the standard-paper branch above, orientation is set through SetLandscape
                 // before a changed paper is assigned. Otherwise only Landscape is set.
                 if (FormData.Paper != p) {
@@ -453,7 +453,7 @@ namespace EvvoDex.Hosts.Fx20
                     paper.GroupName = "ユーザー";
                     paper.CompanyName = "(任意)";
                     paper.ProductName = form.paperName;
-                    paper.Unit = UnitType.Millimeter;
+                    paper.Unit = FormData.PaperUnit;
                     // The size comes from the controls, while the unit is always stored as
                     // millimeters.
                     paper.Width = Convert.ToDouble(paperSizeWidth.Value);

@@ -1,7 +1,7 @@
 using System;
 
 namespace EvvoDex.Hosts.Fx20 {
-    class PaperUnit {
+    public class PaperUnit {
         public enum Unit { mm, inch };
 
         /// <summary>
@@ -48,6 +48,32 @@ namespace EvvoDex.Hosts.Fx20 {
             }
 
             return unit;
+        }
+
+        /// <summary>
+        /// 環境設定で選ばれた用紙の単位．プロファイル「Config」の「PaperUnit」に単位名で保存され，
+        /// inch 以外（未設定を含む）は mm．
+        /// </summary>
+        public static Unit Selected {
+            get {
+                object name = EvvoDex.Documents.RegistryTool.GetProfileObject("Config", "PaperUnit", null);
+                return Unit.inch.ToString().Equals(name) ? Unit.inch : Unit.mm;
+            }
+            set {
+                EvvoDex.Documents.RegistryTool.WriteProfileObject("Config", "PaperUnit", value.ToString());
+            }
+        }
+
+        /// <summary>
+        /// 用紙を環境設定の単位に換算した写しを返します．
+        /// </summary>
+        public static EvvoDex.Core.Papers.Paper ToSelectedUnit(EvvoDex.Core.Papers.Paper paper) {
+            EvvoDex.Core.Common.UnitType unitType = ConvertTo(Selected);
+            EvvoDex.Core.Papers.Paper ret = paper.Clone();
+            ret.Unit = unitType;
+            ret.Width = EvvoDex.Core.Common.UnitTypeConverter.ToValue(unitType, paper.Unit, paper.Width);
+            ret.Height = EvvoDex.Core.Common.UnitTypeConverter.ToValue(unitType, paper.Unit, paper.Height);
+            return ret;
         }
 
     }

@@ -154,7 +154,7 @@ namespace WidePrint.Tests
         }
 
         [Fact]
-        public void EnvironmentDialog_SetsThePaperSizeRange_ThePaperPanelReads()
+        public void EnvironmentDialog_SetsThePaperUnit_ANewDocumentShowsIt()
         {
             MainForm form = Start();
             Timer timer = new Timer { Interval = 200 };
@@ -165,7 +165,7 @@ namespace WidePrint.Tests
                     if (f is EnvironmentDialog)
                     {
                         timer.Stop();
-                        Field<NumericUpDown>(f, "maxWidth").Value = 1500;
+                        Field<ComboBox>(f, "paperUnit").SelectedItem = PaperUnit.Unit.inch;
                         ((Button)f.AcceptButton).PerformClick();
                         return;
                     }
@@ -176,14 +176,15 @@ namespace WidePrint.Tests
                 timer.Start();
                 Click(form, "menuEnvironment");
                 timer.Stop();
-                // a new document sets the paper panel up again
+                // a new document's A4 paper comes in inch
                 Click(form, "menuFileNew");
                 Control panel = Find(Editor(form), typeof(PaperProperty));
-                Assert.Equal(1500m, Field<NumericUpDown>(panel, "paperSizeWidth").Maximum);
+                Assert.Equal("inch", Field<Label>(panel, "unitWidth").Text);
+                Assert.Equal(210 / 25.4, (double)Field<NumericUpDown>(panel, "paperSizeWidth").Value, 6);
             }
             finally
             {
-                RegistryTool.WriteProfileObject("Config", "PaperSizeRange", new string[] { "50", "50", "2000", "20000" });
+                PaperUnit.Selected = PaperUnit.Unit.mm;
                 form.Close();
             }
         }
