@@ -239,7 +239,7 @@ namespace EvvoDex.Hosts.Fx20
             // InitializeProperty clears it again.
             _listSelecting = true;
 
-            string productName = paperNameList.GetItemText(paperNameList.SelectedItem);
+            string productName = Convert.ToString(paperNameList.SelectedItem);
             foreach (Paper paper in _paperInfo.Papers)
             {
                 if (paper.ProductName == productName)

@@ -154,7 +154,7 @@ namespace WidePrint.Tests
         }
 
         [Fact]
-        public void EnvironmentDialog_SetsThePaperUnit_ANewDocumentShowsIt()
+        public void EnvironmentDialog_SetsThePaperUnit_ThePaperPanelShowsAndEditsIn()
         {
             MainForm form = Start();
             Timer timer = new Timer { Interval = 200 };
@@ -176,11 +176,18 @@ namespace WidePrint.Tests
                 timer.Start();
                 Click(form, "menuEnvironment");
                 timer.Stop();
-                // a new document's A4 paper comes in inch
+                // a new document's A4 paper is shown in inch
                 Click(form, "menuFileNew");
                 Control panel = Find(Editor(form), typeof(PaperProperty));
                 Assert.Equal("inch", Field<Label>(panel, "unitWidth").Text);
                 Assert.Equal(210 / 25.4, (double)Field<NumericUpDown>(panel, "paperSizeWidth").Value, 6);
+                // and a free size is edited in inch
+                Field<CheckBox>(panel, "paperSizeFree").Checked = true;
+                Field<NumericUpDown>(panel, "paperSizeWidth").Value = 20;
+                EvvoDex.Core.Papers.Paper paper = ((PaperProperty)panel).FormData.Paper;
+                Assert.Equal(EvvoDex.Core.Common.UnitType.Inch, paper.Unit);
+                Assert.Equal(20, paper.Width);
+                Editor(form).SetModified(false);
             }
             finally
             {
