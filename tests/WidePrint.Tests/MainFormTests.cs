@@ -187,6 +187,7 @@ namespace WidePrint.Tests
                 EvvoDex.Core.Papers.Paper paper = ((PaperProperty)panel).FormData.Paper;
                 Assert.Equal(EvvoDex.Core.Common.UnitType.Inch, paper.Unit);
                 Assert.Equal(20, paper.Width);
+                Application.DoEvents();
                 Editor(form).SetModified(false);
             }
             finally
