@@ -211,7 +211,8 @@ namespace EvvoDex.Hosts.Fx20.Tools
             {
                 // 指定された範囲内で挿入
                 // E:情報から矩形を取得
-                Rectangle rect = (Rectangle)e.Data.GetData(typeof(Rectangle));
+                // With no DragOver (Mono's drop after a click without movement) the drag data holds no area.
+                Rectangle rect = this._pathPoint == this._beginPoint ? Rectangle.Empty : (Rectangle)e.Data.GetData(typeof(Rectangle));
                 // Converts view pixels to output units before the area becomes the part's bounds.
                 RectangleF resultRect = this.Manager.TransformRectangleToOutputUnit(this.ViewControl, rect);
                 RectD viewRect = new RectD(new PointD(resultRect.X, resultRect.Y), new SizeD(resultRect.Width, resultRect.Height));
