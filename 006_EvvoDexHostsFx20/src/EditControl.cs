@@ -78,8 +78,6 @@ namespace EvvoDex.Hosts.Fx20
 		private bool _rulerVisible = true;
 		// 用紙サイズ変更時に部品を再配置するか
 		private bool _relocation = false;
-		// 直前のページサイズ（出力単位）
-		private SizeD _pageSize = SizeD.Empty;
 		// 直前のズーム倍率
 		private double _lastZoomRatio = -1;
 
@@ -1129,8 +1127,7 @@ namespace EvvoDex.Hosts.Fx20
 		private void UpdatePageSize(bool relocate)
 		{
 			FormData formData = _page.FormData;
-			SizeD oldSize = relocate ? _pageSize : SizeD.Empty;
-			_pageSize = Drawing.ToOutputUnit(formData.PaperUnit, formData.PaperSize);
+			SizeD oldSize = relocate ? _pageView.PageSize : SizeD.Empty;
 			_pageView.SetPageSize(formData.PaperUnit, formData.PaperSize, oldSize, formData.Landscape);
 		}
 
