@@ -500,7 +500,6 @@ namespace EvvoDex.Hosts.Fx20
 		internal bool OpenDocument(string pathName)
 		{
 			Document document = null;
-			RegisterDocumentFile();
 			try
 			{
 				document = Files.LoadDocumentFile(pathName);
@@ -523,7 +522,6 @@ namespace EvvoDex.Hosts.Fx20
 		internal bool SaveDocument(string pathName)
 		{
 			this.FlushState();
-			RegisterDocumentFile();
 			try
 			{
 				if (!Files.SaveDocumentFile(pathName, _document))

@@ -14,6 +14,7 @@ namespace WidePrint.Tests
     public class DocumentFilesTests : IDisposable
     {
         private readonly string _dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+        private readonly SupportedFile[] _registered = Files.DocumentFiles;
 
         public DocumentFilesTests()
         {
@@ -25,6 +26,7 @@ namespace WidePrint.Tests
         public void Dispose()
         {
             Directory.Delete(_dir, true);
+            Files.DocumentFiles = _registered;
         }
 
         private static T Figure<T>(T figure, RectD bounds, int rgb, double width) where T : Figure
