@@ -600,9 +600,8 @@ namespace EvvoDex.Core.Drawing.Fx20
         // 楕円上の開始点・終了点から、GDI+ の開始角とスイープ角 (+X から +Y 向き) を求める。
         private void arcAngles(RectD rect, PointD startPoint, PointD endPoint, bool isClockwise, out float start, out float sweep)
         {
-            PointD center = rect.Center;
-            double a0 = Math.Atan2(startPoint.Y - center.Y, startPoint.X - center.X) * 180.0 / Math.PI;
-            double a1 = Math.Atan2(endPoint.Y - center.Y, endPoint.X - center.X) * 180.0 / Math.PI;
+            double a0 = MathLib.GetAngleOnEllipse(rect, startPoint);
+            double a1 = MathLib.GetAngleOnEllipse(rect, endPoint);
             double d = (((a1 - a0) % 360.0) + 360.0) % 360.0;
             if (d == 0.0)
             {
