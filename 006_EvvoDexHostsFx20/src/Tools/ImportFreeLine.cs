@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using EvvoDex.Core.Common;
-using EvvoDex.Core.Parts;
 
 namespace EvvoDex.Hosts.Fx20.Tools
 {
@@ -61,17 +60,7 @@ namespace EvvoDex.Hosts.Fx20.Tools
 			{
 				return;
 			}
-			PartsBase parts = null;
-			if (PolyLineParts.Points.Count >= PolyLineParts.MinimumPointCount)
-			{
-				try { parts = _figure.Clone(); Manager.AddParts(this, parts); }
-				catch
-				{
-					MessageBox.Show("メモリが足りないため、図形の挿入ができませんでした。", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-					parts = null;
-				}
-			}
-			CancelTool(parts);
+			InsertFigure();
 		}
 	}
 }

@@ -71,18 +71,8 @@ namespace EvvoDex.Hosts.Fx20.Tools
 					{
 						// The first click of the double click already fixed the last vertex, so
 						// only the point that follows the cursor is dropped.
-						PartsBase parts = null;
 						PolyLineParts.Points.RemoveAt(PolyLineParts.Points.LastIndex);
-						if (PolyLineParts.Points.Count >= PolyLineParts.MinimumPointCount)
-						{
-							try { parts = _figure.Clone(); Manager.AddParts(this, parts); }
-							catch
-							{
-								MessageBox.Show("メモリが足りないため、図形の挿入ができませんでした。", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-								parts = null;
-							}
-						}
-						CancelTool(parts);
+						InsertFigure();
 					}
 					break;
 				default:
@@ -174,10 +164,20 @@ namespace EvvoDex.Hosts.Fx20.Tools
 		}
 
 		/// <summary>
-		/// 挿入した部品を選択してツールを終了します（部品がなければキャンセル）
+		/// 頂点が足りていれば図形の複製を挿入・選択してツールを終了します（挿入できなければキャンセル）
 		/// </summary>
-		protected void CancelTool(PartsBase parts)
+		protected void InsertFigure()
 		{
+			PartsBase parts = null;
+			if (PolyLineParts.Points.Count >= PolyLineParts.MinimumPointCount)
+			{
+				try { parts = _figure.Clone(); Manager.AddParts(this, parts); }
+				catch
+				{
+					MessageBox.Show("メモリが足りないため、図形の挿入ができませんでした。", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					parts = null;
+				}
+			}
 			if (parts == null)
 			{
 				Cancel();
