@@ -2483,6 +2483,8 @@ namespace WidePrint
                     else if (item == menuViewToolBarLeft)
                     {
                         toolStrip2.Visible = !toolStrip2.Visible;
+                        // Mono does not map the left panel again once a layout emptied it; it holds only this strip, so it is hidden and shown with it.
+                        toolStripContainer1.LeftToolStripPanelVisible = !toolStripContainer1.LeftToolStripPanelVisible;
                     }
 
                     // メインメニュー「表示」>「ツールバー」

@@ -62,8 +62,8 @@ namespace EvvoDex.Core.Drawing.Fx20
                 {
                     width = image.Width;
                     height = image.Height;
-                    dpiX = image.HorizontalResolution;
-                    dpiY = image.VerticalResolution;
+                    dpiX = imageDpi(image.HorizontalResolution);
+                    dpiY = imageDpi(image.VerticalResolution);
                     return true;
                 }
             }

@@ -149,6 +149,13 @@ namespace WidePrint.Tests
                 Assert.NotEqual(grid, editor.GridVisible);
 
                 editor.SetModified(false);
+
+                // View > ツールバー > 編集ツールバー off, a layout, on: the editor sits beside the strip again
+                Click(form, "menuViewToolBarLeft");
+                form.Width -= 40;
+                Application.DoEvents();
+                Click(form, "menuViewToolBarLeft");
+                Assert.Equal(Field<ToolStrip>(form, "toolStrip2").Width, editor.Parent.Left);
             }
             finally { form.Close(); }
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -10,6 +11,7 @@ using EvvoDex.Core.Parts.Group;
 using EvvoDex.Hosts.Fx20;
 using EvvoDex.Hosts.Fx20.Tools;
 using Xunit;
+using ImageBase = EvvoDex.Pstyle.Parts.Images.ImageBase;
 using Rectangle = EvvoDex.Core.Parts.Figures.Rectangle;
 
 namespace WidePrint.Tests
@@ -188,6 +190,47 @@ namespace WidePrint.Tests
             Mouse("MouseDown", 1, p);
 
             Assert.Empty(_manager.GuideBars);
+        }
+
+        [Fact]
+        public void ArrowKeyNudgesTheUnlockedSelectionAndStaysWithTheView()
+        {
+            Rectangle locked = AddRectangle(40, 10, true);
+            _manager.Editing.Lock();
+            Rectangle r = AddRectangle(10, 10, true);
+
+            // The view takes the key as its own input, so it does not move the focus on.
+            Message key = Message.Create(_view.Handle, 0x100, (IntPtr)Keys.Right, IntPtr.Zero);
+            Assert.Equal(PreProcessControlState.MessageNeeded, _view.PreProcessControlMessage(ref key));
+            Assert.Equal(10.1, r.Location.X, 6);
+            Assert.Equal(40, locked.Location.X, 6);
+        }
+
+        [Fact]
+        public void ImageToolInsertsAJpegWithoutResolutionAtItsPixelSize()
+        {
+            // A JPEG whose JFIF header gives no unit, only the aspect 1:1, as ImageMagick writes it.
+            MemoryStream jpeg = new MemoryStream();
+            using (Bitmap bmp = new Bitmap(300, 200)) bmp.Save(jpeg, System.Drawing.Imaging.ImageFormat.Jpeg);
+            byte[] bytes = jpeg.ToArray();
+            Assert.Equal("JFIF", System.Text.Encoding.ASCII.GetString(bytes, 6, 4));
+            bytes[13] = 0;
+            bytes[14] = bytes[16] = 0;
+            bytes[15] = bytes[17] = 1;
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".jpg");
+            File.WriteAllBytes(path, bytes);
+            try
+            {
+                Assert.True(_manager.SetTool(ToolEvent.Image, path));
+                Raise("MouseEnter", EventArgs.Empty);
+                Mouse("MouseMove", 0, new Point(400, 300));
+                Mouse("MouseDown", 1, new Point(400, 300));
+
+                ImageBase image = Assert.IsType<ImageBase>(Assert.Single(_parts));
+                Assert.Equal(300 * 25.4 / 96, image.Bounds.Width, 3);
+                Assert.Equal(200 * 25.4 / 96, image.Bounds.Height, 3);
+            }
+            finally { File.Delete(path); }
         }
     }
 }

@@ -1617,6 +1617,8 @@ namespace EvvoDex.Hosts.Fx20.Tools
                 default:
                     return;
             }
+            // 矢印キーはビューの入力キーとし、フォーカスを次のコントロールへ移させない。
+            e.IsInputKey = true;
 
             PartsCollection partsList = Manager.PartsList;
 
