@@ -110,7 +110,11 @@ namespace EvvoDex.Hosts.Fx20
 		protected override void OnValidating(System.ComponentModel.CancelEventArgs e)
 		{
 			base.OnValidating(e);
-			Commit();
+			// 入力されていないとき（読み込まれていないパネルがウィンドウを閉じるときの検証など）は確定しない
+			if (this.Text != Format(_fontSize))
+			{
+				Commit();
+			}
 		}
 	}
 }

@@ -442,7 +442,7 @@ namespace EvvoDex.Hosts.Fx20
 		　　try
 			{
 				// パーツの保持する画像効果オブジェクトを作り直し
-				_parts.Effect = _imageEffect;
+				_parts.Effect = _imageEffect.Clone();
 			}
 		　　catch
 			{

@@ -218,6 +218,9 @@ namespace EvvoDex.Hosts.Fx20 {
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
 		private void _fontPanel_TextFontChanged(object sender, System.EventArgs e) {
+			// 塗りつぶしと輪郭はそれぞれのパネルがパーツのフォントへ直接書くので、そのオブジェクトを引き継ぐ。
+			_fontPanel.TextFont.Fill = _parts.Font.Fill;
+			_fontPanel.TextFont.Stroke = _parts.Font.Stroke;
 			_parts.Font = _fontPanel.TextFont;
 		}
 

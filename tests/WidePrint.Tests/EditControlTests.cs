@@ -10,9 +10,13 @@ using EvvoDex.Core.Common;
 using EvvoDex.Core.Parts;
 using EvvoDex.Core.Parts.Figures;
 using EvvoDex.Core.Parts.Group;
+using EvvoDex.CustomControl.Fx20;
 using EvvoDex.Hosts.Fx20;
 using EvvoDex.Hosts.Fx20.Tools;
 using Xunit;
+using ImageBase = EvvoDex.Pstyle.Parts.Images.ImageBase;
+using TextBase = EvvoDex.Pstyle.Parts.Text.TextBase;
+using Color = System.Drawing.Color;
 using Timer = System.Windows.Forms.Timer;
 
 namespace WidePrint.Tests
@@ -93,6 +97,26 @@ namespace WidePrint.Tests
             return asked;
         }
 
+        static void PressEnter(Control c)
+        {
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(c, new object[] { new KeyEventArgs(Keys.Enter) });
+        }
+
+        // Clicks the palette cell of the colour at index in the solid colour panel on the page.
+        static void PickColour(Control page, int index)
+        {
+            PaletteControl palette = Find<PaletteControl>(Find<SolidBrushPanel>(page));
+            System.Drawing.Rectangle cell = (System.Drawing.Rectangle)typeof(PaletteControl)
+                .GetMethod("GetPaletteRect", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(palette, new object[] { index });
+            Mouse(palette, "OnMouseUp", new Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
+        }
+
+        static int Argb(EvvoDex.Core.Common.Brush brush)
+        {
+            return ((EvvoDex.Core.Common.SolidBrush)brush).Color.ToArgb();
+        }
+
         [Fact]
         public void Insert_Select_Layout_Zoom_AndPanels()
         {
@@ -165,8 +189,7 @@ namespace WidePrint.Tests
                 Assert.Equal("WIDE", text.TextText.Text);
                 FontSizeComboBox size = Find<FontSizeComboBox>(editor.CurrentProperty);
                 size.Text = "20";
-                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(size, new object[] { new KeyEventArgs(Keys.Enter) });
+                PressEnter(size);
                 Assert.Equal(20, text.Font.GetFontSize(UnitType.Millimeter), 1);
 
                 // Nothing selected: the paper panel, whose size and orientation change the paper.
@@ -277,6 +300,98 @@ namespace WidePrint.Tests
                 form.Close();
                 Directory.Delete(dir, true);
             }
+        }
+
+        [Fact]
+        public void TextProperty_ColourAndOutlinePickedAfterAFontChange_ReachTheText()
+        {
+            Form form;
+            EditControl editor = Show(out form);
+            try
+            {
+                TextBase text = new TextBase();
+                text.Bounds = new RectD(10, 10, 80, 30);
+                text.TextText.Text = "ABC";
+                editor.PartsList.Add(text);
+                text.Selected = true;
+                Pump();
+                Control panel = editor.CurrentProperty;
+                FontSizeComboBox size = Find<FontSizeComboBox>(panel);
+                size.Text = "20";
+                PressEnter(size);
+                int red = EditControl.GetPaletteInfo()[11].ToArgb();
+                TabPage fillPage = Find<TabPage>(panel, "fillPage");
+                ((TabControl)fillPage.Parent).SelectedTab = fillPage;
+                Pump();
+                PickColour(fillPage, 11);
+                Find<NumericUpDown>(Find<TabPage>(panel, "strokePage"), "width").Value = 3;
+                Assert.Equal(red, Argb(text.Font.Fill));
+                Assert.Equal(3, text.Font.Stroke.GetPenWidth(UnitType.Point), 3);
+
+                // A later font change keeps them.
+                Find<CheckBox>(panel, "fontStyleBold").Checked = true;
+                Assert.Equal(red, Argb(text.Font.Fill));
+                Assert.Equal(3, text.Font.Stroke.GetPenWidth(UnitType.Point), 3);
+            }
+            finally { editor.SetModified(false); form.Close(); }
+        }
+
+        [Fact]
+        public void ImageProperty_Monochrome_TurnsTheImageGrey_AndUndoTurnsItBack()
+        {
+            Form form;
+            EditControl editor = Show(out form);
+            string path = Path.GetTempFileName();
+            try
+            {
+                using (Bitmap red = new Bitmap(40, 20))
+                {
+                    using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
+                    red.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+                }
+                ImageBase image = new ImageBase();
+                image.Source = new ImageSource(path);
+                image.Bounds = new RectD(5, 5, image.DefaultSize.Width, image.DefaultSize.Height);
+                editor.PartsList.Add(image);
+                image.Selected = true;
+                Pump();
+                Find<RadioButton>(editor.CurrentProperty, "monotoneWhiteBlack").Checked = true;
+                Pump();
+                Color c = Pixel((ImageBase)editor.PartsList[0]);
+                Assert.True(c.R == c.G && c.G == c.B, c.ToString());
+
+                editor.Undo();
+                Assert.Equal(Color.Red.ToArgb(), Pixel((ImageBase)editor.PartsList[0]).ToArgb());
+            }
+            finally { editor.SetModified(false); form.Close(); File.Delete(path); }
+        }
+
+        // The colour in the middle of a 40 x 20 px image part placed at (5, 5) mm (19 px at 96 dpi).
+        static Color Pixel(ImageBase image)
+        {
+            using (Bitmap bmp = new Bitmap(100, 60))
+            {
+                using (Graphics g = Graphics.FromImage(bmp)) image.Render(g);
+                return bmp.GetPixel(39, 29);
+            }
+        }
+
+        [Fact]
+        public void ClosingValidatesPanelsNeverLoaded_AnyNumberOfTimes()
+        {
+            Form form;
+            EditControl editor = Show(out form);
+            try
+            {
+                // A selected rectangle makes the editor create every panel before the figure one.
+                editor.PartsList.Add(new EvvoDex.Core.Parts.Figures.Rectangle());
+                editor.PartsList[0].Selected = true;
+                Pump();
+                // Mono validates every control each time the window is asked to close.
+                Assert.True(form.ValidateChildren());
+                Assert.True(form.ValidateChildren());
+            }
+            finally { editor.SetModified(false); form.Close(); }
         }
     }
 }
