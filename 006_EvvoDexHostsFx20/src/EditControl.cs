@@ -1550,13 +1550,15 @@ namespace EvvoDex.Hosts.Fx20
 		#region 色見本
 
 		/// <summary>
-		/// 現在の色見本を返します．
+		/// 現在の色見本を返します．最初はプロファイル「Config」の「PaletteInfo」（ARGB 値の文字列）から読み，なければ既定の色見本．
 		/// </summary>
 		public static Color[] GetPaletteInfo()
 		{
 			if (_paletteInfo == null)
 			{
-				_paletteInfo = GetDefaultPaletteInfo();
+				string[] argb = RegistryTool.GetProfileObject("Config", "PaletteInfo", null) as string[];
+				_paletteInfo = argb == null ? GetDefaultPaletteInfo()
+					: Array.ConvertAll(argb, delegate(string value) { return Color.FromArgb(int.Parse(value)); });
 			}
 			return (Color[])_paletteInfo.Clone();
 		}
@@ -1586,11 +1588,13 @@ namespace EvvoDex.Hosts.Fx20
 		}
 
 		/// <summary>
-		/// 色見本を保存し，作成済みのパネルへ伝えます．
+		/// 色見本を保存し（プロファイルにも書く），作成済みのパネルへ伝えます．
 		/// </summary>
 		private void SetPaletteInfo(Color[] colors)
 		{
 			_paletteInfo = (Color[])colors.Clone();
+			RegistryTool.WriteProfileObject("Config", "PaletteInfo",
+				Array.ConvertAll(_paletteInfo, delegate(Color color) { return color.ToArgb().ToString(); }));
 			if (_typeAlignProperty != null) { _typeAlignProperty.UpdatePaletteInfo(GetPaletteInfo()); }
 			if (_dateProperty != null) { _dateProperty.UpdatePaletteInfo(GetPaletteInfo()); }
 			if (_textProperty != null) { _textProperty.UpdatePaletteInfo(GetPaletteInfo()); }

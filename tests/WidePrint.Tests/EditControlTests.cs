@@ -11,8 +11,10 @@ using EvvoDex.Core.Parts;
 using EvvoDex.Core.Parts.Figures;
 using EvvoDex.Core.Parts.Group;
 using EvvoDex.CustomControl.Fx20;
+using EvvoDex.Documents;
 using EvvoDex.Hosts.Fx20;
 using EvvoDex.Hosts.Fx20.Tools;
+using Microsoft.Win32;
 using Xunit;
 using ImageBase = EvvoDex.Pstyle.Parts.Images.ImageBase;
 using TextBase = EvvoDex.Pstyle.Parts.Text.TextBase;
@@ -392,6 +394,46 @@ namespace WidePrint.Tests
                 Assert.True(form.ValidateChildren());
             }
             finally { editor.SetModified(false); form.Close(); }
+        }
+
+        [Fact]
+        public void PaletteSetWithOk_ComesBackFromTheProfileAtTheNextStart()
+        {
+            string key = Path.Combine("Software", "EvvoDex", Application.ProductName, "Config");
+            object saved = RegistryTool.GetProfileObject("Config", "PaletteInfo", null);
+            FieldInfo store = typeof(EditControl).GetField("_paletteInfo", BindingFlags.Static | BindingFlags.NonPublic);
+            Form form;
+            EditControl editor = Show(out form);
+            try
+            {
+                Timer timer = new Timer { Interval = 200 };
+                timer.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        ColorPaletteDialog dialog = f as ColorPaletteDialog;
+                        if (dialog == null) continue;
+                        timer.Stop();
+                        dialog.Colors[0] = Color.Orange;
+                        dialog.DialogResult = DialogResult.OK;
+                        return;
+                    }
+                };
+                timer.Start();
+                editor.EditPalette();
+                store.SetValue(null, null);
+                Assert.Equal(Color.Orange.ToArgb(), EditControl.GetPaletteInfo()[0].ToArgb());
+            }
+            finally
+            {
+                form.Close();
+                if (saved != null)
+                    RegistryTool.WriteProfileObject("Config", "PaletteInfo", saved);
+                else
+                    using (RegistryKey config = Registry.CurrentUser.OpenSubKey(key, true))
+                        if (config != null) config.DeleteValue("PaletteInfo", false);
+                store.SetValue(null, null);
+            }
         }
     }
 }
