@@ -237,6 +237,7 @@ namespace EvvoDex.Hosts.Fx20
 			{
 				OnImageEffectChanged();
 			}
+			MaskCtrlTransparent();	// 入力ＯＢＪＥＣＴの状態を更新
 		}
 
 		/// <summary>
@@ -281,6 +282,7 @@ namespace EvvoDex.Hosts.Fx20
 			{
 				OnImageEffectChanged();
 			}
+			MaskCtrlMonotone();		// 入力ＯＢＪＥＣＴの状態を更新
 		}
 
 		private void imageSample_MouseEnter(object sender, EventArgs e)

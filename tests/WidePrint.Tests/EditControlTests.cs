@@ -339,7 +339,7 @@ namespace WidePrint.Tests
         }
 
         [Fact]
-        public void ImageProperty_Monochrome_TurnsTheImageGrey_AndUndoTurnsItBack()
+        public void ImageProperty_Monochrome_TurnsTheImageGrey_UndoTurnsItBack_TransparencyOpensTheSample()
         {
             Form form;
             EditControl editor = Show(out form);
@@ -364,6 +364,10 @@ namespace WidePrint.Tests
 
                 editor.Undo();
                 Assert.Equal(Color.Red.ToArgb(), Pixel((ImageBase)editor.PartsList[0]).ToArgb());
+
+                // 透過 opens the sample to pick the colour from at once.
+                Find<CheckBox>(editor.CurrentProperty, "selTransparent").Checked = true;
+                Assert.True(Find<PictureBox>(editor.CurrentProperty, "imageSample").Enabled);
             }
             finally { editor.SetModified(false); form.Close(); File.Delete(path); }
         }
