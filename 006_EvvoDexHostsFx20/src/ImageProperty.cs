@@ -245,10 +245,14 @@ namespace EvvoDex.Hosts.Fx20
 		/// </summary>
 		private void numericUpDown1_ValueChanged(object sender, EventArgs e)
 		{
-			// There is no before/after check here, so a Value set in InitializeImagePage that
-			// differs from the control's current value also pushes the effect.
+			// Setting Value during initialisation also raises this event; comparing with the
+			// prior value keeps that from pushing an unchanged effect.
+			double before = _imageEffect.TransparentRatio;
 			_imageEffect.TransparentRatio = Convert.ToDouble(this.transparentRatio.Value);
-			OnImageEffectChanged();
+			if (before != _imageEffect.TransparentRatio)
+			{
+				OnImageEffectChanged();
+			}
 		}
 
 		/// <summary>

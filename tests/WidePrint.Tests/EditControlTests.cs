@@ -372,6 +372,35 @@ namespace WidePrint.Tests
             finally { editor.SetModified(false); form.Close(); File.Delete(path); }
         }
 
+        [Fact]
+        public void ImageProperty_TransparencyRatioUndone_CanBeRedone()
+        {
+            Form form;
+            EditControl editor = Show(out form);
+            string path = Path.GetTempFileName();
+            try
+            {
+                using (Bitmap bmp = new Bitmap(40, 20)) bmp.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+                ImageBase image = new ImageBase();
+                image.Source = new ImageSource(path);
+                image.Bounds = new RectD(5, 5, 10, 5);
+                editor.PartsList.Add(image);
+                image.Selected = true;
+                Pump();
+                Find<CheckBox>(editor.CurrentProperty, "selTransparent").Checked = true;
+                Find<NumericUpDown>(editor.CurrentProperty, "transparentRatio").Value = 50;
+                Pump();
+
+                // The undo loads the panel again with the earlier ratio.
+                editor.Undo();
+                Pump();
+                Assert.True(editor.CanRedo());
+                editor.Redo();
+                Assert.Equal(50, ((ImageBase)editor.PartsList[0]).Effect.TransparentRatio);
+            }
+            finally { editor.SetModified(false); form.Close(); File.Delete(path); }
+        }
+
         // The colour in the middle of a 40 x 20 px image part placed at (5, 5) mm (19 px at 96 dpi).
         static Color Pixel(ImageBase image)
         {
