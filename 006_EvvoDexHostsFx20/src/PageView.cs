@@ -718,17 +718,14 @@ namespace EvvoDex.Hosts.Fx20
 
             if (e.NewValue != e.OldValue)
             {
-                PointD scrollPosition = PointD.Empty;
-                if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll)
-                {
-                    scrollPosition.X = e.OldValue - e.NewValue;
-                    this._curScrollPosition.X = e.NewValue;
-                }
-                else if (e.ScrollOrientation == ScrollOrientation.VerticalScroll)
-                {
-                    scrollPosition.Y = e.OldValue - e.NewValue;
-                    this._curScrollPosition.Y = e.NewValue;
-                }
+                // Mono raises each bar's events with OldValue -1 and as HorizontalScroll, the
+                // first before the bar's Value moves, so the old and new values are the stored
+                // position and the bars' Values.
+                PointD scrollPosition = new PointD(
+                    this._curScrollPosition.X - this.HorizontalScroll.Value,
+                    this._curScrollPosition.Y - this.VerticalScroll.Value);
+                this._curScrollPosition = new PointD(
+                    this.HorizontalScroll.Value, this.VerticalScroll.Value);
                 if (!(scrollPosition.IsEmpty))
                 {
                     Graphics g = this.CreateGraphics();

@@ -207,6 +207,29 @@ namespace WidePrint.Tests
         }
 
         [Fact]
+        public void ScrollBarArrowsMoveThePageByTheirStepInTheirOwnDirection()
+        {
+            foreach (string name in new[] { "vscrollbar", "hscrollbar" })
+            {
+                ScrollBar bar = (ScrollBar)typeof(ScrollableControl)
+                    .GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_view);
+                PointF before = Page(new Point(400, 300));
+                int value = bar.Value;
+                // A click on the bar's second arrow (down or right).
+                Point arrow = new Point(bar.Width - 2, bar.Height - 2);
+                foreach (string e in new[] { "OnMouseDown", "OnMouseUp" })
+                    typeof(Control).GetMethod(e, BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(bar, new object[] { new MouseEventArgs(MouseButtons.Left, 1, arrow.X, arrow.Y, 0) });
+                Assert.Equal(value + bar.SmallChange, bar.Value);
+
+                SizeF step = _view.TransformSizeToOutputUnit(new Size(bar.SmallChange, bar.SmallChange));
+                PointF after = Page(new Point(400, 300));
+                Assert.Equal(before.X + (bar is HScrollBar ? step.Width : 0), after.X, 3);
+                Assert.Equal(before.Y + (bar is VScrollBar ? step.Height : 0), after.Y, 3);
+            }
+        }
+
+        [Fact]
         public void ImageToolInsertsAJpegWithoutResolutionAtItsPixelSize()
         {
             // A JPEG whose JFIF header gives no unit, only the aspect 1:1, as ImageMagick writes it.
