@@ -388,13 +388,9 @@ namespace EvvoDex.Core.Drawing.Fx20
                 {
                     RectangleF view = new RectangleF(source.ViewX, source.ViewY, source.ViewWidth, source.ViewHeight);
                     RectangleF dest = r;
+                    // Normal と StretchImage は矩形いっぱいに描く (部品の矩形が画像の大きさを持つ)。
                     switch (source.SizeMode)
                     {
-                        case ImageSourceSizeMode.Normal:
-                            // 元の大きさで左上に置き、矩形からはみ出す部分は切る。
-                            dest.Width = (float)UnitTypeConverter.ToValue(OutputUnit, imageDpi(source.DpiX), view.Width);
-                            dest.Height = (float)UnitTypeConverter.ToValue(OutputUnit, imageDpi(source.DpiY), view.Height);
-                            break;
                         case ImageSourceSizeMode.Zoom:
                             // 縦横比を保って矩形に収め、中央に置く。
                             float scale = Math.Min(r.Width / view.Width, r.Height / view.Height);

@@ -201,6 +201,25 @@ namespace WidePrint.Tests
             AssertColor(0, 0, 255, At(b, 45, 20));
         }
 
+        [Fact]
+        public void Image_FillsBoundsLargerThanItself()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllBytes(path, TwoColourPng());
+            try
+            {
+                // As the image tool makes it: the file's Source, no SizeMode set.
+                EvvoDex.Pstyle.Parts.Images.ImageBase image = new EvvoDex.Pstyle.Parts.Images.ImageBase();
+                image.Source = new ImageSource(path);
+                image.Unit = UnitType.Millimeter;
+                image.Bounds = new RectD(10, 10, 60, 40);
+                Bitmap b = Render(image);
+                AssertColor(255, 0, 0, At(b, 35, 45));
+                AssertColor(0, 0, 255, At(b, 65, 45));
+            }
+            finally { File.Delete(path); }
+        }
+
         static GdiColor[] Row(Bitmap b, double yMm, double fromMm, double toMm)
         {
             int y = (int)(yMm * 10);
