@@ -47,6 +47,17 @@ namespace EvvoDex.Core.Drawing.Fx20
             get { return _scopes ?? (_scopes = new List<Scope>()); }
         }
 
+        // 印刷中かどうかもスレッドごと。同じスレッドの別インスタンス (PstyleDrawing など) も、
+        // Drawing.Instance に設定された印刷の状態に従う。
+        [ThreadStatic]
+        private static bool _isPrinting;
+
+        public override bool IsPrinting
+        {
+            get { return _isPrinting; }
+            set { _isPrinting = value; }
+        }
+
         // 現在の描画先と、図形の座標の単位。
         private Graphics _graphics;
         private UnitType _unit;

@@ -214,6 +214,32 @@ namespace WidePrint.Tests
             finally { editor.SetModified(false); form.Close(); }
         }
 
+        // Prints the document to the CUPS PDF queue and returns the PDF that it writes.
+        static string PrintToPdf(EditControl editor)
+        {
+            string pdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Assert.True(editor.PrintOut());
+            string pdf = null;
+            for (int i = 0; i < 100 && pdf == null; i++)
+            {
+                Thread.Sleep(200);
+                if (Directory.Exists(pdfDir))
+                    pdf = Directory.GetFiles(pdfDir, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) >= start);
+            }
+            Assert.NotNull(pdf);
+            Thread.Sleep(500);
+            return pdf;
+        }
+
+        static string Run(string file, string arguments)
+        {
+            Process p = Process.Start(new ProcessStartInfo(file, arguments) { RedirectStandardOutput = true, UseShellExecute = false });
+            string output = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return output;
+        }
+
         [Fact]
         public void Files_Undo_Clipboard_AndPrint()
         {
@@ -279,22 +305,7 @@ namespace WidePrint.Tests
 
                 // Print to the CUPS PDF queue: one page.
                 Assert.True(editor.CanPrint());
-                string pdfDir = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
-                DateTime start = DateTime.Now.AddSeconds(-1);
-                Assert.True(editor.PrintOut());
-                string pdf = null;
-                for (int i = 0; i < 100 && pdf == null; i++)
-                {
-                    Thread.Sleep(200);
-                    if (Directory.Exists(pdfDir))
-                        pdf = Directory.GetFiles(pdfDir, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) >= start);
-                }
-                Assert.NotNull(pdf);
-                Thread.Sleep(500);
-                Process info = Process.Start(new ProcessStartInfo("pdfinfo", "\"" + pdf + "\"") { RedirectStandardOutput = true, UseShellExecute = false });
-                string text = info.StandardOutput.ReadToEnd();
-                info.WaitForExit();
-                Assert.Matches(@"Pages:\s+1\n", text);
+                Assert.Matches(@"Pages:\s+1\n", Run("pdfinfo", "\"" + PrintToPdf(editor) + "\""));
             }
             finally
             {
@@ -334,6 +345,45 @@ namespace WidePrint.Tests
                 Find<CheckBox>(panel, "fontStyleBold").Checked = true;
                 Assert.Equal(red, Argb(text.Font.Fill));
                 Assert.Equal(3, text.Font.Stroke.GetPenWidth(UnitType.Point), 3);
+            }
+            finally { editor.SetModified(false); form.Close(); }
+        }
+
+        [Fact]
+        public void PrintedTextOutline_HasItsSetWidth()
+        {
+            Form form;
+            EditControl editor = Show(out form);
+            try
+            {
+                TextBase text = new TextBase();
+                text.TextText.Text = "I";
+                text.Font.Name = "DejaVu Sans";
+                text.Font.Unit = UnitType.Point;
+                text.Font.Size = 72;
+                text.Font.Fill = new EvvoDex.Core.Common.SolidBrush(EvvoDex.Core.Common.Color.FromArgb(255, 255, 0, 0));
+                text.Font.Stroke = new EvvoDex.Core.Common.Pen(
+                    new EvvoDex.Core.Common.SolidBrush(EvvoDex.Core.Common.Color.FromArgb(255, 0, 0, 255)), UnitType.Point, 3);
+                text.Bounds = new RectD(10, 10, 30, 30);
+                editor.PartsList.Add(text);
+
+                // The page at 144 dpi (2 px a point), along the row through the middle of the part.
+                string png = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+                RectD b = text.RenderBounds;
+                Run("pdftoppm", string.Format("-r 144 -png -singlefile -y {0} -H 1 \"{1}\" {2}",
+                    (int)((b.Top + b.Height / 2) / 25.4 * 144), PrintToPdf(editor), png));
+                using (Bitmap row = new Bitmap(png + ".png"))
+                {
+                    string runs = "";
+                    for (int x = 0; x < row.Width; x++)
+                    {
+                        Color c = row.GetPixel(x, 0);
+                        runs += c.B > 200 && c.R < 100 ? 'b' : c.R > 200 && c.G < 100 ? 'r' : '.';
+                    }
+                    File.Delete(png + ".png");
+                    // Outside the letter, half the 3 pt stroke; inside it, the other half, then the fill.
+                    Assert.Matches(@"\.b{5,7}r+b{5,7}\.", runs);
+                }
             }
             finally { editor.SetModified(false); form.Close(); }
         }
