@@ -1135,7 +1135,7 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
             FontFamily fontFamily, FontStyle fontStyle, Font drawFont, StringFormat stringFormat)
         {
 
-            System.Drawing.Drawing2D.GraphicsState state = g.Save();
+            System.Drawing.Drawing2D.GraphicsState state = base.beginDeviceSpace(g);
 
             var charBounds = characterInfo.Bounds;
 
@@ -1209,7 +1209,7 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
             //
             if (borderPen != null)
             {
-                state = g.Save();
+                state = base.beginDeviceSpace(g);
 
                 System.Drawing.Drawing2D.GraphicsPath writingPathBorder = new System.Drawing.Drawing2D.GraphicsPath();
 
@@ -1276,7 +1276,7 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
             CharacterInfo characterInfo,
            FontFamily fontFamily, FontStyle fontStyle, Font drawFont, StringFormat stringFormat)
         {
-            System.Drawing.Drawing2D.GraphicsState state = g.Save();
+            System.Drawing.Drawing2D.GraphicsState state = base.beginDeviceSpace(g);
 
             // The shadow offset is read in output units, while the skew is an angle.
             var shadowPos = shadow.GetShadowPosition(this.OutputUnit);

@@ -180,7 +180,7 @@ namespace EvvoDex.Core.Drawing.Fx20
         // 塗りつぶし、線、画像を描く間、ページをピクセル (印刷ではポイント) 単位にし、出力単位からの
         // 倍率をワールド変換の最後に加える。libgdiplus はページ単位をペン幅、ブラシ、画像の座標に
         // 適用せず、印刷ではペン幅をポイントで扱うため (GDI+ でも結果は同じ)。座標は出力単位のまま。
-        private GraphicsState beginDeviceSpace(Graphics g)
+        protected GraphicsState beginDeviceSpace(Graphics g)
         {
             GraphicsState state = g.Save();
             float scaleX = (float)(IsPrinting ? UnitTypeConverter.ToValue(UnitType.Point, OutputUnit, 1.0) : UnitTypeConverter.ToValue((double)g.DpiX, OutputUnit, 1.0));

@@ -187,6 +187,25 @@ namespace WidePrint.Tests
         }
 
         [Fact]
+        public void CurvedTextOutline_HasItsSetWidth()
+        {
+            EvvoDex.Pstyle.Parts.Text.TypeAlign text = new EvvoDex.Pstyle.Parts.Text.TypeAlign();
+            text.Text = "I";
+            text.Font.Name = "DejaVu Sans";
+            text.Font.Unit = UnitType.Point;
+            text.Font.Size = 72;
+            text.Font.Fill = new SolidBrush(Red);
+            text.Font.Stroke = new Pen(new SolidBrush(Blue), UnitType.Point, 3);
+            text.Location = new PointD(10, 10);
+            string runs = "";
+            // The letter's stem stands between x = 12 and 15.5 mm, y = 15.5 and 34.5 mm.
+            foreach (GdiColor c in Row(Render(text), 25, 5, 25))
+                runs += c.B > 200 && c.R < 100 ? 'b' : c.R > 200 && c.G < 100 ? 'r' : '.';
+            // 3 pt is 10.6 px at 254 dpi: half outside the letter, half over the fill's edge.
+            Assert.Matches(@"\.b{9,12}r+b{9,12}\.", runs);
+        }
+
+        [Fact]
         public void Image_TransparentColourShowsTheBackground()
         {
             ImageBase image = new ImageBase();
