@@ -64,9 +64,14 @@ namespace EvvoDex.Hosts.Fx20
             }
             else if (ModifierKeys == Keys.Shift)
             {
+                // Mono's wheel handling moves the vertical bar by its large step whatever VScroll
+                // says, so the vertical bar is put back and the horizontal one takes the step.
+                this.VerticalScroll.Value = (int)this._curScrollPosition.Y;
                 HScrollProperties hscroll = this.HorizontalScroll;
                 if (hscroll.Visible)
                 {
+                    hscroll.Value = Math.Max(hscroll.Minimum, Math.Min(hscroll.Maximum - hscroll.LargeChange + 1,
+                        hscroll.Value + (e.Delta > 0 ? -hscroll.LargeChange : hscroll.LargeChange)));
                     int oldvalue = (int)this._curScrollPosition.X;
                     int newvalue = hscroll.Value;
                     this.OnScroll(new ScrollEventArgs(

@@ -42,9 +42,9 @@ namespace WidePrint.Tests
             typeof(Control).GetMethod("On" + name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_view, new object[] { e });
         }
 
-        void Mouse(string name, int clicks, Point p)
+        void Mouse(string name, int clicks, Point p, int delta = 0)
         {
-            Raise(name, new MouseEventArgs(MouseButtons.Left, clicks, p.X, p.Y, 0));
+            Raise(name, new MouseEventArgs(MouseButtons.Left, clicks, p.X, p.Y, delta));
         }
 
         void Drag(Point from, Point to)
@@ -227,6 +227,27 @@ namespace WidePrint.Tests
                 Assert.Equal(before.X + (bar is HScrollBar ? step.Width : 0), after.X, 3);
                 Assert.Equal(before.Y + (bar is VScrollBar ? step.Height : 0), after.Y, 3);
             }
+        }
+
+        [Fact]
+        public void ShiftWheelMovesThePageSidewaysAndLeavesTheVerticalBar()
+        {
+            // Mono's X11 driver reads Shift from its key state table.
+            object keyboard = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11")
+                .GetField("Keyboard", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            byte[] keys = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(keyboard);
+            PointF before = Page(new Point(400, 300));
+            int h = _view.HorizontalScroll.Value, v = _view.VerticalScroll.Value;
+            keys[(int)Keys.ShiftKey] = 0x80;
+            try { Mouse("MouseWheel", 0, new Point(400, 300), -120); }
+            finally { keys[(int)Keys.ShiftKey] = 0; }
+
+            Assert.Equal(v, _view.VerticalScroll.Value);
+            Assert.Equal(h + _view.HorizontalScroll.LargeChange, _view.HorizontalScroll.Value);
+            SizeF step = _view.TransformSizeToOutputUnit(new Size(_view.HorizontalScroll.LargeChange, 0));
+            PointF after = Page(new Point(400, 300));
+            Assert.Equal(before.X + step.Width, after.X, 3);
+            Assert.Equal(before.Y, after.Y, 3);
         }
 
         [Fact]
