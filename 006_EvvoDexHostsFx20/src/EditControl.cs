@@ -97,6 +97,8 @@ namespace EvvoDex.Hosts.Fx20
 		private bool _contentChanged = false;
 		private bool _updatePending = false;
 		private bool _restoring = false;
+		// ビューや命令による部品の変更：パネルを部品から読み直す
+		private bool _reloadProperty = false;
 
 		// ウィンドウタイトルの元の文字列
 		private string _baseTitle;
@@ -590,6 +592,8 @@ namespace EvvoDex.Hosts.Fx20
 				return;
 			}
 			_contentChanged = true;
+			// ツールと命令は部品の一覧ごと，パネルは部品を変更する（送り手が異なる）
+			_reloadProperty |= (sender == _page.PartsList);
 			this.ScheduleState();
 		}
 
@@ -642,7 +646,8 @@ namespace EvvoDex.Hosts.Fx20
 				_currentState = new PageState(_page);
 				this.SetModified(true);
 			}
-			this.UpdateProperty(false);
+			this.UpdateProperty(_reloadProperty);
+			_reloadProperty = false;
 			_pageView.Invalidate();
 			this.OnEditStateChanged();
 		}

@@ -188,6 +188,9 @@ namespace EvvoDex.Hosts.Fx20
 			NumericUpDownEx.UpdateEditText(transparentRatio, 1);
 			// Runs after the checkbox is set, since the mask reads the effect and not the control.
 			MaskCtrlTransparent();	// 入力ＯＢＪＥＣＴの状態を更新
+			// 見本と透過色は読み込んだ効果で描き直す
+			imageSample.Invalidate();
+			sampleColor.Invalidate();
 
 			// 単色効果ページ初期化
 			monotoneNon.Checked			= _imageEffect.MonotoneType == MonotoneType.None;

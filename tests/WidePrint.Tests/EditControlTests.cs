@@ -451,6 +451,74 @@ namespace WidePrint.Tests
             finally { editor.SetModified(false); form.Close(); File.Delete(path); }
         }
 
+        [Fact]
+        public void BlockPanel_ShowsThePositionAfterAMoveInTheView()
+        {
+            Form form;
+            EditControl editor = Show(out form);
+            try
+            {
+                EvvoDex.Core.Parts.Figures.Rectangle rect = new EvvoDex.Core.Parts.Figures.Rectangle();
+                rect.Bounds = new RectD(20, 20, 40, 30);
+                editor.PartsList.Add(rect);
+                rect.Selected = true;
+                Pump();
+                NumericUpDown x = Find<NumericUpDown>(editor.CurrentProperty, "locationX");
+                decimal before = x.Value;
+                PageView view = Find<PageView>(editor);
+                Point c = Center(view, rect);
+                Drag(view, c, new Point(c.X + 60, c.Y));
+                Assert.True(rect.Bounds.X > 30);
+                Assert.Equal((double)before + rect.Bounds.X - 20, (double)x.Value, 1);
+            }
+            finally { editor.SetModified(false); form.Close(); }
+        }
+
+        [Fact]
+        public void ImageProperty_PickedTransparentColour_ShowsInTheSwatchAfterUndoAndRedo()
+        {
+            Form form;
+            EditControl editor = Show(out form);
+            string path = Path.GetTempFileName();
+            try
+            {
+                using (Bitmap bmp = new Bitmap(40, 20))
+                {
+                    using (Graphics g = Graphics.FromImage(bmp)) g.Clear(Color.Orange);
+                    bmp.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+                }
+                ImageBase image = new ImageBase();
+                image.Source = new ImageSource(path);
+                image.Bounds = new RectD(5, 5, 10, 5);
+                editor.PartsList.Add(image);
+                image.Selected = true;
+                Pump();
+                Find<CheckBox>(editor.CurrentProperty, "selTransparent").Checked = true;
+                Pump();
+                PictureBox sample = Find<PictureBox>(editor.CurrentProperty, "imageSample");
+                Mouse(sample, "OnMouseDown", new Point(sample.Width / 2, sample.Height / 2));
+                Pump();
+                // What the swatch shows on the screen.
+                PictureBox swatch = Find<PictureBox>(editor.CurrentProperty, "sampleColor");
+                Func<Color> shown = () =>
+                {
+                    Pump();
+                    using (Bitmap b = new Bitmap(1, 1))
+                    {
+                        using (Graphics g = Graphics.FromImage(b))
+                            g.CopyFromScreen(swatch.PointToScreen(new Point(swatch.Width / 2, swatch.Height / 2)), Point.Empty, new Size(1, 1));
+                        return b.GetPixel(0, 0);
+                    }
+                };
+                Assert.Equal(Color.Orange.ToArgb(), shown().ToArgb());
+                editor.Undo();
+                Assert.NotEqual(Color.Orange.ToArgb(), shown().ToArgb());
+                editor.Redo();
+                Assert.Equal(Color.Orange.ToArgb(), shown().ToArgb());
+            }
+            finally { editor.SetModified(false); form.Close(); File.Delete(path); }
+        }
+
         // The colour in the middle of a 40 x 20 px image part placed at (5, 5) mm (19 px at 96 dpi).
         static Color Pixel(ImageBase image)
         {
