@@ -396,17 +396,7 @@ namespace WidePrint.Tests
             string path = Path.GetTempFileName();
             try
             {
-                using (Bitmap red = new Bitmap(40, 20))
-                {
-                    using (Graphics g = Graphics.FromImage(red)) g.Clear(Color.Red);
-                    red.Save(path, System.Drawing.Imaging.ImageFormat.Png);
-                }
-                ImageBase image = new ImageBase();
-                image.Source = new ImageSource(path);
-                image.Bounds = new RectD(5, 5, image.DefaultSize.Width, image.DefaultSize.Height);
-                editor.PartsList.Add(image);
-                image.Selected = true;
-                Pump();
+                ImageBase image = AddImage(editor, path, Color.Red);
                 Find<RadioButton>(editor.CurrentProperty, "monotoneWhiteBlack").Checked = true;
                 Pump();
                 Color c = Pixel((ImageBase)editor.PartsList[0]);
@@ -430,13 +420,7 @@ namespace WidePrint.Tests
             string path = Path.GetTempFileName();
             try
             {
-                using (Bitmap bmp = new Bitmap(40, 20)) bmp.Save(path, System.Drawing.Imaging.ImageFormat.Png);
-                ImageBase image = new ImageBase();
-                image.Source = new ImageSource(path);
-                image.Bounds = new RectD(5, 5, 10, 5);
-                editor.PartsList.Add(image);
-                image.Selected = true;
-                Pump();
+                AddImage(editor, path, Color.Transparent);
                 Find<CheckBox>(editor.CurrentProperty, "selTransparent").Checked = true;
                 Find<NumericUpDown>(editor.CurrentProperty, "transparentRatio").Value = 50;
                 Pump();
@@ -482,17 +466,7 @@ namespace WidePrint.Tests
             string path = Path.GetTempFileName();
             try
             {
-                using (Bitmap bmp = new Bitmap(40, 20))
-                {
-                    using (Graphics g = Graphics.FromImage(bmp)) g.Clear(Color.Orange);
-                    bmp.Save(path, System.Drawing.Imaging.ImageFormat.Png);
-                }
-                ImageBase image = new ImageBase();
-                image.Source = new ImageSource(path);
-                image.Bounds = new RectD(5, 5, 10, 5);
-                editor.PartsList.Add(image);
-                image.Selected = true;
-                Pump();
+                AddImage(editor, path, Color.Orange);
                 Find<CheckBox>(editor.CurrentProperty, "selTransparent").Checked = true;
                 Pump();
                 PictureBox sample = Find<PictureBox>(editor.CurrentProperty, "imageSample");
@@ -517,6 +491,23 @@ namespace WidePrint.Tests
                 Assert.Equal(Color.Orange.ToArgb(), shown().ToArgb());
             }
             finally { editor.SetModified(false); form.Close(); File.Delete(path); }
+        }
+
+        // A 40 x 20 px PNG of the colour, written to path, placed at (5, 5) mm at its own size and selected.
+        static ImageBase AddImage(EditControl editor, string path, Color colour)
+        {
+            using (Bitmap bmp = new Bitmap(40, 20))
+            {
+                using (Graphics g = Graphics.FromImage(bmp)) g.Clear(colour);
+                bmp.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            ImageBase image = new ImageBase();
+            image.Source = new ImageSource(path);
+            image.Bounds = new RectD(5, 5, image.DefaultSize.Width, image.DefaultSize.Height);
+            editor.PartsList.Add(image);
+            image.Selected = true;
+            Pump();
+            return image;
         }
 
         // The colour in the middle of a 40 x 20 px image part placed at (5, 5) mm (19 px at 96 dpi).
