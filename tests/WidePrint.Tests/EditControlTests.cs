@@ -391,12 +391,8 @@ namespace WidePrint.Tests
         [Fact]
         public void ImageProperty_Monochrome_TurnsTheImageGrey_UndoTurnsItBack_TransparencyOpensTheSample()
         {
-            Form form;
-            EditControl editor = Show(out form);
-            string path = Path.GetTempFileName();
-            try
+            WithImage(Color.Red, delegate(EditControl editor)
             {
-                ImageBase image = AddImage(editor, path, Color.Red);
                 Find<RadioButton>(editor.CurrentProperty, "monotoneWhiteBlack").Checked = true;
                 Pump();
                 Color c = Pixel((ImageBase)editor.PartsList[0]);
@@ -408,19 +404,14 @@ namespace WidePrint.Tests
                 // 透過 opens the sample to pick the colour from at once.
                 Find<CheckBox>(editor.CurrentProperty, "selTransparent").Checked = true;
                 Assert.True(Find<PictureBox>(editor.CurrentProperty, "imageSample").Enabled);
-            }
-            finally { editor.SetModified(false); form.Close(); File.Delete(path); }
+            });
         }
 
         [Fact]
         public void ImageProperty_TransparencyRatioUndone_CanBeRedone()
         {
-            Form form;
-            EditControl editor = Show(out form);
-            string path = Path.GetTempFileName();
-            try
+            WithImage(Color.Transparent, delegate(EditControl editor)
             {
-                AddImage(editor, path, Color.Transparent);
                 Find<CheckBox>(editor.CurrentProperty, "selTransparent").Checked = true;
                 Find<NumericUpDown>(editor.CurrentProperty, "transparentRatio").Value = 50;
                 Pump();
@@ -431,8 +422,7 @@ namespace WidePrint.Tests
                 Assert.True(editor.CanRedo());
                 editor.Redo();
                 Assert.Equal(50, ((ImageBase)editor.PartsList[0]).Effect.TransparentRatio);
-            }
-            finally { editor.SetModified(false); form.Close(); File.Delete(path); }
+            });
         }
 
         [Fact]
@@ -461,12 +451,8 @@ namespace WidePrint.Tests
         [Fact]
         public void ImageProperty_PickedTransparentColour_ShowsInTheSwatchAfterUndoAndRedo()
         {
-            Form form;
-            EditControl editor = Show(out form);
-            string path = Path.GetTempFileName();
-            try
+            WithImage(Color.Orange, delegate(EditControl editor)
             {
-                AddImage(editor, path, Color.Orange);
                 Find<CheckBox>(editor.CurrentProperty, "selTransparent").Checked = true;
                 Pump();
                 PictureBox sample = Find<PictureBox>(editor.CurrentProperty, "imageSample");
@@ -489,25 +475,32 @@ namespace WidePrint.Tests
                 Assert.NotEqual(Color.Orange.ToArgb(), shown().ToArgb());
                 editor.Redo();
                 Assert.Equal(Color.Orange.ToArgb(), shown().ToArgb());
-            }
-            finally { editor.SetModified(false); form.Close(); File.Delete(path); }
+            });
         }
 
-        // A 40 x 20 px PNG of the colour, written to path, placed at (5, 5) mm at its own size and selected.
-        static ImageBase AddImage(EditControl editor, string path, Color colour)
+        // Runs test on a shown editor with a 40 x 20 px PNG of the colour placed at (5, 5) mm at its own
+        // size and selected.
+        static void WithImage(Color colour, Action<EditControl> test)
         {
-            using (Bitmap bmp = new Bitmap(40, 20))
+            Form form;
+            EditControl editor = Show(out form);
+            string path = Path.GetTempFileName();
+            try
             {
-                using (Graphics g = Graphics.FromImage(bmp)) g.Clear(colour);
-                bmp.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+                using (Bitmap bmp = new Bitmap(40, 20))
+                {
+                    using (Graphics g = Graphics.FromImage(bmp)) g.Clear(colour);
+                    bmp.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+                }
+                ImageBase image = new ImageBase();
+                image.Source = new ImageSource(path);
+                image.Bounds = new RectD(5, 5, image.DefaultSize.Width, image.DefaultSize.Height);
+                editor.PartsList.Add(image);
+                image.Selected = true;
+                Pump();
+                test(editor);
             }
-            ImageBase image = new ImageBase();
-            image.Source = new ImageSource(path);
-            image.Bounds = new RectD(5, 5, image.DefaultSize.Width, image.DefaultSize.Height);
-            editor.PartsList.Add(image);
-            image.Selected = true;
-            Pump();
-            return image;
+            finally { editor.SetModified(false); form.Close(); File.Delete(path); }
         }
 
         // The colour in the middle of a 40 x 20 px image part placed at (5, 5) mm (19 px at 96 dpi).
