@@ -149,15 +149,21 @@ namespace EvvoDex.Core.Parts.Figures
         }
 
         /// <summary>
-        /// The sweep is EndAngle minus StartAngle. For example, 30 to 250 gives 220 degrees, which
-        /// is over 180, so this is true.
+        /// The sweep runs from StartAngle to EndAngle in the arc's direction, wrapping past 360.
+        /// For example, 30 to 250 gives 220 degrees, which is over 180, so this is true.
         /// </summary>
         [Browsable(false)]
         public bool IsLargeArc
         {
             get
             {
-                double angle = Angles.DegreeToRadian(this.EndAngle - this.StartAngle);
+                double sweep = this.IsClockwise ? this.EndAngle - this.StartAngle : this.StartAngle - this.EndAngle;
+                sweep %= 360.0;
+                if (sweep < 0.0)
+                {
+                    sweep += 360.0;
+                }
+                double angle = Angles.DegreeToRadian(sweep);
                 return (angle / Math.PI) > 1.0;
             }
         }
