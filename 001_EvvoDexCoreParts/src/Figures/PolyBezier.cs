@@ -347,16 +347,20 @@ namespace EvvoDex.Core.Parts.Figures {
 			int computeLeftCtlPt;
 			int computeRightCtlPt;
 
-			// For closed curves, target >= segment wraps around to anchor 0, using the last anchor
-			// before the closing one as the previous point.
-			if (target >= segment) {
+			// For closed curves, a negative target counts back from the last anchor, and target 0
+			// or target >= segment wraps around to anchor 0, using the last anchor before the
+			// closing one as the previous point.
+			if (target < 0) {
+				target += segment;
+			}
+			if (target >= segment || target == 0) {
 				computePointCount = (segment - 1) * 3;
 				currPt = 0;
 				nextPt = 3;
 				computeLeftCtlPt = computePointCount + 2;
 				computeRightCtlPt = currPt + 1;
 			} else {
-				// With target 0 on a closed curve this index comes out as -3.
+				// Target is at least 1 here, so this index is never negative.
 				computePointCount = (target - 1) * 3;
 				currPt = target * 3;
 				nextPt = (target + 1) * 3;
