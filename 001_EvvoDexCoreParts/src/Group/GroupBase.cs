@@ -116,9 +116,9 @@ namespace EvvoDex.Core.Parts.Group
                     PointD startPoint = this.Location;
                     // These are scale factors. Going from a width of 100 to 150 gives 1.5, which
                     // is applied to each member's distance from the group origin and to its size.
-                    // A zero old width or height divides by zero.
-                    double offsetX = pointNew.Width / pointOld.Width;
-                    double offsetY = pointNew.Height / pointOld.Height;
+                    // A zero old width or height leaves that axis unscaled.
+                    double offsetX = pointOld.Width != 0 ? pointNew.Width / pointOld.Width : 1.0;
+                    double offsetY = pointOld.Height != 0 ? pointNew.Height / pointOld.Height : 1.0;
 
                     BeginUpdate();
 
