@@ -290,9 +290,10 @@ namespace EvvoDex.Core.Parts.Images
 				Size = DefaultSize;
 			}
 
-            // Any adjustment made for the previous image is reset on a new source. This may raise
-            // the adjustment change, which rebuilds the cache.
+            // Any adjustment made for the previous image is reset on a new source. The cache is
+            // then rebuilt for the new source.
             Adjustment.Reset();
+            _adjustmentSource = Drawing.Instance.GetAdjustmentSource(Source, Adjustment);
             OnChanged(sender);
         }
 
