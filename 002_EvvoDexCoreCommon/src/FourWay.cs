@@ -255,12 +255,11 @@ namespace EvvoDex.Core.Common
 					double left;
 					double right;
 					double bottom;
-					// TryParse uses the current culture, not the culture argument, so a decimal
-					// comma would also split on the comma and fail.
-					if (double.TryParse(val[0], out top) &&
-						double.TryParse(val[1], out left) &&
-						double.TryParse(val[2], out right) &&
-						double.TryParse(val[3], out bottom))
+					// TryParse uses the invariant culture, matching the text written by ConvertTo.
+					if (double.TryParse(val[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out top) &&
+						double.TryParse(val[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out left) &&
+						double.TryParse(val[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out right) &&
+						double.TryParse(val[3], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out bottom))
 					{
 						return new FourWay(top, left, right, bottom);
 					}
@@ -289,7 +288,7 @@ namespace EvvoDex.Core.Common
 					FourWay fw = (FourWay)value;
 					// Values come in the same order ConvertFrom reads them; spaces after commas
 					// are accepted when parsing back.
-					return string.Format("{0}, {1},{2},{3}", fw.Top, fw.Left, fw.Right, fw.Bottom);
+					return string.Format(CultureInfo.InvariantCulture, "{0}, {1},{2},{3}", fw.Top, fw.Left, fw.Right, fw.Bottom);
 				}
 			}
 			return base.ConvertTo(context, culture, value, destinationType);
