@@ -40,6 +40,15 @@ namespace EvvoDex.Core.Common
             return degree;
         }
 
+        /// <summary>
+        /// The direction halfway between two directions, taken the short way round: 330 and 30
+        /// give 0, 60 and 120 give 90.
+        /// </summary>
+        public static double MeanDegree(double degree1, double degree2)
+        {
+            return NormalizeDegree(degree1 + NormalizeDegree(degree2 - degree1 + 180.0) / 2.0 - 90.0);
+        }
+
         public static double CalculateLineDegree(PointD center, PointD point)
         {
             var radian = CalculateLineRadian(center, point);

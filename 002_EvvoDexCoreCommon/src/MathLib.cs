@@ -375,7 +375,7 @@ namespace EvvoDex.Core.Common
 				// segments so the letter does not snap between their directions.
 				if (d1 - (d * pos) < charWidth / 4.0)
 				{
-					ret = Angles.NormalizeDegree((360 - (Angles.CalculateLineDegree(sp, cp) + Angles.CalculateLineDegree(cp, ep))) / 2.0);
+					ret = Angles.MeanDegree(Angles.CalculateLineDegree(sp, cp), Angles.CalculateLineDegree(cp, ep));
 				}
 				else ret = Angles.CalculateLineDegree(sp, cp);
 			}
@@ -386,7 +386,7 @@ namespace EvvoDex.Core.Common
 
 				if ((d * pos - d1) < charWidth / 4.0)
 				{
-					ret = Angles.NormalizeDegree((360 - (Angles.CalculateLineDegree(sp, cp) + Angles.CalculateLineDegree(cp, ep))) / 2.0);
+					ret = Angles.MeanDegree(Angles.CalculateLineDegree(sp, cp), Angles.CalculateLineDegree(cp, ep));
 				}
 				else ret = Angles.CalculateLineDegree(cp, ep);
 			}
@@ -822,10 +822,9 @@ namespace EvvoDex.Core.Common
 			else
 			{
 				rad = Math.Atan(vy / vx);
-				// Atan gives -90..90 degrees; the quadrant fixes make the result 0..360. The case
-				// vx > 0, vy < 0 stays negative.
-				if (vx < 0 && vy < 0) rad += System.Math.PI * 2;
-				else if (vx < 0 && vy > 0) rad += System.Math.PI;
+				// Atan gives -90..90 degrees; the quadrant fixes make the result 0..360.
+				if (vx < 0) rad += System.Math.PI;
+				else if (vy < 0) rad += System.Math.PI * 2;
 				rad = Angles.RadianToDegree(rad);
 			}
 
