@@ -1057,14 +1057,16 @@ namespace EvvoDex.Core.Common
 				{
 					double m11, m12, m21, m22, offsetX, offsetY;
 
-					// TryParse uses the current thread culture instead of the culture passed in,
-					// so a decimal comma would clash with the comma separator.
-					if (Double.TryParse(items[0], out m11) &&
-						Double.TryParse(items[1], out m12) &&
-						Double.TryParse(items[2], out m21) &&
-						Double.TryParse(items[3], out m22) &&
-						Double.TryParse(items[4], out offsetX) &&
-						Double.TryParse(items[5], out offsetY))
+					// TryParse uses the invariant culture, matching ConvertTo, so the decimal
+					// separator never clashes with the comma separator.
+					NumberStyles ns = NumberStyles.Float | NumberStyles.AllowThousands;
+					CultureInfo ic = CultureInfo.InvariantCulture;
+					if (Double.TryParse(items[0], ns, ic, out m11) &&
+						Double.TryParse(items[1], ns, ic, out m12) &&
+						Double.TryParse(items[2], ns, ic, out m21) &&
+						Double.TryParse(items[3], ns, ic, out m22) &&
+						Double.TryParse(items[4], ns, ic, out offsetX) &&
+						Double.TryParse(items[5], ns, ic, out offsetY))
 					{
 						return new Matrix(m11, m12, m21, m22, offsetX, offsetY);
 					}
@@ -1086,9 +1088,8 @@ namespace EvvoDex.Core.Common
             if (value is Matrix && destinationType == typeof(string))
             {
                 Matrix m = (Matrix)value;
-                // Formats with the current culture; where the decimal separator is a comma the
-                // text no longer splits back into six parts.
-                string retn = string.Format("{0}, {1}, {2}, {3}, {4}, {5}", m.M11, m.M12, m.M21, m.M22, m.OffsetX, m.OffsetY);
+                // Formats with the invariant culture so the text always splits back into six parts.
+                string retn = string.Format(CultureInfo.InvariantCulture, "{0}, {1}, {2}, {3}, {4}, {5}", m.M11, m.M12, m.M21, m.M22, m.OffsetX, m.OffsetY);
                 return retn;
             }
 
