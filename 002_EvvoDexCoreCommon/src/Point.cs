@@ -12,7 +12,7 @@ namespace EvvoDex.Core.Common
             {
                 var stringValue = (string)value;
                 // Expects exactly two comma-separated parts, as ConvertTo writes them. Both
-                // parsing here and formatting below use the current culture, not the culture
+                // parsing here and formatting below use the invariant culture, not the culture
                 // argument.
                 var arr = stringValue.Split(new[] { ',' });
 
@@ -20,7 +20,8 @@ namespace EvvoDex.Core.Common
 
                 if (arr.Length == 2)
                 {
-                    if (double.TryParse(arr[0], out x) && double.TryParse(arr[1], out y))
+                    if (double.TryParse(arr[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out x) &&
+                        double.TryParse(arr[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out y))
                     {
                         return new PointD(x, y);
                     }
@@ -37,7 +38,7 @@ namespace EvvoDex.Core.Common
             {
                 var point = (PointD)value;
 
-                return string.Format("{0}, {1}", point.X, point.Y);
+                return string.Format(CultureInfo.InvariantCulture, "{0}, {1}", point.X, point.Y);
             }
 
             return base.ConvertTo(context, culture, value, destinationType);
