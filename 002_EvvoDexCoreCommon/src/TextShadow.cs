@@ -230,9 +230,12 @@ namespace EvvoDex.Core.Common {
 			// Brackets both coordinate setters, which each begin and end their own update, in one
 			// outer update.
 			BeginUpdate();
-			OffsetX = point.X;
-			OffsetY = point.Y;
-			EndUpdate(false);
+			try {
+				OffsetX = point.X;
+				OffsetY = point.Y;
+			} finally {
+				EndUpdate(false);
+			}
 		}
 	}
 }
