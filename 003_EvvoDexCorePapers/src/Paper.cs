@@ -321,10 +321,10 @@ namespace EvvoDex.Core.Papers
 			CompanyName	= source.CompanyName;
 			ProductName	= source.ProductName;
 			Unit		= source.Unit;
-			// A source built by the parameterless constructor still has zero width, and copying it
-			// throws here because the setter rejects zero.
-			Width		= source.Width;
-			Height		= source.Height;
+			// A source built by the parameterless constructor still has zero width and height, which
+			// the setters reject, so only positive sizes are copied and zero is left as it starts.
+			if (source.Width > 0.0) Width = source.Width;
+			if (source.Height > 0.0) Height = source.Height;
 		}
 
 		#endregion
@@ -389,17 +389,15 @@ namespace EvvoDex.Core.Papers
 				{
 					// Restore the paper settings in the serialization info.
 					ID			= (uint)info.GetValue("ID", typeof(uint));
-					// These values are restored through the setters, so a stored zero or negative
-					// width or height makes restoring fail with ArgumentOutOfRangeException, which
-					// the handler below does not catch.
+					// These values are restored through the setters, except width and height, which
+					// are stored in the fields directly because an unsized paper is saved with zero.
 					GroupName	= (string)info.GetValue("GroupName", typeof(string));
 					CompanyName	= (string)info.GetValue("CompanyName", typeof(string));
 					ProductName	= (string)info.GetValue("ProductName", typeof(string));
 					Unit		= (UnitType)info.GetValue("Unit", typeof(UnitType));
-					// Width is restored before Height, so a bad width stops restoring before the
-					// height is read.
-					Width		= (double)info.GetValue("Width", typeof(double));
-					Height		= (double)info.GetValue("Height", typeof(double));
+					// Width is restored before Height.
+					_width		= (double)info.GetValue("Width", typeof(double));
+					_height		= (double)info.GetValue("Height", typeof(double));
 				}
 			}
 			catch (SerializationException ex)
