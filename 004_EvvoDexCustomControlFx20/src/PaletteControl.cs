@@ -279,6 +279,7 @@ namespace EvvoDex.CustomControl.Fx20
 						Color color = this._colors[_columnSize.Width * r + c];
 						SolidBrush brush = new SolidBrush(color);
 						grfx.FillRectangle(brush, unitRect);
+						brush.Dispose();
 						unitRect.Inflate(1, 1);
 
 						rectFrame = new Rectangle(unitRect.X, unitRect.Y, unitRect.Width - 1, unitRect.Height - 1);
@@ -334,7 +335,10 @@ namespace EvvoDex.CustomControl.Fx20
 				Color selColor = this._colors[hitResult];
 				// This changes the brush passed to Initialize or SetBrush in place, so its holder
 				// sees the new colour.
-				this._brush.Color = EvvoDex.Core.Common.Color.FromArgb(selColor.A, selColor.R, selColor.G, selColor.B);
+				if (this._brush != null)
+				{
+					this._brush.Color = EvvoDex.Core.Common.Color.FromArgb(selColor.A, selColor.R, selColor.G, selColor.B);
+				}
 				this._selPalette = hitResult;
 
 				// For oldPalette -1 this is an empty rectangle.
