@@ -74,8 +74,10 @@ namespace EvvoDex.Hosts.Fx20
             // Clamped up to the page edge because assigning a Value below a NumericUpDown's
             // Minimum throws.
             double loc = rotated.X;
+            if(loc > maxLoc.X) loc = maxLoc.X;
             if(loc < displayBounds.Left) loc = displayBounds.Left;
             double fix = rotated.Y;
+            if(fix > maxLoc.Y) fix = maxLoc.Y;
             if(fix < displayBounds.Top) fix = displayBounds.Top;
             locationX.Value = Convert.ToDecimal(loc);
             locationY.Value = Convert.ToDecimal(fix);
@@ -244,11 +246,10 @@ namespace EvvoDex.Hosts.Fx20
                 if(_parts is QrCode)
                 {
                     RectD tmpA = _parts.GetPartsBounds(_defaultUnit);
-                    // If only the position changed, the QR code is moved without being limited or
-                    // refitted.
+                    // If only the position changed, the QR code is moved without being refitted.
                     if(tmpA.Size == bndsA.Size)
                     {
-                        _parts.SetPartsBounds(_defaultUnit, bndsA);
+                        _parts.SetPartsBounds(_defaultUnit, LimitBounds(bndsA, _parts.RotationAngle));
                         return;
                     }
 
@@ -265,12 +266,9 @@ namespace EvvoDex.Hosts.Fx20
                 }
                 else
                 {
-                    // A plain move is already bounded by the spinner's Maximum, so only size
-                    // changes are limited here.
-                    if(_parts.GetPartsBounds(_defaultUnit).Size != bndsA.Size)
-                    {
-                        bndsA = LimitBounds(bndsA, _parts.RotationAngle);
-                    }
+                    // Moves are limited as well as size changes, because the spinner's Maximum
+                    // is not recomputed after a resize or rotation.
+                    bndsA = LimitBounds(bndsA, _parts.RotationAngle);
                     _parts.SetPartsBounds(_defaultUnit, bndsA);
                 }
             }
