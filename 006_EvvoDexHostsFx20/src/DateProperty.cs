@@ -885,7 +885,7 @@ namespace EvvoDex.Hosts.Fx20
             offsetYears.Value = Convert.ToDecimal(_parts.OffsetYears);
             offsetMonths.Value = Convert.ToDecimal(_parts.OffsetMonths);
             offsetDays.Value = Convert.ToDecimal(_parts.OffsetDays);
-            // The offset fields are enabled only when Offset is checked at load time.
+            // The offset fields are enabled only while Offset is checked.
             offsetYears.Enabled = offsetMonths.Enabled = offsetDays.Enabled = Offset.Checked;
 
             // Setting SelectedItem fires cultureComboBox_SelectedIndexChanged, which has no
@@ -947,6 +947,8 @@ namespace EvvoDex.Hosts.Fx20
         /// </summary>
         private void radioButton_CheckedChanged(object sender, System.EventArgs e)
         {
+            offsetYears.Enabled = offsetMonths.Enabled = offsetDays.Enabled = Offset.Checked;
+
             if (_initializing) { return; }
 
             // Within a group, each radio button raises CheckedChanged when it is cleared and again
