@@ -548,7 +548,11 @@ namespace EvvoDex.Hosts.Fx20
 
 						if (row.Cells[(int)ColumnNo.Offset].Value != null)
 						{
-							offset = Convert.ToDouble(row.Cells[(int)ColumnNo.Offset].Value);
+							if (!double.TryParse(Convert.ToString(row.Cells[(int)ColumnNo.Offset].Value), out offset))
+							{
+								MessageBox.Show("位置には数値を入力してください。", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+								return;
+							}
 							if (offset < 0)
 							{
 								offset = 0;
