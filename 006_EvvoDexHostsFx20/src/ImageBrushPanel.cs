@@ -164,6 +164,13 @@ namespace EvvoDex.Hosts.Fx20
                 _brush.TileX = _brush.TileY = 1;
                 _brush.Stretch = ImageStretch.Fill;
                 _brush.EndUpdate(false);
+
+                // Show the reset values without writing them back to the brush again.
+                _initializing = true;
+                tileNumberX.Value = 1;
+                tileNumberY.Value = 1;
+                stretchFill.Checked = true;
+                _initializing = false;
             }
             else if (sender == tileModeTile && tileModeTile.Checked)
                 _brush.TileMode = TileMode.Tile;
