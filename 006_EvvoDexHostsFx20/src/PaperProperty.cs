@@ -295,7 +295,7 @@ namespace EvvoDex.Hosts.Fx20
             else
             {
                 // 元に戻す
-                if (paperNameList.SelectedIndex <= 0)
+                if (paperNameList.SelectedIndex < 0)
                 {
                     paperNameList.SelectedIndex = _selectedIndex;
                 }
