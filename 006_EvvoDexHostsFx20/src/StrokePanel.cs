@@ -71,7 +71,7 @@ namespace EvvoDex.Hosts.Fx20
 			// Each combo index is used as the enum's integer value, so the designer item order
 			// must match the enum order.
 			dashStyle.SelectedIndex = (int)_stroke.DashStyle;
-			width.Value = Convert.ToDecimal(_stroke.GetPenWidth(_defaultUnit));
+			width.Value = Math.Min(width.Maximum, Math.Max(width.Minimum, Convert.ToDecimal(_stroke.GetPenWidth(_defaultUnit))));
 			NumericUpDownEx.UpdateEditText (width, 1);
 			lineJoin.SelectedIndex = (int)_stroke.LineJoin;
 			startCap.SelectedIndex = (int)_stroke.StartCap;
