@@ -259,8 +259,7 @@ namespace EvvoDex.Pstyle.Common  {
         // so a character there does not snap between them.
         if ((spToCpLen - allLength * pos) < (charWidth / 4))
         {
-          ang = Angles.NormalizeDegree(
-            (360.0 - (Angles.CalculateLineDegree(sp, cp) + Angles.CalculateLineDegree(cp, ep))) / 2.0);
+          ang = Angles.MeanDegree(Angles.CalculateLineDegree(sp, cp), Angles.CalculateLineDegree(cp, ep));
         }
         else
         {
@@ -273,8 +272,7 @@ namespace EvvoDex.Pstyle.Common  {
         charPos.Y = cp.Y + (ep.Y - cp.Y) * ((allLength * pos - spToCpLen) / cpToEpLen);
         if ((allLength * pos - spToCpLen) < (charWidth / 4))
         {
-          ang = Angles.NormalizeDegree(
-            (360.0 - (Angles.CalculateLineDegree(sp, cp) + Angles.CalculateLineDegree(cp, ep))) / 2.0);
+          ang = Angles.MeanDegree(Angles.CalculateLineDegree(sp, cp), Angles.CalculateLineDegree(cp, ep));
         }
         else
         {
@@ -665,7 +663,7 @@ namespace EvvoDex.Pstyle.Common  {
         tngt = Math.Atan(vecy / vecx);
         if (vecx < 0.0 && vecy < 0.0)
         {
-          tngt += (Math.PI * 2);
+          tngt += Math.PI;
         }
         else if (vecx < 0.0 && vecy > 0.0)
         {
