@@ -48,9 +48,15 @@ namespace EvvoDex.Pstyle.Parts.Barcode
                 if (value != _qrCodeInfo)
                 {
                     BeginUpdate();
-                    // A replacement settings object is stored without moving these event
-                    // subscriptions to it.
+                    // The event subscriptions are moved from the old settings object to the
+                    // replacement.
+                    _qrCodeInfo.Changing -= Changing_EventHandler;
+                    _qrCodeInfo.ChangingCancel -= ChangingCancel_EventHandler;
+                    _qrCodeInfo.Changed -= Changed_EventHandler;
                     _qrCodeInfo = value;
+                    _qrCodeInfo.Changing += Changing_EventHandler;
+                    _qrCodeInfo.ChangingCancel += ChangingCancel_EventHandler;
+                    _qrCodeInfo.Changed += Changed_EventHandler;
                     EndUpdate(true);
                 }
             }
