@@ -356,7 +356,7 @@ namespace EvvoDex.Pstyle.Parts.Text
                 {
                     this.TextText = (TextText)info.GetValue("TextText", typeof(TextText));
                     // The effect's values are copied into the existing Effect instead of replacing
-                    // it, so the handlers attached in the constructor stay in place.
+                    // it, and the handlers are attached to it at the end of this constructor.
                     Common.TextEffect tempEffect = (Common.TextEffect)info.GetValue("Effect", typeof(Common.TextEffect));
                     this.Effect.Type = tempEffect.Type;
                     this.Effect.AlignStyle = tempEffect.AlignStyle;
@@ -370,6 +370,10 @@ namespace EvvoDex.Pstyle.Parts.Text
                 System.Console.WriteLine(@"Failed to serialize. Reason: " + e.Message);
                 throw;
             }
+
+            _effect.Changing += this.Changing_EventHandler;
+            _effect.ChangingCancel += this.ChangingCancel_EventHandler;
+            _effect.Changed += this.Changed_EventHandler;
         }
 
         /// <summary>
