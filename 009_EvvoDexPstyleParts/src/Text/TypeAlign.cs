@@ -742,10 +742,10 @@ namespace EvvoDex.Pstyle.Parts.Text
 			}
 			else
 			{
-				_alignData[0]			= new PointD(-width - width / 5, 0);
-				_alignData[1]			= new PointD(-width + width / 10, height / 2);
-				_alignData[2]			= new PointD(-width + width / 10, height / 2);
-				_alignData[3]			= new PointD(-width - width / 5, height);
+				_alignData[0]			= new PointD(-width - height / 5, 0);
+				_alignData[1]			= new PointD(-width + height / 10, height / 2);
+				_alignData[2]			= new PointD(-width + height / 10, height / 2);
+				_alignData[3]			= new PointD(-width - height / 5, height);
 			}
 		}
 
