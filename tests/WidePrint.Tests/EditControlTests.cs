@@ -444,6 +444,36 @@ namespace WidePrint.Tests
                 Drag(view, c, new Point(c.X + 60, c.Y));
                 Assert.True(rect.Bounds.X > 30);
                 Assert.Equal((double)before + rect.Bounds.X - 20, (double)x.Value, 1);
+
+                // A part as wide that runs past the desk's right edge shows at the furthest place allowed.
+                EvvoDex.Core.Parts.Figures.Rectangle over = new EvvoDex.Core.Parts.Figures.Rectangle();
+                over.Bounds = new RectD((double)x.Maximum + 20, 20, 40, 30);
+                editor.PartsList.Add(over);
+                rect.Selected = false;
+                over.Selected = true;
+                Pump();
+                x = Find<NumericUpDown>(editor.CurrentProperty, "locationX");
+                Assert.Equal(x.Maximum, x.Value);
+            }
+            finally { editor.SetModified(false); form.Close(); }
+        }
+
+        [Fact]
+        public void DateProperty_AddChosen_OpensTheOffsetBoxes()
+        {
+            Form form;
+            EditControl editor = Show(out form);
+            try
+            {
+                EvvoDex.Pstyle.Parts.Text.DateBase date = new EvvoDex.Pstyle.Parts.Text.DateBase();
+                date.Bounds = new RectD(20, 20, 60, 15);
+                editor.PartsList.Add(date);
+                date.Selected = true;
+                Pump();
+                Assert.False(Find<NumericUpDown>(editor.CurrentProperty, "offsetDays").Enabled);
+                Find<RadioButton>(editor.CurrentProperty, "Offset").Checked = true;
+                Pump();
+                Assert.True(Find<NumericUpDown>(editor.CurrentProperty, "offsetDays").Enabled);
             }
             finally { editor.SetModified(false); form.Close(); }
         }

@@ -188,17 +188,24 @@ namespace WidePrint.Tests
                 Control panel = Find(Editor(form), typeof(PaperProperty));
                 Assert.Equal("inch", Field<Label>(panel, "unitWidth").Text);
                 Assert.Equal(210 / 25.4, (double)Field<NumericUpDown>(panel, "paperSizeWidth").Value, 6);
-                // and a free size is edited in inch
+                // and a free size, begun from A3, is edited in inch
+                ListBox papers = Field<ListBox>(panel, "paperNameList");
+                papers.SelectedIndex = 1;
                 Field<CheckBox>(panel, "paperSizeFree").Checked = true;
                 Field<NumericUpDown>(panel, "paperSizeWidth").Value = 20;
                 EvvoDex.Core.Papers.Paper paper = ((PaperProperty)panel).FormData.Paper;
                 Assert.Equal(EvvoDex.Core.Common.UnitType.Inch, paper.Unit);
                 Assert.Equal(20, paper.Width);
-                Application.DoEvents();
-                Editor(form).SetModified(false);
+                // the first paper of the list, picked then, is the one taken
+                papers.SelectedIndex = 0;
+                Assert.Equal("A4", papers.SelectedItem);
+                Assert.Equal("A4", ((PaperProperty)panel).FormData.Paper.ProductName);
+                Assert.False(Field<CheckBox>(panel, "paperSizeFree").Checked);
             }
             finally
             {
+                Application.DoEvents();
+                Editor(form).SetModified(false);
                 PaperUnit.Selected = PaperUnit.Unit.mm;
                 form.Close();
             }

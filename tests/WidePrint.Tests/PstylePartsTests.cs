@@ -77,6 +77,17 @@ namespace WidePrint.Tests
         }
 
         [Fact]
+        public void PolyLinePlacement_CornerCharacterLeansHalfwayBetweenTheLegs()
+        {
+            // 上へ 45 度、次に水平: 角の文字は 337.5 度 (上へ 22.5 度) に傾く。
+            PointD at = PointD.Empty;
+            double angle = EvvoDex.Pstyle.Common.MathLib.CalcPositionOnPolyLine(
+                new PointD(0, 10), new PointD(10, 0), new PointD(20, 0), Math.Sqrt(200) / (Math.Sqrt(200) + 10), 4, ref at);
+            Assert.Equal(337.5, angle, 6);
+            Assert.Equal(10, at.X, 6);
+        }
+
+        [Fact]
         public void DateBase_ShowsItsDateInItsFormat()
         {
             DateBase date = new DateBase();

@@ -120,6 +120,26 @@ namespace WidePrint.Tests
         }
 
         [Fact]
+        public void BezierToolClosedWithSpaceDropsItsLastAnchorOnARightClick()
+        {
+            Assert.True(_manager.SetTool(ToolEvent.Bezier, null));
+            Point a = new Point(300, 200), b = new Point(400, 200), c = new Point(400, 300);
+            Mouse("MouseDown", 1, a);
+            Raise("MouseMove", new MouseEventArgs(MouseButtons.None, 0, b.X, b.Y, 0));
+            Raise("KeyUp", new KeyEventArgs(Keys.Space));
+            Mouse("MouseDown", 1, b);
+            Raise("MouseMove", new MouseEventArgs(MouseButtons.None, 0, c.X, c.Y, 0));
+            Raise("MouseDown", new MouseEventArgs(MouseButtons.Right, 1, c.X, c.Y, 0));
+            Mouse("MouseDown", 2, b);
+
+            PolyBezier curve = Assert.IsType<PolyBezier>(Assert.Single(_parts));
+            Assert.True(curve.Closed);
+            Assert.Equal(7, curve.Points.Count);
+            Assert.Equal(Page(b).X, curve.Points[3].X, 0.02);
+            Assert.Equal(Page(a).X, curve.Points[6].X, 0.02);
+        }
+
+        [Fact]
         public void EditingSelectsByClickAndMovesByDrag()
         {
             Rectangle other = AddRectangle(-50, -50, true);
@@ -168,6 +188,23 @@ namespace WidePrint.Tests
             Assert.False(a.Editable || b.Editable);
             editing.Grouping();
             Assert.Equal(3, _parts.Count);
+
+            // A group of two level lines is widened and keeps its lines level.
+            _parts.Clear();
+            foreach (int x in new[] { 0, 40 })
+            {
+                Line line = new Line();
+                line.Points.Add(new PointD(x, 10));
+                line.Points.Add(new PointD(x + 20, 10));
+                line.CalculateBounds();
+                _parts.Add(line);
+                line.Selected = true;
+            }
+            editing.Grouping();
+            group = Assert.IsType<GroupBase>(Assert.Single(_parts));
+            group.Size = new SizeD(120, group.Size.Height);
+            Assert.Equal(new[] { 0.0, 40, 80, 120 }, group.PartsList.Cast<Line>().SelectMany(l => l.Points.Select(p => p.X)));
+            Assert.All(group.PartsList.Cast<Line>().SelectMany(l => l.Points), p => Assert.Equal(10, p.Y));
         }
 
         [Fact]
