@@ -21,7 +21,7 @@ namespace EvvoDex.Core.Parts
 
         #endregion
 
-        #region Construction and Serialzation
+        #region Construction and Serialization
         
         /// <summary>
         /// Reads are gated on the stored version, so a stream below 1.0 leaves every field at its

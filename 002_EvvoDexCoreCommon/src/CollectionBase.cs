@@ -32,7 +32,7 @@ namespace EvvoDex.Core.Common
         }
         #endregion
 
-        #region Implementation of ISerialberable
+        #region Implementation of ISerializable
         /// <summary>
         /// Items are read back as "Item-1" to "Item-n", one-based, matching GetObjectData. A
         /// missing "Count" throws SerializationException.

@@ -54,7 +54,7 @@ namespace EvvoDex.Core.Common
         }
         #endregion
 
-        #region Implementation of ISerialberable
+        #region Implementation of ISerializable
         /// <summary>
         /// Runs instead of the other constructors during deserialization, so the handler fields are
         /// created here as well.

@@ -170,7 +170,7 @@ namespace EvvoDex.Core.Common
             _height = source.Height;
         }
 
-        #region Implementation of IClonable
+        #region Implementation of ICloneable
         /// <summary>
         /// Hides the base Clone rather than overriding it, so this copy is only made when the
         /// static type is Paper.
@@ -191,7 +191,7 @@ namespace EvvoDex.Core.Common
         }
         #endregion
 
-        #region Implementation of ISerialberable
+        #region Implementation of ISerializable
         protected Paper(SerializationInfo info, StreamingContext context): base(info, context)
         {
             // Throws SerializationException if the stream has no "Paper_Version" entry. Fields are

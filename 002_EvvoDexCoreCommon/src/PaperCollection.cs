@@ -14,7 +14,7 @@ namespace EvvoDex.Core.Common
         {
         }
 
-        #region Implementation of IClonable
+        #region Implementation of ICloneable
         /// <summary>
         /// Each paper is cloned so the two collections share no instances. There is no outer
         /// update, so every Add raises its own events.

@@ -21,7 +21,7 @@ namespace EvvoDex.Core.Parts.Figures
 
         #endregion
 
-        #region Construction and Serialzation
+        #region Construction and Serialization
 
         /// <summary>
         /// The base constructor restores the PartsBase fields first. A null stored stroke or fill

@@ -133,7 +133,7 @@ namespace EvvoDex.Core.Parts.Figures {
 		/// </summary>
 		/// <param name="drawingObject">描画面</param>
 		/// <remarks>
-		/// 図形を描画する際の詳細は、EvvoDex.Core.Common.DrawingObject クラスを確認してください。
+		/// 図形を描画する際の詳細は、EvvoDex.Core.Common.Drawing クラスを確認してください。
 		/// </remarks>
 		public override void Render(object drawingObject) {
 			// 描画オブジェクト

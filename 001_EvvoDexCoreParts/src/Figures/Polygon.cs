@@ -162,7 +162,7 @@ namespace EvvoDex.Core.Parts.Figures {
 		/// </summary>
 		/// <param name="drawingObject">描画面</param>
 		/// <remarks>
-		/// 図形を描画する際の詳細は、<see cref="DrawingObject"/> クラスを確認してください。
+		/// 図形を描画する際の詳細は、<see cref="Drawing"/> クラスを確認してください。
 		/// </remarks>
 		public override void Render(object drawingObject) {
 			// 描画オブジェクト
