@@ -48,8 +48,8 @@ namespace EvvoDex.Core.Common
 				// All validation runs before BeginUpdate, so rejected input leaves the stops
 				// unchanged and raises no change notification.
 				if (value == null) throw new ArgumentNullException();
-				GradientColor[] copy = value;
-				int count = copy.Length;
+				GradientColor[] stops = value;
+				int count = stops.Length;
 				// Fewer than two stops cannot span the range from the minimum to the maximum
 				// offset.
 				if (count < 2) throw new ArgumentException();
@@ -59,23 +59,23 @@ namespace EvvoDex.Core.Common
 				{
 					for (int j = i + 1; j < count; j++)
 					{
-						if (copy[i].Offset > copy[j].Offset)
+						if (stops[i].Offset > stops[j].Offset)
 						{
-							GradientColor temp = copy[i];
-							copy[i] = copy[j];
-							copy[j] = temp;
+							GradientColor temp = stops[i];
+							stops[i] = stops[j];
+							stops[j] = temp;
 						}
 					}
 				}
 				// check min-max offset
-				if (copy[0].Offset != ConfigSettings.GradientColor.MinimumOffset ||
-					copy[count - 1].Offset != ConfigSettings.GradientColor.MaximumOffset)
+				if (stops[0].Offset != ConfigSettings.GradientColor.MinimumOffset ||
+					stops[count - 1].Offset != ConfigSettings.GradientColor.MaximumOffset)
 				{
 					throw new ArgumentException();
 				}
 
 				BeginUpdate();
-				_colors.Copy(copy);
+				_colors.Copy(stops);
 				EndUpdate(true);
 			}
 		}

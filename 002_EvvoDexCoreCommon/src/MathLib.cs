@@ -714,7 +714,7 @@ namespace EvvoDex.Core.Common
 			if (num < 2) num = 2;
 			else if (num > 2047) num = 2047;
 
-			double leng = CalcAcuteLength(bezierX, bezierY, kx, ky, num);
+			double leng = CalcAccurateLength(bezierX, bezierY, kx, ky, num);
 			return leng;
 		}
 
@@ -1038,7 +1038,7 @@ namespace EvvoDex.Core.Common
 		/// <param name="ky">Yの重み係数</param>
 		/// <param name="num">分割解析数</param>
 		/// <return>曲線の長さ</return>
-		private static double CalcAcuteLength(double[] bzx, double[] bzy, double[] kx, double[] ky, int num)
+		private static double CalcAccurateLength(double[] bzx, double[] bzy, double[] kx, double[] ky, int num)
 		{
 			//
 			//　曲線の正確な長さを求める。

@@ -366,11 +366,11 @@ namespace EvvoDex.Core.Common
 		/// <param name="context"></param>
 		protected TextFont(SerializationInfo info, StreamingContext context)
 		{
-			Version CurrentVersion = (Version)info.GetValue("TextFont_Version", typeof(Version));
+			Version ver = (Version)info.GetValue("TextFont_Version", typeof(Version));
 
 			// Data older than 1.0 is skipped and keeps the defaults. Values go through the
 			// setters, so a stored size or stretch outside the configured range throws here.
-			if (CurrentVersion >= new Version(1, 0)) // version 1.0
+			if (ver >= new Version(1, 0)) // version 1.0
 			{
 				Name = (string)info.GetValue("Name", typeof(string));
 				Unit = (UnitType)info.GetValue("Unit", typeof(UnitType));

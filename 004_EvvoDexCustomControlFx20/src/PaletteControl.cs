@@ -107,23 +107,23 @@ namespace EvvoDex.CustomControl.Fx20
 
 			this._fitParent = fitParent;
 			// Parent is dereferenced, so the control must already be placed in a container.
-			Control pannel = this.Parent;
-			Size paletteSize = GetPalettesSize(pannel.Bounds.Size);
+			Control parent = this.Parent;
+			Size paletteSize = GetPalettesSize(parent.Bounds.Size);
 			// When fitting the parent, the control takes the parent's width. Its height is the
 			// parent's height, or the grid's height if that is taller.
 			if (this._fitParent)
 			{
 				int height;
-				if (paletteSize.Height <= pannel.Bounds.Height)
+				if (paletteSize.Height <= parent.Bounds.Height)
 				{
-					height = pannel.Bounds.Height;
+					height = parent.Bounds.Height;
 				}
 				else
 				{
 					height = paletteSize.Height;
 				}
 
-				this.SetBounds(0, 0, pannel.Bounds.Width, height, BoundsSpecified.All);
+				this.SetBounds(0, 0, parent.Bounds.Width, height, BoundsSpecified.All);
 			}
 			else
 			{
@@ -257,7 +257,7 @@ namespace EvvoDex.CustomControl.Fx20
 			rectFrame = new Rectangle(innerRect.X, innerRect.Y, innerRect.Width - 1, innerRect.Height - 1);
 			grfx.DrawRectangle(penFrame, rectFrame);
 
-			Pen penLavender = new Pen(Color.LightGray, 1);
+			Pen penBorder = new Pen(Color.LightGray, 1);
 			Pen penWhite = new Pen(Color.White, 1);
 			Pen penBlack = new Pen(Color.Black, 1);
 
@@ -283,7 +283,7 @@ namespace EvvoDex.CustomControl.Fx20
 						unitRect.Inflate(1, 1);
 
 						rectFrame = new Rectangle(unitRect.X, unitRect.Y, unitRect.Width - 1, unitRect.Height - 1);
-						grfx.DrawRectangle(penLavender, rectFrame);
+						grfx.DrawRectangle(penBorder, rectFrame);
 
 						// Selection draws a white ring with a black ring inside it.
 						if (this._selPalette == _columnSize.Width * r + c)
@@ -312,7 +312,7 @@ namespace EvvoDex.CustomControl.Fx20
 			}
 
 			penFrame.Dispose();
-			penLavender.Dispose();
+			penBorder.Dispose();
 			penWhite.Dispose();
 			penBlack.Dispose();
 			penHotWhite.Dispose();

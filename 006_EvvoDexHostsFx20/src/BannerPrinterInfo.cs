@@ -125,8 +125,8 @@ namespace EvvoDex.Hosts.Fx20
                     int index = line.IndexOf(",");
                     if (index >= 0)
                     {
-                        string wsec = line.Substring(0, index);
-                        banners.Add(wsec);
+                        string printerName = line.Substring(0, index);
+                        banners.Add(printerName);
                     }
                 }
             }

@@ -65,11 +65,11 @@ namespace EvvoDex.Hosts.Fx20
             sizeHeight.Minimum = Convert.ToDecimal(0);
             sizeHeight.Maximum = Convert.ToDecimal(partSize.Height);
 
-            RectD bndA = _parts.GetPartsBounds(_defaultUnit);
+            RectD partBounds = _parts.GetPartsBounds(_defaultUnit);
 
-            RectD rotated = bndA;
+            RectD rotated = partBounds;
             if(_parts.RotationAngle != 0)
-                rotated = MathLib.GetBounds(MathLib.RotateRect(bndA, bndA.Center, _parts.RotationAngle));
+                rotated = MathLib.GetBounds(MathLib.RotateRect(partBounds, partBounds.Center, _parts.RotationAngle));
 
             // Clamped up to the page edge because assigning a Value below a NumericUpDown's
             // Minimum throws.
@@ -82,8 +82,8 @@ namespace EvvoDex.Hosts.Fx20
             locationX.Value = Convert.ToDecimal(loc);
             locationY.Value = Convert.ToDecimal(fix);
             //回転を考慮した場合、サイズ指定時バグが出る
-            sizeWidth.Value = Convert.ToDecimal(bndA.Width);
-            sizeHeight.Value = Convert.ToDecimal(bndA.Height);
+            sizeWidth.Value = Convert.ToDecimal(partBounds.Width);
+            sizeHeight.Value = Convert.ToDecimal(partBounds.Height);
             //傾斜角度
             skewAngleX.Minimum = Convert.ToDecimal(ConfigSettings.Transform.MinimumSkewAngle);
             skewAngleX.Maximum = Convert.ToDecimal(ConfigSettings.Transform.MaximumSkewAngle);
@@ -165,43 +165,43 @@ namespace EvvoDex.Hosts.Fx20
             else if(sender == rotateAngle)
             {
                 //回転角度
-                double vcA = Convert.ToDouble(rotateAngle.Value);
-                double valA = vcA;
+                double angle = Convert.ToDouble(rotateAngle.Value);
+                double enteredAngle = angle;
 
-                if(vcA < 45d)
+                if(angle < 45d)
                 {
-                    vcA = 0d;
+                    angle = 0d;
                 }
-                else if(vcA < 135d)
+                else if(angle < 135d)
                 {
-                    vcA = 90d;
+                    angle = 90d;
                 }
-                else if(vcA < 225d)
+                else if(angle < 225d)
                 {
-                    vcA = 180d;
+                    angle = 180d;
                 }
-                else if(vcA < 315d)
+                else if(angle < 315d)
                 {
-                    vcA = 270d;
+                    angle = 270d;
                 }
                 else
                 {
-                    vcA = 0d;
+                    angle = 0d;
                 }
 
-                RectD bdsA = _parts.GetPartsBounds(_defaultUnit);
+                RectD bounds = _parts.GetPartsBounds(_defaultUnit);
                 // The bounds are limited against the new angle before it is applied, so the newly
                 // rotated box still fits on the page.
-                RectD bdsK = LimitBounds(bdsA, vcA);
+                RectD limitedBounds = LimitBounds(bounds, angle);
                 ((ObjectBase)_parts).BeginUpdate();
-                _parts.SetPartsBounds(_defaultUnit, bdsK);
-                _parts.RotationAngle = vcA;
+                _parts.SetPartsBounds(_defaultUnit, limitedBounds);
+                _parts.RotationAngle = angle;
                 ((ObjectBase)_parts).EndUpdate(true);
                 // The snapped value is shown in the box. Entering it again maps to itself, so the
                 // snapping does not repeat.
-                if(vcA != valA)
+                if(angle != enteredAngle)
                 {
-                    rotateAngle.Text = vcA.ToString();
+                    rotateAngle.Text = angle.ToString();
                 }
             }
             else if(sender == alphaRatio)
@@ -211,65 +211,65 @@ namespace EvvoDex.Hosts.Fx20
             }
             else
             {
-                RectD bndsA = _parts.GetPartsBounds(_defaultUnit);
+                RectD bounds = _parts.GetPartsBounds(_defaultUnit);
 
                 if(sender == locationX)
                 {
                     double inX = Convert.ToDouble(locationX.Value);
-                    RectD locBnd = bndsA;
+                    RectD locBnd = bounds;
                     if(_parts.RotationAngle != 0)
-                        locBnd = MathLib.GetBounds(MathLib.RotateRect(bndsA, bndsA.Center, _parts.RotationAngle));
+                        locBnd = MathLib.GetBounds(MathLib.RotateRect(bounds, bounds.Center, _parts.RotationAngle));
 
                     // This shifts the unrotated rectangle so that the rotated box's left edge
                     // lands on the typed value. Rotating about the centre moves with the shift.
                     // For example, if the rotated left is 8 and the input is 10, X grows by 2.
-                    bndsA.X += inX - locBnd.X;
+                    bounds.X += inX - locBnd.X;
                 }
                 else if(sender == locationY)
                 {
                     double inY = Convert.ToDouble(locationY.Value);
-                    RectD locBnd = bndsA;
+                    RectD locBnd = bounds;
                     if(_parts.RotationAngle != 0)
-                        locBnd = MathLib.GetBounds(MathLib.RotateRect(bndsA, bndsA.Center, _parts.RotationAngle));
+                        locBnd = MathLib.GetBounds(MathLib.RotateRect(bounds, bounds.Center, _parts.RotationAngle));
 
-                    bndsA.Y += inY - locBnd.Y;
+                    bounds.Y += inY - locBnd.Y;
                 }
                 else if(sender == sizeWidth)
                 {
-                    bndsA.Width = Convert.ToDouble(sizeWidth.Value);
+                    bounds.Width = Convert.ToDouble(sizeWidth.Value);
                 }
                 else if(sender == sizeHeight)
                 {
-                    bndsA.Height = Convert.ToDouble(sizeHeight.Value);
+                    bounds.Height = Convert.ToDouble(sizeHeight.Value);
                 }
 
                 if(_parts is QrCode)
                 {
-                    RectD tmpA = _parts.GetPartsBounds(_defaultUnit);
+                    RectD currentBounds = _parts.GetPartsBounds(_defaultUnit);
                     // If only the position changed, the QR code is moved without being refitted.
-                    if(tmpA.Size == bndsA.Size)
+                    if(currentBounds.Size == bounds.Size)
                     {
-                        _parts.SetPartsBounds(_defaultUnit, LimitBounds(bndsA, _parts.RotationAngle));
+                        _parts.SetPartsBounds(_defaultUnit, LimitBounds(bounds, _parts.RotationAngle));
                         return;
                     }
 
                     //サイズ調整
-                    bndsA = LimitBounds(bndsA, _parts.RotationAngle);
+                    bounds = LimitBounds(bounds, _parts.RotationAngle);
 
                     ((ObjectBase)_parts).BeginUpdate();
-                    _parts.SetPartsBounds(_defaultUnit, bndsA);
-                    QrCode qrA = (QrCode)_parts;
+                    _parts.SetPartsBounds(_defaultUnit, bounds);
+                    QrCode qrCode = (QrCode)_parts;
                     // After a resize, the QR code refits itself to the new bounds inside the same
                     // update.
-                    qrA.FitBounds();
+                    qrCode.FitBounds();
                     ((ObjectBase)_parts).EndUpdate(true);
                 }
                 else
                 {
                     // Moves are limited as well as size changes, because the spinner's Maximum
                     // is not recomputed after a resize or rotation.
-                    bndsA = LimitBounds(bndsA, _parts.RotationAngle);
-                    _parts.SetPartsBounds(_defaultUnit, bndsA);
+                    bounds = LimitBounds(bounds, _parts.RotationAngle);
+                    _parts.SetPartsBounds(_defaultUnit, bounds);
                 }
             }
         }

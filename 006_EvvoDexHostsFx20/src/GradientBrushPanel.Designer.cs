@@ -573,7 +573,7 @@ namespace EvvoDex.Hosts.Fx20
 			}
 
 			bool minFlag = false, maxFlag = false;
-			double max = 100, min = 0;
+			double lowest = 100, highest = 0;
 			int index = 0, minIndex = 0, maxIndex = 0;
 			bool offsetFlag = true;
 			double firstOffset = colorList[0].Offset;
@@ -603,14 +603,14 @@ namespace EvvoDex.Hosts.Fx20
 						maxFlag = true;
 					}
 
-					if (color.Offset < max)
+					if (color.Offset < lowest)
 					{
-						max = color.Offset;
+						lowest = color.Offset;
 						minIndex = index;
 					}
-					if (color.Offset > min)
+					if (color.Offset > highest)
 					{
-						min = color.Offset;
+						highest = color.Offset;
 						maxIndex = index;
 					}
 					index++;

@@ -378,7 +378,7 @@ namespace EvvoDex.Hosts.Fx20
 			GraphicsState state = g.Save();
 
 			// 描画場所計算
-			Rectangle mdrw = GetSampleDrawRect();
+			Rectangle drawRect = GetSampleDrawRect();
 
 			if (_imageEffect.Transparent && _parts.Source.CanUse)
 			{
@@ -392,15 +392,15 @@ namespace EvvoDex.Hosts.Fx20
 						GraphicsUnit gUnit = GraphicsUnit.Pixel;
 						// Bounds are taken in pixels; the offset is added so the view rectangle
 						// still lines up if the origin is not (0,0).
-						RectangleF func = savebitmap.GetBounds(ref gUnit); // 左上 0,0
+						RectangleF imageBounds = savebitmap.GetBounds(ref gUnit); // 左上 0,0
 
 						// 図形に設定されている表示開始位置でスタートする。（サイズは同一）
 						RectangleF srcrect = new RectangleF(_parts.Source.ViewX, _parts.Source.ViewY, _parts.Source.ViewWidth, _parts.Source.ViewHeight);
-						srcrect.Offset(func.X, func.Y);
+						srcrect.Offset(imageBounds.X, imageBounds.Y);
 
 						g.DrawImage(
 							savebitmap,		//イメージオブジェクト
-							mdrw,			//出力矩形	
+							drawRect,			//出力矩形	
 							srcrect,		//取り込む矩形	
 							gUnit);			//単位(何かを指定する必要はあるらしい)
 					}
@@ -466,9 +466,9 @@ namespace EvvoDex.Hosts.Fx20
 		/// </summary>
 		private Rectangle GetSampleDrawRect()
 		{
-			Rectangle mdrw = imageSample.ClientRectangle;
-			Rectangle rect = mdrw;
-			double aspRect = (double)mdrw.Width / mdrw.Height;
+			Rectangle clientRect = imageSample.ClientRectangle;
+			Rectangle rect = clientRect;
+			double aspRect = (double)clientRect.Width / clientRect.Height;
 			double aspImg = (double) _parts.Source.Width / _parts.Source.Height;
 			bool BoundsFlag = false;
 			// A preview wider than the image keeps full height and narrows; otherwise it keeps
@@ -483,7 +483,7 @@ namespace EvvoDex.Hosts.Fx20
 			else
 				rect.Height = (int)(rect.Width / aspImg + 0.5);
 
-			Point drawpos = new Point((mdrw.Width - rect.Width) / 2, (mdrw.Height - rect.Height) / 2);
+			Point drawpos = new Point((clientRect.Width - rect.Width) / 2, (clientRect.Height - rect.Height) / 2);
 			rect.Offset(drawpos);
 
 			return rect;

@@ -351,13 +351,13 @@ namespace EvvoDex.Hosts.Fx20
         /// </summary>
         private void fromPrinter_Click(object sender, EventArgs e)
         {
-            string strPrintName = _printInfo.PaperKind.ToString();
+            string paperKindName = _printInfo.PaperKind.ToString();
             //システム用紙へ定型用紙を登録してるか
             int psIndex = -1;
             for (int i = 0; i < _paperInfo.SystemPapers.Count; i++)
             {
                 Paper paper = _paperInfo.SystemPapers[i];
-                if (paper.ProductName == strPrintName)
+                if (paper.ProductName == paperKindName)
                 {
                     psIndex = i;
                     break;

@@ -48,14 +48,14 @@ namespace EvvoDex.Pstyle.Common  {
       else
       {
         // Ｘ半径とＹ半径が違えば楕円
-        double charNum = 1.0;
+        double quadrantFactor = 1.0;
         // For a full ellipse only one quadrant from 0 to 90 is measured and multiplied by 4, which
         // relies on the ellipse's symmetry.
         if (startAngle == endAngle)
         {
           startAngle = 0.0;
           endAngle = 90.0;
-          charNum = 4.0;
+          quadrantFactor = 4.0;
         }
         else // 開始点と終了点が違うなら長さを計算する
         {
@@ -125,7 +125,7 @@ namespace EvvoDex.Pstyle.Common  {
           start_rx = cx;
           start_ry = cy;
         }
-        arcLength *= charNum;
+        arcLength *= quadrantFactor;
       }
       return arcLength;
     }
@@ -571,7 +571,7 @@ namespace EvvoDex.Pstyle.Common  {
         approx = 2047;
       }
 
-      double dist = CalcAcuteLength(bzx, bzy, kx, ky, approx);
+      double dist = CalcAccurateLength(bzx, bzy, kx, ky, approx);
 
       return dist;
     }
@@ -821,9 +821,9 @@ namespace EvvoDex.Pstyle.Common  {
       for (double k = dk; k < 1.0;k += dk)
       {
         double ak = k * k;
-        double dk2 = k * ak;
-        xx = (kx[0] + kx[1] * k + kx[2] * ak + kx[3] * dk2);
-        yy = (ky[0] + ky[1] * k + ky[2] * ak + ky[3] * dk2);
+        double ak3 = k * ak;
+        xx = (kx[0] + kx[1] * k + kx[2] * ak + kx[3] * ak3);
+        yy = (ky[0] + ky[1] * k + ky[2] * ak + ky[3] * ak3);
         alength += Math.Sqrt((xx - ox) * (xx - ox) + (yy - oy) * (yy - oy));
         ox = xx; oy = yy;
       }
@@ -835,7 +835,7 @@ namespace EvvoDex.Pstyle.Common  {
       return (int)alength;
     }
 
-    static private double CalcAcuteLength(double[] bzx, double[] bzy, double[] kx, double[] ky, int num)
+    static private double CalcAccurateLength(double[] bzx, double[] bzy, double[] kx, double[] ky, int num)
     {
       double xx;
       double yy;
@@ -858,9 +858,9 @@ namespace EvvoDex.Pstyle.Common  {
       while (k < 1.0)
       {
         double ak = k * k;
-        double dk2 = k * ak;
-        xx = (kx[0] + kx[1] * k + kx[2] * ak + kx[3] * dk2);
-        yy = (ky[0] + ky[1] * k + ky[2] * ak + ky[3] * dk2);
+        double ak3 = k * ak;
+        xx = (kx[0] + kx[1] * k + kx[2] * ak + kx[3] * ak3);
+        yy = (ky[0] + ky[1] * k + ky[2] * ak + ky[3] * ak3);
         alength += Math.Sqrt((xx - ox) * (xx - ox) + (yy - oy) * (yy - oy));
         ox = xx;
         oy = yy;

@@ -603,15 +603,15 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
 
                     // 色情報の作成。
                     byte[,] mRgbArr = new byte[256, 3];
-                    for (int nmh = 0; nmh < 256; nmh++)
+                    for (int lightness = 0; lightness < 256; lightness++)
                     {
                         int nr = 0;
                         int ng = 0;
                         int nb = 0;
-                        Hsl2Rgb(mh, ms, nmh, ref nr, ref ng, ref nb);
-                        mRgbArr[nmh, 0] = (byte)nb;
-                        mRgbArr[nmh, 1] = (byte)ng;
-                        mRgbArr[nmh, 2] = (byte)nr;
+                        Hsl2Rgb(mh, ms, lightness, ref nr, ref ng, ref nb);
+                        mRgbArr[lightness, 0] = (byte)nb;
+                        mRgbArr[lightness, 1] = (byte)ng;
+                        mRgbArr[lightness, 2] = (byte)nr;
                     }
 
                     for (int i = 0; i < imageData.Length; i += 4)

@@ -341,7 +341,7 @@ namespace EvvoDex.Core.Parts.Figures {
 				}
 			}
 
-			int computePointCount;
+			int prevPt;
 			int currPt;
 			int nextPt;
 			int computeLeftCtlPt;
@@ -354,14 +354,14 @@ namespace EvvoDex.Core.Parts.Figures {
 				target += segment;
 			}
 			if (target >= segment || target == 0) {
-				computePointCount = (segment - 1) * 3;
+				prevPt = (segment - 1) * 3;
 				currPt = 0;
 				nextPt = 3;
-				computeLeftCtlPt = computePointCount + 2;
+				computeLeftCtlPt = prevPt + 2;
 				computeRightCtlPt = currPt + 1;
 			} else {
 				// Target is at least 1 here, so this index is never negative.
-				computePointCount = (target - 1) * 3;
+				prevPt = (target - 1) * 3;
 				currPt = target * 3;
 				nextPt = (target + 1) * 3;
 				computeLeftCtlPt = currPt - 1;
@@ -371,7 +371,7 @@ namespace EvvoDex.Core.Parts.Figures {
 			//------------------------
 			// 各座標を取得
 			//------------------------
-			PointD computePrevPt = points[computePointCount];
+			PointD computePrevPt = points[prevPt];
 			PointD computeCurrPt = points[currPt];
 			PointD computeNextPt = points[nextPt];
 

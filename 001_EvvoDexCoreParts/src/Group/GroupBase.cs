@@ -111,14 +111,13 @@ namespace EvvoDex.Core.Parts.Group
 
                 if (value != oldSize)
                 {
-                    SizeD pointOld = oldSize;
-                    SizeD pointNew = value;
+                    SizeD newSize = value;
                     PointD startPoint = this.Location;
                     // These are scale factors. Going from a width of 100 to 150 gives 1.5, which
                     // is applied to each member's distance from the group origin and to its size.
                     // A zero old width or height leaves that axis unscaled.
-                    double offsetX = pointOld.Width != 0 ? pointNew.Width / pointOld.Width : 1.0;
-                    double offsetY = pointOld.Height != 0 ? pointNew.Height / pointOld.Height : 1.0;
+                    double scaleX = oldSize.Width != 0 ? newSize.Width / oldSize.Width : 1.0;
+                    double scaleY = oldSize.Height != 0 ? newSize.Height / oldSize.Height : 1.0;
 
                     BeginUpdate();
 
@@ -129,16 +128,16 @@ namespace EvvoDex.Core.Parts.Group
                         parts = itm.GetPartsBounds(Unit);
                         basePartsLocation = PointD.Subtract(parts.Location, startPoint);
 
-                        basePartsLocation.Width *= offsetX;
-                        basePartsLocation.Height *= offsetY;
+                        basePartsLocation.Width *= scaleX;
+                        basePartsLocation.Height *= scaleY;
                         parts.Location = PointD.Add(startPoint, basePartsLocation);
-                        parts.Width *= offsetX;
-                        parts.Height *= offsetY;
+                        parts.Width *= scaleX;
+                        parts.Height *= scaleY;
                         itm.SetPartsBounds(Unit, parts);
                     }
 
                     // Sizeの設定を行う前にPartsの範囲を更新する必要があります。
-                    base.Size = pointNew;
+                    base.Size = newSize;
                     EndUpdate(false);
                 }
             }

@@ -2991,15 +2991,15 @@ namespace EvvoDex.Hosts.Fx20.Tools
             {
                 if (parts.Selected && parts.Editable)
                 {
-                    FlipType vert = parts.FlipType;
+                    FlipType current = parts.FlipType;
                     FlipType horz = FlipType.Horizontal;
                     // Toggles only the horizontal flag and keeps any vertical flip.
-                    if ((vert & horz) > 0)
+                    if ((current & horz) > 0)
                     {
-                        parts.FlipType = vert & ~horz;
+                        parts.FlipType = current & ~horz;
                         continue;
                     }
-                    parts.FlipType = vert | horz;
+                    parts.FlipType = current | horz;
                 }
             }
 
@@ -3027,15 +3027,15 @@ namespace EvvoDex.Hosts.Fx20.Tools
             {
                 if (parts.Selected && parts.Editable)
                 {
-                    FlipType hoz = parts.FlipType;
+                    FlipType current = parts.FlipType;
                     FlipType vert = FlipType.Vertical;
                     // Toggles only the vertical flag and keeps any horizontal flip.
-                    if ((hoz & vert) > 0)
+                    if ((current & vert) > 0)
                     {
-                        parts.FlipType = hoz & ~vert;
+                        parts.FlipType = current & ~vert;
                         continue;
                     }
-                    parts.FlipType = hoz | vert;
+                    parts.FlipType = current | vert;
                 }
             }
 

@@ -101,7 +101,7 @@ namespace EvvoDex.Hosts.Fx20.Tools
         /// </summary>
         public virtual void ClientRender(Control control)
         {
-            Graphics grp = control.CreateGraphics();
+            Graphics graphics = control.CreateGraphics();
             System.Drawing.Pen pen = new System.Drawing.Pen(Color.Black);
             pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
 
@@ -110,17 +110,17 @@ namespace EvvoDex.Hosts.Fx20.Tools
             switch (this.Orientation)
             {
                 case Orientation.Horizontal:
-                    grp.DrawLine(pen, cr.Left, pt.Y, cr.Right, pt.Y);
+                    graphics.DrawLine(pen, cr.Left, pt.Y, cr.Right, pt.Y);
                     break;
                 case Orientation.Vertical:
-                    grp.DrawLine(pen, pt.X, cr.Top, pt.X, cr.Bottom);
+                    graphics.DrawLine(pen, pt.X, cr.Top, pt.X, cr.Bottom);
                     break;
                 default:
                     break;
             }
 
             pen.Dispose();
-            grp.Dispose();
+            graphics.Dispose();
         }
 
         public virtual void Render(object drawingObject, RectangleF rect)
@@ -128,24 +128,24 @@ namespace EvvoDex.Hosts.Fx20.Tools
             Drawing drawing = Drawing.Instance;
             UnitType outputUnit = drawing.OutputUnit;
             Matrix m = Matrix.Identity;
-            double kscale = 100.0;
-            // The output unit, identity matrix and scale of 100.0 must be set before any DrawLine,
+            double opacity = 100.0;
+            // The output unit, identity matrix and opacity of 100.0 must be set before any DrawLine,
             // and EndDraw must follow.
-            drawing.BeginDraw(drawingObject, outputUnit, m, kscale);
+            drawing.BeginDraw(drawingObject, outputUnit, m, opacity);
 
             RectD rectd = new RectD(rect.X, rect.Y, rect.Width, rect.Height);
-            PointD wpt = new PointD(this.Location.X, this.Location.Y);
+            PointD location = new PointD(this.Location.X, this.Location.Y);
 
             switch (this.Orientation)
             {
                 case Orientation.Horizontal:
                     // The rectangle collapses to zero height at the bar's Y, so TopLeft to
                     // BottomRight spans the full width of rect at that height.
-                    rectd.Y = wpt.Y;
+                    rectd.Y = location.Y;
                     rectd.Height = 0.0;
                     break;
                 case Orientation.Vertical:
-                    rectd.X = wpt.X;
+                    rectd.X = location.X;
                     rectd.Width = 0.0;
                     break;
                 default:

@@ -61,7 +61,7 @@ namespace EvvoDex.Hosts.Fx20.Tools
 			}
 
 			// Rotation handles just outside the bounding rectangle.
-			RectD outter = bounds;
+			RectD originalBounds = bounds;
 			bounds.Inflate(size);
 			// From here on handles are half the default size, e.g. a default of 8 by 6 gives 4 by
 			// 3.
@@ -74,7 +74,7 @@ namespace EvvoDex.Hosts.Fx20.Tools
 				Add(new Handle(parts, HandleTypes.RotateTopRight, bounds.TopRight, size));
 				Add(new Handle(parts, HandleTypes.RotateBottomLeft, bounds.BottomLeft, size));
 			}
-			bounds = outter;
+			bounds = originalBounds;
 
 
 			// Shape-specific handles.

@@ -359,8 +359,8 @@ namespace EvvoDex.Hosts.Fx20.Tools
 			{
 				// RectD is built from the two corner points here, unlike the point-and-size form
 				// used elsewhere.
-				RectD q = new RectD(new PointD(((long)_beginPoint.X), ((long)_beginPoint.Y)), new PointD(((long)_pathPoint.X), ((long)_pathPoint.Y)));
-				Rectangle area = new Rectangle((int)(q.X), (int)(q.Y), (int)q.Width, (int)q.Height);
+				RectD dragRect = new RectD(new PointD(((long)_beginPoint.X), ((long)_beginPoint.Y)), new PointD(((long)_pathPoint.X), ((long)_pathPoint.Y)));
+				Rectangle area = new Rectangle((int)(dragRect.X), (int)(dragRect.Y), (int)dragRect.Width, (int)dragRect.Height);
 
 				RectangleF areaF = Manager.TransformRectangleToOutputUnit(ViewControl, area);
 				RectD bounds = new RectD(new PointD(areaF.X, areaF.Y), new SizeD(areaF.Width, areaF.Height));
