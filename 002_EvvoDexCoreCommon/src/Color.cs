@@ -94,8 +94,7 @@ namespace EvvoDex.Core.Common
         {
             // Each channel is shifted down and masked to 8 bits, so negative inputs still split
             // correctly. Example: 0x80FF0000 gives A=128, R=255, G=0, B=0.
-            return FromArgb(Convert.ToInt32(argb >> 24 & 0xFF),
-                Convert.ToInt32(argb >> 16 & 0xFF), Convert.ToInt32(argb >> 8 & 0xFF), Convert.ToInt32(argb & 0xFF));
+            return FromArgb(argb >> 24 & 0xFF, argb >> 16 & 0xFF, argb >> 8 & 0xFF, argb & 0xFF);
         }
 
         /// <summary>
@@ -220,7 +219,7 @@ namespace EvvoDex.Core.Common
         {
             // The XOR of the channels matches Equals, since equal colours hash alike. Colours
             // whose channels are permuted, such as 1,2,3,4 and 4,3,2,1, collide.
-            return (int)A.GetHashCode() ^ R.GetHashCode() ^
+            return A.GetHashCode() ^ R.GetHashCode() ^
                 G.GetHashCode() ^ B.GetHashCode();
         }
         /// <summary>

@@ -177,10 +177,8 @@ namespace EvvoDex.Core.Common
 			rc.Y = rect.Y + fw.Top;
 			// Width and height can turn zero or negative when margins exceed the size; isIvarid
 			// reports that case.
-			double ww = rect.Width - fw.Left - fw.Right;
-			double hh = rect.Height - fw.Top - fw.Bottom;
-			rc.Width = ww;
-			rc.Height = hh;
+			rc.Width = rect.Width - fw.Left - fw.Right;
+			rc.Height = rect.Height - fw.Top - fw.Bottom;
 			return rc;
 		}
 

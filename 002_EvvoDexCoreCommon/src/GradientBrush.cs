@@ -88,8 +88,7 @@ namespace EvvoDex.Core.Common
 			{
 				// Index 0 is valid because every constructor and the Colors setter guarantee at
 				// least two stops.
-				int index = 0;
-				return _colors[index].Color;
+				return _colors[0].Color;
 			}
 		}
 		/// <summary>
@@ -100,8 +99,7 @@ namespace EvvoDex.Core.Common
 			get
 			{
 				// The last stop always carries the maximum offset, so it is the end color.
-				int index = _colors.LastIndex;
-				return _colors[index].Color;
+				return _colors[_colors.LastIndex].Color;
 			}
 		}
 		/// <summary>

@@ -385,8 +385,7 @@ namespace EvvoDex.Core.Common
 				// A null or empty path clears the source and reports failure instead of throwing.
 				if (string.IsNullOrEmpty(pathName))
 				{
-                    retn = initialize(null);
-                    return retn;
+                    return initialize(null);
 				}
 
 				using (FileStream fs = new FileStream(pathName, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read))

@@ -405,16 +405,10 @@ namespace EvvoDex.Core.Common
 		/// <returns>指定位置の接線の角度</returns>
 		public static double CalcPositionOnLine(PointD sp, PointD ep, double pos, ref PointD charPos)
 		{
-			double ret = 0;
-
-			double leng = System.Math.Sqrt((ep.X - sp.X) * (ep.X - sp.X) + (ep.Y - sp.Y) * (ep.Y - sp.Y));
-
 			charPos.X = sp.X + (ep.X - sp.X) * pos;
 			charPos.Y = sp.Y + (ep.Y - sp.Y) * pos;
 
-			ret = Angles.CalculateLineDegree(sp, ep);
-
-			return ret;
+			return Angles.CalculateLineDegree(sp, ep);
 		}
 
 
@@ -533,8 +527,7 @@ namespace EvvoDex.Core.Common
 
 			}
 			// The result is in degrees and is not normalised; it can lie outside 0..360.
-			double rc = Angles.RadianToDegree(tmpst);
-			return rc;
+			return Angles.RadianToDegree(tmpst);
 		}
 
 
@@ -572,9 +565,7 @@ namespace EvvoDex.Core.Common
 		/// <returns>結果値（角度）</returns>
 		public static double GetAngleOnEllipse(RectD rect, PointD pos)
 		{
-			double angle = Angles.CalculateLineDegree(rect.Center, pos);
-
-			return angle;
+			return Angles.CalculateLineDegree(rect.Center, pos);
 		}
 
 
@@ -714,8 +705,7 @@ namespace EvvoDex.Core.Common
 			if (num < 2) num = 2;
 			else if (num > 2047) num = 2047;
 
-			double leng = CalcAccurateLength(bezierX, bezierY, kx, ky, num);
-			return leng;
+			return CalcAccurateLength(bezierX, bezierY, kx, ky, num);
 		}
 
 
@@ -759,8 +749,8 @@ namespace EvvoDex.Core.Common
 			num *= 10;
 			if (num > 2047) num = 2047;
 
-			prevX = (double)bezierX[0];
-			prevY = (double)bezierY[0];
+			prevX = bezierX[0];
+			prevY = bezierY[0];
 			step = 1.0 / num;
 			length = 0;
 
@@ -1054,8 +1044,8 @@ namespace EvvoDex.Core.Common
 			if (bzx[0] == bzx[1] && bzy[0] == bzy[1] && bzx[2] == bzx[3] && bzy[2] == bzy[3])
 			{
 				/// 終点と始点と制御点が直線を構成している場合
-				x = (double)bzx[3];
-				y = (double)bzy[3];
+				x = bzx[3];
+				y = bzy[3];
 				length = Math.Sqrt((x - prevX) * (x - prevX) + (y - prevY) * (y - prevY));
 				return length;
 			}
@@ -1174,8 +1164,7 @@ namespace EvvoDex.Core.Common
 				top = Math.Min(top, tmp);
 				bottom = Math.Max(bottom, tmp);
 			}
-			RectD rect = new RectD(new PointD(left, top), new PointD(right, bottom));
-			return rect;
+			return new RectD(new PointD(left, top), new PointD(right, bottom));
 		}
 	}
 }

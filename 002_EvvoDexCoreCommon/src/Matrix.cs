@@ -1089,8 +1089,7 @@ namespace EvvoDex.Core.Common
             {
                 Matrix m = (Matrix)value;
                 // Formats with the invariant culture so the text always splits back into six parts.
-                string retn = string.Format(CultureInfo.InvariantCulture, "{0}, {1}, {2}, {3}, {4}, {5}", m.M11, m.M12, m.M21, m.M22, m.OffsetX, m.OffsetY);
-                return retn;
+                return string.Format(CultureInfo.InvariantCulture, "{0}, {1}, {2}, {3}, {4}, {5}", m.M11, m.M12, m.M21, m.M22, m.OffsetX, m.OffsetY);
             }
 
 			return base.ConvertTo(context, culture, value, destinationType);

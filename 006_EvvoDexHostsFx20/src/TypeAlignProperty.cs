@@ -62,7 +62,7 @@ namespace EvvoDex.Hosts.Fx20
         {
             get
             {
-                return (PartsBase)_parts;
+                return _parts;
             }
             set
             {

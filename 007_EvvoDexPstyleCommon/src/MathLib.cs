@@ -407,9 +407,7 @@ namespace EvvoDex.Pstyle.Common  {
       }
       //計算２ここまで
 
-      double ang2 = Angles.RadianToDegree(ttt);
-
-      return ang2;
+      return Angles.RadianToDegree(ttt);
     }
 
     //楕円上の指定された角度の場所を返す
@@ -433,14 +431,12 @@ namespace EvvoDex.Pstyle.Common  {
 
     public static double GetAngleOnEllipse(RectD rect, PointD pos)
     {
-      double ang = Angles.CalculateLineDegree(rect.Center, pos);
-      return ang;
+      return Angles.CalculateLineDegree(rect.Center, pos);
     }
 
     public static PointD RotatePoint(PointD point, double angle)
     {
-      PointD center = PointD.Empty;
-      return RotatePointBase(point, center, angle);
+      return RotatePointBase(point, PointD.Empty, angle);
     }
 
     /// <summary>
@@ -571,9 +567,7 @@ namespace EvvoDex.Pstyle.Common  {
         approx = 2047;
       }
 
-      double dist = CalcAccurateLength(bzx, bzy, kx, ky, approx);
-
-      return dist;
+      return CalcAccurateLength(bzx, bzy, kx, ky, approx);
     }
 
 

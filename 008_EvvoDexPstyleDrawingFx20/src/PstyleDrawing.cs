@@ -234,13 +234,12 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
             byte[,] Matrix = QRparam.pModuleMatrix;
 
             // マトリクスの1辺。
-            int nLen = QRparam.nModuleLen;
 
             // クワイエットゾーンのサイズ。
             double cQuietSize = cSize * qrInfo.QuietZone / 2;
 
             // QRコードの矩形。
-            int QRsize = nLen;
+            int QRsize = QRparam.nModuleLen;
 
             // Modules start inside the quiet zone; the background rectangle below starts at rect
             // itself.
@@ -792,7 +791,7 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
             }
 
             // 色相値計算。
-            var cH = (double)0.0;
+            double cH = 0.0;
             const double cPai = 3.1415926535897931;
             if (R == cMax)
             {
@@ -1002,7 +1001,7 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
 
             // Maps 0–359 onto 0–360°, so 359 becomes a full turn (2π) and the scale stays
             // symmetric with conv2PaiTo360.
-            dRad = (double)((double)nValue * 360.0 / 359.0);
+            dRad = nValue * 360.0 / 359.0;
             dRad = dRad / 180.0 * 3.1415926535897931;
         }
 

@@ -32,7 +32,7 @@ namespace EvvoDex.Core.Parts.Text {
 		public override UnitType Unit {
 			get {
 				//親クラスから単位参照を行う
-				return (UnitType)base.Unit;
+				return base.Unit;
 			}
 			set {
 				// The children take the unit before the base does, inside one

@@ -1601,8 +1601,7 @@ namespace EvvoDex.Pstyle.Parts.Text
                             {
                                 // The font is clamped to the nearest limit and the caller is told
                                 // the box is too small for the text at any allowed size.
-                                double tmpFontSize = this.LimitFontSize(orgFontSize * xRatio);
-                                this.Font.Size = tmpFontSize;
+                                this.Font.Size = this.LimitFontSize(orgFontSize * xRatio);
 
                                 returnValue = -1;
                             }
@@ -1645,8 +1644,7 @@ namespace EvvoDex.Pstyle.Parts.Text
                             }
                             else
                             {
-                                double tmpFontSize = this.LimitFontSize(orgFontSize * yRatio);
-                                this.Font.Size = tmpFontSize;
+                                this.Font.Size = this.LimitFontSize(orgFontSize * yRatio);
 
                                 returnValue = -1;
                             }

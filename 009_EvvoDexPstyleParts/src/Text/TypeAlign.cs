@@ -1338,8 +1338,8 @@ namespace EvvoDex.Pstyle.Parts.Text
 			// (AlignData[1]). The top-left AlignData[0] and the angles are kept, and the
 			// characters are then placed again on the new circle.
 			RectD old													= base.Bounds;
-			double scaleX												= (double)newBounds.Width / old.Width;
-			double scaleY												= (double)newBounds.Height / old.Height;
+			double scaleX												= newBounds.Width / old.Width;
+			double scaleY												= newBounds.Height / old.Height;
 
 			PointD recLB												= old.Location;
 			recLB.Offset(this.BasePoint);
@@ -1364,8 +1364,8 @@ namespace EvvoDex.Pstyle.Parts.Text
 		private void ResizeLine01(HandleTypes handleType, PartsBase baseParts, Keys keys, ref RectD newBounds)
 		{
 			RectD old													= base.Bounds;
-			double scaleX												= (double)newBounds.Width / old.Width;
-			double scaleY												= (double)newBounds.Height / old.Height;
+			double scaleX												= newBounds.Width / old.Width;
+			double scaleY												= newBounds.Height / old.Height;
 			
 			PointD offset												= old.Location;
 			offset.Offset(this.BasePoint);
@@ -1488,8 +1488,8 @@ namespace EvvoDex.Pstyle.Parts.Text
 		private void ResizeLine02(HandleTypes handleType, PartsBase baseParts, Keys keys, ref RectD newBounds)
 		{
 			RectD old													= base.Bounds;
-			double scaleX												= (double)newBounds.Width / old.Width;
-			double scaleY												= (double)newBounds.Height / old.Height;
+			double scaleX												= newBounds.Width / old.Width;
+			double scaleY												= newBounds.Height / old.Height;
 			
 			PointD offset												= old.Location;
 			offset.Offset(this.BasePoint);
@@ -1565,8 +1565,8 @@ namespace EvvoDex.Pstyle.Parts.Text
 		private void ResizeCurve01(HandleTypes handleType, PartsBase baseParts, Keys keys, ref RectD newBounds)
 		{
 			RectD old													= base.Bounds;
-			double scaleX												= (double)newBounds.Width / old.Width;
-			double scaleY												= (double)newBounds.Height / old.Height;
+			double scaleX												= newBounds.Width / old.Width;
+			double scaleY												= newBounds.Height / old.Height;
 			
 			PointD offset												= old.Location;
 			offset.Offset(this.BasePoint);
@@ -1652,8 +1652,8 @@ namespace EvvoDex.Pstyle.Parts.Text
 		private void ResizeCurve02(HandleTypes handleType, PartsBase baseParts, Keys keys, ref RectD newBounds)
 		{
 			RectD old													= base.Bounds;
-			double scaleX												= (double)newBounds.Width / old.Width;
-			double scaleY												= (double)newBounds.Height / old.Height;
+			double scaleX												= newBounds.Width / old.Width;
+			double scaleY												= newBounds.Height / old.Height;
 			
 			PointD offset												= old.Location;
 			offset.Offset(this.BasePoint);
