@@ -16,28 +16,28 @@ namespace EvvoDex.Core.Common
         public static double OpacityValue(double opacity)
         {
             // For example, 75 gives 0.75.
-            return checkValue(opacity) / 100;
+            return checkValue(opacity) / Maximum;
         }
 
         public static double TransparencyValue(double transparency)
         {
-            return checkValue(transparency) / 100;
+            return checkValue(transparency) / Maximum;
         }
 
         public static double OpacityToTransparency(double opacity)
         {
             // For example, opacity 30 gives transparency 70.
-            return  100 - checkValue(opacity);
+            return  Maximum - checkValue(opacity);
         }
 
         public static double TransparencyToOpacity(double transparency)
         {
-            return 100 - checkValue(transparency);
+            return Maximum - checkValue(transparency);
         }
 
         private static double checkValue(double value)
         {
-            if (value < 0 || value > 100)
+            if (value < Minimum || value > Maximum)
             {
                 throw new ArgumentOutOfRangeException();
             }

@@ -193,7 +193,7 @@ namespace EvvoDex.Core.Common
 				}
 				// Makes the end lie ahead of the start, so a sweep across 180 such as 170 to -170
 				// becomes 170 to 190.
-				if (startAngle > endAngle) endAngle += 360.0;
+				if (startAngle > endAngle) endAngle += Angles.MaximumDegree;
 
 				// Half-degree steps: the length is a sum of chords, so it comes out slightly short
 				// of the true arc.
@@ -292,7 +292,7 @@ namespace EvvoDex.Core.Common
 				endAngle = Angles.NormalizeDegree(endAngle);
 
 				// Equal start and end angles mean a full turn of 360 degrees.
-				double dig = 360;
+				double dig = Angles.MaximumDegree;
 				if (startAngle != endAngle)
 				{
 					dig = dir == 1 ? endAngle - startAngle : startAngle - endAngle;
@@ -335,7 +335,7 @@ namespace EvvoDex.Core.Common
 				// checks below fix the direction. When y is 0 the division gives an infinity and
 				// Atan returns ±90.
 				angle = System.Math.Atan(-styl * et1x / (stxl * et1y));
-				if (charPos.X < 0 && charPos.Y < 0) angle += System.Math.PI * 2;
+				if (charPos.X < 0 && charPos.Y < 0) angle += Angles.MaximumRadian;
 				else if (charPos.X > 0 && charPos.Y > 0) angle += System.Math.PI;
 				else if (charPos.X < 0 && charPos.Y > 0) angle -= System.Math.PI;
 				angle = Angles.RadianToDegree(angle);
@@ -441,7 +441,7 @@ namespace EvvoDex.Core.Common
 		public static double GetAngleOnEllipse(RectD rect, double startAngle, double endAngle, int dir, double posLength, double step1Angle, double step2Angle)
 		{
 			// 角度の調整
-			if (dir == 0 && startAngle < endAngle) startAngle += 360.0;
+			if (dir == 0 && startAngle < endAngle) startAngle += Angles.MaximumDegree;
 
 			double al = (rect.Width / 2.0) * (rect.Width / 2.0);
 			double bl = (rect.Height / 2.0) * (rect.Height / 2.0);
@@ -814,7 +814,7 @@ namespace EvvoDex.Core.Common
 				rad = Math.Atan(vy / vx);
 				// Atan gives -90..90 degrees; the quadrant fixes make the result 0..360.
 				if (vx < 0) rad += System.Math.PI;
-				else if (vy < 0) rad += System.Math.PI * 2;
+				else if (vy < 0) rad += Angles.MaximumRadian;
 				rad = Angles.RadianToDegree(rad);
 			}
 

@@ -145,7 +145,7 @@ namespace EvvoDex.Core.Common {
 				matrix.Rotate(angle, center);
 			}
 			// A FlipType whose value is 0 is treated as no flip.
-			if(flip != 0) {
+			if(flip != FlipType.None) {
 				matrix.Flip(flip, center);
 			}
 

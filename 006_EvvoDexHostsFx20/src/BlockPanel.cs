@@ -92,13 +92,13 @@ namespace EvvoDex.Hosts.Fx20
             skewAngleY.Maximum = Convert.ToDecimal(ConfigSettings.Transform.MaximumSkewAngle);
             skewAngleY.Value = Convert.ToDecimal(_parts.SkewAngleY);
             //回転角度
-            rotateAngle.Minimum = Convert.ToDecimal(0);
-            rotateAngle.Maximum = Convert.ToDecimal(360);
+            rotateAngle.Minimum = Convert.ToDecimal(Angles.MinimumDegree);
+            rotateAngle.Maximum = Convert.ToDecimal(Angles.MaximumDegree);
             rotateAngle.Value = Convert.ToDecimal(_parts.RotationAngle);
 
             //透明度
-            alphaRatio.Minimum = Convert.ToDecimal(0);
-            alphaRatio.Maximum = Convert.ToDecimal(100d);
+            alphaRatio.Minimum = Convert.ToDecimal(Alpha.Minimum);
+            alphaRatio.Maximum = Convert.ToDecimal(Alpha.Maximum);
             alphaRatio.Value = Convert.ToDecimal(Alpha.OpacityToTransparency(_parts.Opacity));
 
             NumericUpDownEx.UpdateEditText(locationX, 1);

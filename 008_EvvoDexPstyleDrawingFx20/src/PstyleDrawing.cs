@@ -792,7 +792,7 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
 
             // 色相値計算。
             double cH = 0.0;
-            const double cPai = 3.1415926535897931;
+            const double cPai = Math.PI;
             if (R == cMax)
             {
                 cH = (1.0 / 3.0) * cPai * (fCMB - fCMG);
@@ -1002,7 +1002,7 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
             // Maps 0–359 onto 0–360°, so 359 becomes a full turn (2π) and the scale stays
             // symmetric with conv2PaiTo360.
             dRad = nValue * 360.0 / 359.0;
-            dRad = dRad / 180.0 * 3.1415926535897931;
+            dRad = dRad / 180.0 * Math.PI;
         }
 
         /// <summary>
@@ -1016,12 +1016,12 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
             {
                 dRad = 0.0;
             }
-            else if (dRad > 6.283185307179586)
+            else if (dRad > Angles.MaximumRadian)
             {
-                dRad = 6.283185307179586;
+                dRad = Angles.MaximumRadian;
             }
 
-            dRad = dRad / 3.1415926535897931 * 180.0;
+            dRad = dRad / Math.PI * 180.0;
             // 0.99722… equals 359 / 360, so 2π gives 360 × 359 / 360 = 359 and π gives 179.5 +
             // 0.5, which rounds to 180.
             nValue = (int)(dRad * 0.9972222222222222 + 0.5);
@@ -1170,7 +1170,7 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
             {
                 // Style bit 0x02 is tested for slant; the gradient area grows by size × tan 18.5°
                 // so slanted glyphs stay inside it. At 12 pt that is about 12 × 0.335 ≈ 4.0.
-                if (((int)font.Style & 0x02) != 0)
+                if (((int)font.Style & (int)EvvoDex.Core.Common.FontStyle.Italic) != 0)
                 {
                     double length = font.GetFontSize(UnitType.Point) * Math.Tan(Angles.DegreeToRadian(18.5));
                     brushRect.Inflate(length, length);
@@ -1216,7 +1216,7 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
                 // the gradient lines up across characters.
                 if (font.Stroke.Brush.Type == BrushType.Gradient)
                 {
-                    if (((int)font.Style & 0x02) != 0)
+                    if (((int)font.Style & (int)EvvoDex.Core.Common.FontStyle.Italic) != 0)
                     {
                         double length = font.GetFontSize(UnitType.Point) * Math.Tan(Angles.DegreeToRadian(18.5));
                         rect.Inflate(length, length);
@@ -1307,7 +1307,7 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
             RectD brushRect = sRect;
             if (shadow.Fill.Type == BrushType.Gradient)
             {
-                if (((int)font.Style & 0x02) != 0)
+                if (((int)font.Style & (int)EvvoDex.Core.Common.FontStyle.Italic) != 0)
                 {
                     double length = font.GetFontSize(UnitType.Point) * Math.Tan(Angles.DegreeToRadian(18.5));
                     brushRect.Inflate(length, length);

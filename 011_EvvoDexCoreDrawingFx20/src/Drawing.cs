@@ -92,7 +92,7 @@ namespace EvvoDex.Core.Drawing.Fx20
 
         public override object BeginDraw(object drawingObject, UnitType unit)
         {
-            return BeginDraw(drawingObject, unit, Matrix.Identity, 100.0);
+            return BeginDraw(drawingObject, unit, Matrix.Identity, Alpha.DefaultOpacity);
         }
 
         public override object BeginDraw(object drawingObject, UnitType unit, Matrix matrix, double opacity)

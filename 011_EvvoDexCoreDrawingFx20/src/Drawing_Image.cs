@@ -329,7 +329,7 @@ namespace EvvoDex.Core.Drawing.Fx20
                         // しきい値の既定 (127) からのずれだけ、行列のしきい値をずらす。
                         int n = 1 << bits;
                         double level = (bayer(x, y, bits) + 0.5) * 255.0 / (n * n);
-                        white = v + 127 - threshold > level;
+                        white = v + ImageAdjustment.DefaultThreshold - threshold > level;
                     }
                     else
                     {

@@ -158,10 +158,10 @@ namespace EvvoDex.Core.Parts.Figures
             get
             {
                 double sweep = this.IsClockwise ? this.EndAngle - this.StartAngle : this.StartAngle - this.EndAngle;
-                sweep %= 360.0;
+                sweep %= Angles.MaximumDegree;
                 if (sweep < 0.0)
                 {
-                    sweep += 360.0;
+                    sweep += Angles.MaximumDegree;
                 }
                 double angle = Angles.DegreeToRadian(sweep);
                 return (angle / Math.PI) > 1.0;

@@ -101,7 +101,7 @@ namespace EvvoDex.Core.Parts.Figures
                 }
                 else
                 {
-                    angle = Angles.RadianToDegree((2 * Math.PI) - arccos);
+                    angle = Angles.RadianToDegree(Angles.MaximumRadian - arccos);
                 }
             }
 

@@ -214,7 +214,7 @@ namespace EvvoDex.Core.Parts.Figures {
 			// 指定した角の数だけループ
 			for (int i = 0; i < cor; i++) {
 				// 座標を作る為に使う角度
-				double angle = Math.PI * 2 * i / cor;
+				double angle = Angles.MaximumRadian * i / cor;
 				// 格納用の座標
 				PointD p = PointD.Empty;
 

@@ -128,7 +128,7 @@ namespace EvvoDex.Hosts.Fx20.Tools
             Drawing drawing = Drawing.Instance;
             UnitType outputUnit = drawing.OutputUnit;
             Matrix m = Matrix.Identity;
-            double opacity = 100.0;
+            double opacity = Alpha.DefaultOpacity;
             // The output unit, identity matrix and opacity of 100.0 must be set before any DrawLine,
             // and EndDraw must follow.
             drawing.BeginDraw(drawingObject, outputUnit, m, opacity);

@@ -1256,7 +1256,7 @@ namespace EvvoDex.Pstyle.Parts.Text
             if (r.Width != this.Bounds.Width || r.Height != this.Bounds.Height)
             {
                 // サイズが変わるときは、フォント・文字間隔も合わせて調整する.
-                this.Resize(0x10080, this, r, System.Windows.Forms.Keys.None);
+                this.Resize((uint)HandleTypes.BoundsBottomRight, this, r, System.Windows.Forms.Keys.None);
                 return;
             }
             base.SetPartsBounds(unit, bounds);
