@@ -6,8 +6,8 @@ namespace EvvoDex.Core.Common
 	public sealed class Colors
 	{
 		/// <summary>
-		/// Each getter builds a new opaque Color (alpha 255) on every call, so these values cannot
-		/// be changed by callers and cost one construction per read.
+		/// Each getter builds a new Color on every call, opaque (alpha 255) except Transparent, so
+		/// these values cannot be changed by callers and cost one construction per read.
 		/// </summary>
 		public static Color AliceBlue
 		{

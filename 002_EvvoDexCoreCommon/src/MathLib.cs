@@ -140,7 +140,7 @@ namespace EvvoDex.Core.Common
 		{
 			double rc = 0;
 
-			// 角度を-180～180に正規化します
+			// 角度を0～360に正規化します
 			startAngle = Angles.NormalizeDegree(startAngle);
 			endAngle = Angles.NormalizeDegree(endAngle);
 
@@ -191,8 +191,8 @@ namespace EvvoDex.Core.Common
 					startAngle = endAngle;
 					endAngle = tmp;
 				}
-				// Makes the end lie ahead of the start, so a sweep across 180 such as 170 to -170
-				// becomes 170 to 190.
+				// Makes the end lie ahead of the start, so a sweep across 0 such as 350 to 10
+				// becomes 350 to 370.
 				if (startAngle > endAngle) endAngle += Angles.MaximumDegree;
 
 				// Half-degree steps: the length is a sum of chords, so it comes out slightly short
@@ -683,7 +683,7 @@ namespace EvvoDex.Core.Common
 		/// ベジェを構成する座標４点から長さを算出する
 		/// </summary>
 		/// <param name="bzPoints">「座標４点の配列」</param>
-		/// <returns>計算精度の問題で本物より少し長めに算出される</returns>
+		/// <returns>計算精度の問題で本物より少し短めに算出される</returns>
 		public static double CalcBezierLength(PointD[] bzPoints)
 		{
 			double[] bezierX = new double[4];

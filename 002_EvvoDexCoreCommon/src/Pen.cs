@@ -18,9 +18,9 @@ namespace EvvoDex.Core.Common
 		#region Properties
 
 		/// <summary>
-		/// Gets or sets the unit of the image.
+		/// Gets or sets the unit of the pen's width.
 		/// </summary>
-		/// <value>The unit of the image.</value>
+		/// <value>The unit of the pen's width.</value>
 		public UnitType Unit
 		{
 			// The width is always stored in this unit, so a unit change rescales the stored width
@@ -45,9 +45,9 @@ namespace EvvoDex.Core.Common
 		}
 
 		/// <summary>
-		/// Gets or sets the width, in the unit of the image, of the pen.
+		/// Gets or sets the width, in its unit, of the pen.
 		/// </summary>
-		/// <value>The width of the image.</value>
+		/// <value>The width of the pen.</value>
 		public double Width
 		{
 			get

@@ -252,7 +252,7 @@ namespace EvvoDex.Core.Papers
 				// Generate the paper object.
 				Paper paper			= new Paper();
 				// Each assignment goes through the setter and raises its own change, so building
-				// the default paper raises six changes before it is returned.
+				// the default paper raises five changes before it is returned (the unit is already millimetres).
 				paper.GroupName		= "定形";
 				paper.CompanyName	= "(定形)";
 				paper.ProductName	= "A4";

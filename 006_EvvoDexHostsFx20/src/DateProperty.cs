@@ -953,7 +953,7 @@ namespace EvvoDex.Hosts.Fx20
 
             // Within a group, each radio button raises CheckedChanged when it is cleared and again
             // when it is set. Testing Checked keeps only the newly chosen one. radioButton maps to
-            // Current, and the hidden radioButton2 maps to Nothing.
+            // Now, and the hidden radioButton2 maps to Fixed.
             if ((sender == radioButton) && radioButton.Checked)
             {
                 _parts.DateTimeSpecified = DateTimeSpecified.Now;

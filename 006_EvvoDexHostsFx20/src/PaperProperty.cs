@@ -24,7 +24,7 @@ namespace EvvoDex.Hosts.Fx20
         {
             // This call is required by the Windows Form Designer.
             InitializeComponent();
-            // The handler is kept in a field so the same delegate can be detached at 406.
+            // The handler is kept in a field so the same delegate can be detached.
             this._formDataChanged = new EventHandler(_formData_Changed);
 
         }
@@ -149,7 +149,7 @@ namespace EvvoDex.Hosts.Fx20
             // must be an int[] with at least four items, or the cast or indexing throws.
             int[] range = (int[]) RegistryTool.GetProfileObject ("Config", "PaperSizeRange", defaultRange);
             // Minimum and Maximum are set before Value, because NumericUpDown throws if Value
-            // falls outside the range. A stored paper size outside the range throws at 515.
+            // falls outside the range. A stored paper size outside the range throws.
             paperSizeWidth.Minimum = Convert.ToDecimal(UnitTypeConverter.ToValue(FormData.PaperUnit, UnitType.Millimeter, range[0]));
             paperSizeWidth.Maximum = Convert.ToDecimal(UnitTypeConverter.ToValue(FormData.PaperUnit, UnitType.Millimeter, range[2]));
             paperSizeHeight.Minimum = Convert.ToDecimal(UnitTypeConverter.ToValue(FormData.PaperUnit, UnitType.Millimeter, range[1]));
@@ -320,7 +320,7 @@ namespace EvvoDex.Hosts.Fx20
             }
 
             // Each edit builds a new nameless Paper that keeps the other dimension from FormData,
-            // so the result counts as a custom size at 502.
+            // so the result counts as a custom size.
             Paper paper = null;
             if (sender == paperSizeWidth)
             {

@@ -116,7 +116,7 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
 
             RectangleF drawRect = base.ToRect(unit, rect);
 
-            // 描画(押されて)フォントは、ポイント単位で固定にしておく。
+            // 描画(押されて)フォントは、ピクセル単位で固定にしておく。
             Font drawFont = new Font(fontFamily, Convert.ToSingle(font.GetFontSize(UnitType.Pixel)), fontStyle);
 
             // 行間、文字間は表示単位とは関係ないので、元の単位系で取得。
@@ -1082,7 +1082,7 @@ namespace EvvoDex.Pstyle.Drawing.Fx20
             if (fontFamily == null) return;
             if (!fontFamily.IsStyleAvailable(fontStyle)) return;
 
-            // 描画(押されて)フォントは、ポイント単位で固定にしておく。
+            // 描画(押されて)フォントは、ピクセル単位で固定にしておく。
             Font drawFont = new Font(fontFamily, Convert.ToSingle(font.GetFontSize(UnitType.Pixel)), fontStyle);
 
             var direction = frame.Direction;

@@ -277,8 +277,7 @@ namespace EvvoDex.Pstyle.Parts.Barcode
                 cellSize = ConfigSettings.Parts.MinimumQrCellSize;
             }
 
-            // The field is written directly, so no BeginUpdate or EndUpdate pair is raised for the
-            // new cell size.
+            // The settings' CellSize setter raises its update events, which this part forwards.
             _qrCodeInfo.CellSize = cellSize;
 
             // 最低どの程度の大きさが必要かを調査する

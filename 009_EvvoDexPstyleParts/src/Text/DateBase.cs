@@ -53,9 +53,9 @@ namespace EvvoDex.Pstyle.Parts.Text
                         dateTime = DateTime.Now;
                         break;
                     // Years, then months, then days, in the same order the Offset setters use to
-                    // check the range. The order matters at month ends: Jan 31 plus 1 month plus 1
-                    // day gives Mar 1 (via Feb 28), while adding the day first would give Feb 29
-                    // or Feb 28 depending on the year.
+                    // check the range. The order matters at month ends: Jan 30 plus 1 month plus 1
+                    // day gives Mar 1 (via Feb 28) in a common year, while adding the day first
+                    // would give Feb 28 (via Jan 31).
                     case DateTimeSpecified.Offset:
                         dateTime = dateTime.AddYears(OffsetYears);
                         dateTime = dateTime.AddMonths(OffsetMonths);
@@ -177,7 +177,7 @@ namespace EvvoDex.Pstyle.Parts.Text
             get { return _dateTime.Hour; }
             set
             {
-                // MinValue.Hour and MaxValue.Hour are both 0, so any hour other than 0 throws
+                // MinValue.Hour is 0 and MaxValue.Hour is 23, so an hour outside 0 to 23 throws
                 // here.
                 if (value < DateTime.MinValue.Hour || value > DateTime.MaxValue.Hour) { throw new ArgumentOutOfRangeException(); }
                 if (value != _dateTime.Hour) { DateTime = new DateTime(_dateTime.Year, _dateTime.Month, _dateTime.Day, value, _dateTime.Minute, _dateTime.Second); }
@@ -191,7 +191,7 @@ namespace EvvoDex.Pstyle.Parts.Text
             get { return _dateTime.Minute; }
             set
             {
-                // MinValue.Minute and MaxValue.Minute are both 0, so only 0 is accepted.
+                // MinValue.Minute is 0 and MaxValue.Minute is 59, so only 0 to 59 is accepted.
                 if (value < DateTime.MinValue.Minute || value > DateTime.MaxValue.Minute) { throw new ArgumentOutOfRangeException(); }
                 if (value != _dateTime.Minute) { DateTime = new DateTime(_dateTime.Year, _dateTime.Month, _dateTime.Day, _dateTime.Hour, value, _dateTime.Second); }
             }
@@ -204,7 +204,7 @@ namespace EvvoDex.Pstyle.Parts.Text
             get { return _dateTime.Second; }
             set
             {
-                // MinValue.Second and MaxValue.Second are both 0, so only 0 is accepted.
+                // MinValue.Second is 0 and MaxValue.Second is 59, so only 0 to 59 is accepted.
                 if (value < DateTime.MinValue.Second || value > DateTime.MaxValue.Second) { throw new ArgumentOutOfRangeException(); }
                 if (value != _dateTime.Second) { DateTime = new DateTime(_dateTime.Year, _dateTime.Month, _dateTime.Day, _dateTime.Hour, _dateTime.Minute, value); }
             }
@@ -389,8 +389,8 @@ namespace EvvoDex.Pstyle.Parts.Text
         protected DateBase(DateBase source)
             : base(source)
         {
-            // Fields are copied directly, without their setters, so no update events or text
-            // rebuilds fire while the clone is built.
+            // The date fields at the end are copied directly, without their setters, so they fire
+            // no update events or text rebuilds while the clone is built.
             CreateEventHandler();
             Parent = source.Parent;
             Name = source.Name;

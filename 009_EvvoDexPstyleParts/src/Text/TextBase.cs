@@ -1080,8 +1080,7 @@ namespace EvvoDex.Pstyle.Parts.Text
         /// <returns>行列情報</returns>
         private LineCollection createLineTextInfo(RectD rect, string text, TextFont font, TextFrame frame)
         {
-            // A 1x1 bitmap is used only to get a Graphics in millimetres for measuring; nothing is
-            // drawn on it. All GDI objects are disposed before returning.
+            // A 1x1 bitmap is used only to get a Graphics for measuring; nothing is drawn on it.
             Bitmap b = new Bitmap(1, 1);
             Graphics g = Graphics.FromImage(b);
             PstyleDrawing d = new PstyleDrawing();

@@ -534,7 +534,7 @@ namespace EvvoDex.Pstyle.Parts.Text
 			if (Frame.Direction != TextDirection.Vertical)
 			{
 				// The circle's circumference is three times the text width, for example width 100
-				// gives r ≈ 15.92 and a bounding square of about 31.83. alignData[2] holds the
+				// gives r ≈ 47.75 and a bounding square of about 95.49. alignData[2] holds the
 				// begin and sweep angles and alignData[3].X the direction, as read by
 				// MakeCharacterInfoArc.
 				r						= width * 3 / (2 * Math.PI);
