@@ -428,15 +428,10 @@ namespace WidePrint.Tests
         [Fact]
         public void BlockPanel_ShowsThePositionAfterAMoveInTheView()
         {
-            Form form;
-            EditControl editor = Show(out form);
-            try
+            EvvoDex.Core.Parts.Figures.Rectangle rect = new EvvoDex.Core.Parts.Figures.Rectangle();
+            rect.Bounds = new RectD(20, 20, 40, 30);
+            WithSelected(rect, delegate(EditControl editor)
             {
-                EvvoDex.Core.Parts.Figures.Rectangle rect = new EvvoDex.Core.Parts.Figures.Rectangle();
-                rect.Bounds = new RectD(20, 20, 40, 30);
-                editor.PartsList.Add(rect);
-                rect.Selected = true;
-                Pump();
                 NumericUpDown x = Find<NumericUpDown>(editor.CurrentProperty, "locationX");
                 decimal before = x.Value;
                 PageView view = Find<PageView>(editor);
@@ -454,28 +449,21 @@ namespace WidePrint.Tests
                 Pump();
                 x = Find<NumericUpDown>(editor.CurrentProperty, "locationX");
                 Assert.Equal(x.Maximum, x.Value);
-            }
-            finally { editor.SetModified(false); form.Close(); }
+            });
         }
 
         [Fact]
         public void DateProperty_AddChosen_OpensTheOffsetBoxes()
         {
-            Form form;
-            EditControl editor = Show(out form);
-            try
+            EvvoDex.Pstyle.Parts.Text.DateBase date = new EvvoDex.Pstyle.Parts.Text.DateBase();
+            date.Bounds = new RectD(20, 20, 60, 15);
+            WithSelected(date, delegate(EditControl editor)
             {
-                EvvoDex.Pstyle.Parts.Text.DateBase date = new EvvoDex.Pstyle.Parts.Text.DateBase();
-                date.Bounds = new RectD(20, 20, 60, 15);
-                editor.PartsList.Add(date);
-                date.Selected = true;
-                Pump();
                 Assert.False(Find<NumericUpDown>(editor.CurrentProperty, "offsetDays").Enabled);
                 Find<RadioButton>(editor.CurrentProperty, "Offset").Checked = true;
                 Pump();
                 Assert.True(Find<NumericUpDown>(editor.CurrentProperty, "offsetDays").Enabled);
-            }
-            finally { editor.SetModified(false); form.Close(); }
+            });
         }
 
         [Fact]
@@ -512,8 +500,6 @@ namespace WidePrint.Tests
         // size and selected.
         static void WithImage(Color colour, Action<EditControl> test)
         {
-            Form form;
-            EditControl editor = Show(out form);
             string path = Path.GetTempFileName();
             try
             {
@@ -525,12 +511,24 @@ namespace WidePrint.Tests
                 ImageBase image = new ImageBase();
                 image.Source = new ImageSource(path);
                 image.Bounds = new RectD(5, 5, image.DefaultSize.Width, image.DefaultSize.Height);
-                editor.PartsList.Add(image);
-                image.Selected = true;
+                WithSelected(image, test);
+            }
+            finally { File.Delete(path); }
+        }
+
+        // Runs test on a shown editor with the part added and selected.
+        static void WithSelected(PartsBase part, Action<EditControl> test)
+        {
+            Form form;
+            EditControl editor = Show(out form);
+            try
+            {
+                editor.PartsList.Add(part);
+                part.Selected = true;
                 Pump();
                 test(editor);
             }
-            finally { editor.SetModified(false); form.Close(); File.Delete(path); }
+            finally { editor.SetModified(false); form.Close(); }
         }
 
         // The colour in the middle of a 40 x 20 px image part placed at (5, 5) mm (19 px at 96 dpi).
