@@ -71,8 +71,8 @@ namespace EvvoDex.Hosts.Fx20
             if(_parts.RotationAngle != 0)
                 rotated = MathLib.GetBounds(MathLib.RotateRect(partBounds, partBounds.Center, _parts.RotationAngle));
 
-            // Clamped up to the page edge because assigning a Value below a NumericUpDown's
-            // Minimum throws.
+            // Clamped into the spinners' range, because assigning a Value below a NumericUpDown's
+            // Minimum or above its Maximum throws.
             double loc = rotated.X;
             if(loc > maxLoc.X) loc = maxLoc.X;
             if(loc < displayBounds.Left) loc = displayBounds.Left;
