@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.Serialization.Formatters.Soap;
@@ -53,10 +54,12 @@ namespace EvvoDex.Documents {
             switch (formatType) {
               case FileFormatType.Soap:
                 var soapFormatter = new SoapFormatter();
+                soapFormatter.Binder = new DocumentBinder();
                 document = (Document)soapFormatter.Deserialize(stream);
                 break;
               case FileFormatType.Binary:
                 var binaryFormatter = new BinaryFormatter();
+                binaryFormatter.Binder = new DocumentBinder();
                 document = (Document)binaryFormatter.Deserialize(stream);
                 break;
             }
@@ -118,6 +121,57 @@ namespace EvvoDex.Documents {
       }
 
       return true;
+    }
+
+    /// <summary>
+    /// 文書ファイルから復元できる型を、このプログラムの型と、それが持つ値の型に限ります。
+    /// ほかの型があれば SerializationException で読み込みを終えます。
+    /// </summary>
+    private sealed class DocumentBinder : SerializationBinder {
+      public override Type BindToType(string assemblyName, string typeName) {
+        // 型を読み込む前に、アセンブリの簡易名で絞ります。
+        string name = string.IsNullOrEmpty(assemblyName) ? string.Empty : new AssemblyName(assemblyName).Name;
+        bool allowed = name.StartsWith("EvvoDex.", StringComparison.Ordinal)
+          || name == "System.Drawing"
+          || name == typeof(object).Assembly.GetName().Name;
+        Type type = allowed ? Type.GetType(typeName + ", " + assemblyName, false) : null;
+        if (type == null || !IsAllowed(type)) {
+          throw new SerializationException("Unexpected type in the document file: " + typeName);
+        }
+        return type;
+      }
+
+      private static bool IsAllowed(Type type) {
+        if (type.IsArray) {
+          return IsAllowed(type.GetElementType());
+        }
+        if (type.IsGenericType) {
+          foreach (Type argument in type.GetGenericArguments()) {
+            if (!IsAllowed(argument)) {
+              return false;
+            }
+          }
+          type = type.GetGenericTypeDefinition();
+        }
+        if (type.Assembly.GetName().Name.StartsWith("EvvoDex.", StringComparison.Ordinal)) {
+          return true;
+        }
+        // System.Drawing からは Color などの値の型だけを受け付けます。
+        if (type.Assembly.GetName().Name == "System.Drawing") {
+          return type.IsValueType;
+        }
+        if (type.Assembly != typeof(object).Assembly) {
+          return false;
+        }
+        if (type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal)
+          || type == typeof(DateTime) || type == typeof(TimeSpan) || type == typeof(Guid)
+          || type == typeof(Version) || type == typeof(Nullable<>)) {
+          return true;
+        }
+        // コレクションと、日付の部品が持つ書式のカルチャと暦を受け付けます。
+        return type.Namespace == "System.Collections" || type.Namespace == "System.Collections.Generic"
+          || type.Namespace == "System.Globalization";
+      }
     }
 
     private static CollectionBase<SupportedFile> _documentFiles = new CollectionBase<SupportedFile>();

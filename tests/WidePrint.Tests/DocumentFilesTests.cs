@@ -19,6 +19,7 @@ namespace WidePrint.Tests
         public DocumentFilesTests()
         {
             Directory.CreateDirectory(_dir);
+            EvvoDex.Core.Common.Drawing.Instance = new EvvoDex.Core.Drawing.Fx20.Drawing();
             // Registered in lower case, as a caller may write them.
             Files.DocumentFiles = new[] { new SupportedFile(".wpb", FileFormatType.Binary), new SupportedFile(".wps", FileFormatType.Soap) };
         }
@@ -84,6 +85,15 @@ namespace WidePrint.Tests
         {
             string path = Path.Combine(_dir, name);
             Document saved = NewDocument();
+            if (name == "doc.wpb")
+            {
+                // 和暦の日付は書式のカルチャと暦も保存する (Mono の SoapFormatter はこれを読めない)。
+                EvvoDex.Pstyle.Parts.Text.DateBase date = new EvvoDex.Pstyle.Parts.Text.DateBase();
+                date.Culture = new System.Globalization.CultureInfo("ja-JP");
+                date.Culture.DateTimeFormat.Calendar = new System.Globalization.JapaneseCalendar();
+                date.Bounds = new RectD(10, 150, 100, 20);
+                saved.Pages[0].PartsList.Add(date);
+            }
 
             Assert.True(Files.SaveDocumentFile(path, saved));
             Document opened = Files.LoadDocumentFile(path);
@@ -94,6 +104,25 @@ namespace WidePrint.Tests
             Assert.Equal(before.PaperSize.Width, after.PaperSize.Width);
             Assert.Equal(before.PaperSize.Height, after.PaperSize.Height);
             Assert.Equal(Describe(saved.Pages[0].PartsList), Describe(opened.Pages[0].PartsList));
+        }
+
+        [Serializable]
+        private class NotADocumentPart : System.Runtime.Serialization.IDeserializationCallback
+        {
+            public static int Restored;
+            public void OnDeserialization(object sender) { Restored++; }
+        }
+
+        [Fact]
+        public void ATypeThatNoDocumentHoldsIsNotRestored()
+        {
+            string path = Path.Combine(_dir, "doc.wpb");
+            using (FileStream stream = File.Create(path))
+            {
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, new NotADocumentPart());
+            }
+            Assert.Null(Files.LoadDocumentFile(path));
+            Assert.Equal(0, NotADocumentPart.Restored);
         }
 
         [Fact]
