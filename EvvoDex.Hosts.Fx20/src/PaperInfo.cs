@@ -14,6 +14,8 @@ namespace EvvoDex.Hosts.Fx20
         private PaperCollection _system_papers = null;
         private PaperCollection _user_papers = null;
         private PaperCollection _papers = null;
+        // 読み込めなかった用紙ファイル。保存で上書きしません。
+        private string _unreadable_path = null;
 
         public virtual PaperCollection SystemPapers
         {
@@ -153,7 +155,8 @@ namespace EvvoDex.Hosts.Fx20
 
         private PaperCollection LoadPaperFile(string pathName, string groupName, string companyName)
         {
-            // Returns null only for a missing file; an unreadable file yields an empty collection.
+            // Returns null only for a missing file; an unreadable file yields an empty collection,
+            // and SavePaperFile leaves that file as it is.
             if (!File.Exists(pathName))
             {
                 return null;
@@ -168,6 +171,7 @@ namespace EvvoDex.Hosts.Fx20
             catch (System.Exception e)
             {
                 System.Console.WriteLine(e.GetType().FullName + "の例外が発生しました。");
+                this._unreadable_path = pathName;
             }
             if (data != null)
             {
@@ -220,6 +224,12 @@ namespace EvvoDex.Hosts.Fx20
         /// </summary>
         private void SavePaperFile(string pathName, PaperCollection papers)
         {
+            // 読み込めなかったファイルを上書きすると、そこにあった用紙が失われます。
+            if (pathName == this._unreadable_path)
+            {
+                System.Console.WriteLine(pathName + "は読み込めなかったため、上書きしません。");
+                return;
+            }
             System.Collections.Generic.List<string> data = new System.Collections.Generic.List<string>();
             foreach (Paper paper in papers)
             {

@@ -40,6 +40,17 @@ namespace WidePrint.Tests
                 Assert.Equal("横断幕", read.ProductName);
                 Assert.Equal(254, read.Width, 6);
                 Assert.Equal(63.5, read.Height, 6);
+
+                // 読めなかった用紙ファイルは、後の保存で上書きされない。
+                string kept = File.ReadAllText(file);
+                PaperInfo locked;
+                using (new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.None))
+                {
+                    locked = new PaperInfo();
+                }
+                Assert.Empty(locked.UserPapers);
+                locked.SaveUserPapers();
+                Assert.Equal(kept, File.ReadAllText(file));
             }
             finally
             {
