@@ -153,11 +153,12 @@ namespace EvvoDex.Documents {
           }
           type = type.GetGenericTypeDefinition();
         }
-        if (type.Assembly.GetName().Name.StartsWith("EvvoDex.", StringComparison.Ordinal)) {
+        string name = type.Assembly.GetName().Name;
+        if (name.StartsWith("EvvoDex.", StringComparison.Ordinal)) {
           return true;
         }
         // System.Drawing からは Color などの値の型だけを受け付けます。
-        if (type.Assembly.GetName().Name == "System.Drawing") {
+        if (name == "System.Drawing") {
           return type.IsValueType;
         }
         if (type.Assembly != typeof(object).Assembly) {
